@@ -1,0 +1,42 @@
+namespace DrariDex {
+   using IxbeVo;
+   
+   /// <summary>
+   /// Wraps a native arc as a Segment; the native arc pointer is handed to the segment base, which
+   /// owns it only when manage is true.
+   /// </summary>
+   public class Arc : Segment, IVectorizable, IResolvable {
+      internal unsafe Arc(BArc* inner, bool manage) : base((BSegment*)inner, manage) {
+      
+      }
+      
+      #region Destructors
+      protected override void Smite() {
+         base.Smite();
+      }
+      
+      /// <summary>
+      /// Same disposal chain as its bases: Smite first, then base Dispose with a matching flag,
+      /// guaranteed by finally.
+      /// </summary>
+      protected override void Dispose(bool disposing) {
+         if (disposing) {
+            try {
+               Smite();
+            }
+            finally {
+               base.Dispose(true);
+            }
+         }
+         else {
+            try {
+               Smite();
+            }
+            finally {
+               base.Dispose(false);
+            }
+         }
+      }
+      #endregion
+   }
+}

@@ -1,0 +1,69 @@
+using System.Runtime.ExceptionServices;
+
+namespace DrariDex
+{
+    /// <summary>
+    /// Abstract transformer wrapper. Its native object is released through LayerProcessor's Smite.
+    /// </summary>
+    public abstract class CoordinateTransformer : LayerProcessor
+    {
+        private void ReleaseOnDispose()
+        {
+            Smite();
+        }
+
+        /// <summary>
+        /// Copies value's state into this instance through the two-argument DeepCopy overload.
+        /// </summary>
+        public virtual void DeepCopy(CoordinateTransformer value)
+        {
+            DeepCopy(this, value);
+        }
+
+        private void ReleaseOnFinalize()
+        {
+            Smite();
+        }
+
+        protected override void Smite()
+        {
+            base.Smite();
+        }
+
+        internal unsafe CoordinateTransformer(global::IxbeVo.BCoordinateTransformer* inner, bool manage)
+            : base((global::IxbeVo.BLayerProcessor*)(inner), manage)
+        {
+        }
+
+        /// <summary>
+        /// On either path Smite runs before the base Dispose. The finally block still runs the base
+        /// Dispose if the release throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    Smite();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+
+                return;
+            }
+
+            try
+            {
+                Smite();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System.Runtime.ExceptionServices;
+
+namespace DrariDex
+{
+    /// <summary>
+    /// Ellipse area wrapper. It adds no native state of its own, so release goes through
+    /// AreaGeometry's Smite.
+    /// </summary>
+    public class Ellipse : AreaGeometry, IVectorizable, IResolvable
+    {
+        internal unsafe Ellipse(global::IxbeVo.BEllipse* inner, bool manage)
+            : base((global::IxbeVo.BAreaGeo*)(inner), manage)
+        {
+        }
+
+        private void ReleaseOnDispose()
+        {
+            Smite();
+        }
+
+        private void ReleaseOnFinalize()
+        {
+            Smite();
+        }
+
+        protected override void Smite()
+        {
+            base.Smite();
+        }
+
+        /// <summary>
+        /// Calls Smite before the base Dispose on both paths. The finally block makes sure the base
+        /// is cleaned up even if Smite throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    Smite();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+
+                return;
+            }
+
+            try
+            {
+                Smite();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

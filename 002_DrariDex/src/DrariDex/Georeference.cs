@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+namespace DrariDex {
+	public partial class Georeference: IByteStreamable, IDisposable {
+		#region Constructors
+
+		// Perform a deep copy of the underlying C++ object.
+		public virtual void DeepCopy(Georeference value) {
+			DeepCopy(this, value);
+		}
+		#endregion
+		#region destructor/finalizer
+		protected unsafe virtual void Smite() {
+			IxbeVo.GeoReferenceHolder* __result__ = m_Inner;
+			if (__result__ != null) {
+				// Cleared before release, so a second call finds null and nothing is freed twice.
+				m_Inner = null;
+				IxbeVo.GeoReferenceHolder* target = __result__;
+				{
+					IxbeVo.jot(target);
+					IxbeVo.delete(target, ((ulong)(24UL)));
+				}
+			}
+			GC.KeepAlive(this);
+		}
+		private protected unsafe IxbeVo.GeoReferenceHolder* m_Inner = null;
+
+		[HandleProcessCorruptedStateExceptions()]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+			// Both paths call Smite, and no managed resources are handled separately.
+			if (A_0) {
+				Smite();
+			}
+			else {
+				Smite();
+			}
+		}
+		// This code added to correctly implement the disposable pattern.
+		public void Dispose() {
+			// Do not change this code. Put cleanup code in Dispose(bool disposing) above.
+			Dispose(true);
+			// Smite has already cleared the pointer, so finalization would find nothing to
+			// release.
+			GC.SuppressFinalize(this);
+		}
+		#endregion
+	}
+}

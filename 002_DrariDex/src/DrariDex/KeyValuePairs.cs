@@ -1,0 +1,148 @@
+namespace DrariDex
+{
+    using System;
+    using System.Runtime;
+    using System.Runtime.ExceptionServices;
+    
+    using System.Runtime.InteropServices;
+    using IxbeVo;
+    
+    public unsafe partial class KeyValuePairs : global::DrariDex.IByteStreamable, IDisposable
+    {
+        /// <summary>
+        /// Owned native holder. It is null once released, and every release path checks it before
+        /// freeing.
+        /// </summary>
+        private protected KeyValuesHolder* m_Inner;
+
+        /// <summary>Releases all resources used by the <see cref="KeyValuePairs"/>.</summary>
+        ~KeyValuePairs() {     
+            // The finalizer calls DisposeCore directly rather than Dispose(false). Both routes end
+            // in Smite, so the holder is freed once, by whichever runs first.
+            DisposeCore();
+        }
+        
+        /// <summary>Performs a deep copy of the provided source object.</summary>
+        public virtual void DeepCopy(KeyValuePairs value)
+        {
+            // This instance is the copy target and value is the source. The static two-argument
+            // overload does the work.
+            DeepCopy(this, value);
+        }
+
+        /// <summary>Retrieves the value for the provided string key as a DOUBLE. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns 0.0 for keys
+        /// that cannot be looked up, or a Double value of 0.0.</summary>
+        public double GetDouble(string key){ return GetDouble(key, 0.0); }
+        /// <summary>Retrieves the value for the provided string key as a byte. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns (sbyte)0 for keys
+        /// that cannot be looked up, or a byte value of 0.</summary>
+        public sbyte GetByte(string key){ return GetByte(key, (sbyte)0); }
+        /// <summary>Retrieves the value for the provided string key as a unsigned byte. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns (byte)0 for keys
+        /// that cannot be looked up, or an unsigned byte value of 0.</summary>
+        public byte GetUnsignedByte(string key){ return GetUnsignedByte(key, (byte)0); }
+        /// <summary>Retrieves the value for the provided string key as a short. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns (short)0 for keys
+        /// that cannot be looked up, or a short value of 0.</summary>
+        public short GetShort(string key){ return GetShort(key, (short)0); }
+        /// <summary>Retrieves the value for the provided string key as a unsigned short. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns (ushort)0 for keys
+        /// that cannot be looked up, or an unsigned short value of 0.</summary>
+        public ushort GetUnsignedShort(string key){ return GetUnsignedShort(key, (ushort)0); }
+        /// <summary>Retrieves the value for the provided string key as a System.Int32. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns 0 for keys
+        /// that cannot be looked up, or a System.Int32 value of 0.</summary>
+        public int GetInteger(string key){ return GetInteger(key, 0); }
+        /// <summary>Retrieves the value for the provided string key as a System.UInt32. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns 0 for keys
+        /// that cannot be looked up, or a System.UInt32 value of 0.</summary>
+        public uint GetUnsignedInteger(string key){ return GetUnsignedInteger(key, 0); }
+        /// <summary>Retrieves the value for the provided string key as a SINGLE. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns 0.0 for keys
+        /// that cannot be looked up, or a Single value of 0.0.</summary>
+        public float GetFloat(string key){ return GetFloat(key, 0.0f); }
+        /// <summary>Retrieves the value for the provided string key as a System.Boolean. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns System.Boolean.FalseValue for keys
+        /// that cannot be looked up, or a Boolean value of System.Boolean.FalseValue.</summary>
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public bool GetBoolean(string key){ return GetBoolean(key, false); }
+        /// <summary>Retrieves the value for the provided string key as a System.Int64. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns 0 for keys
+        /// that cannot be looked up, or an Integer64 value of 0.</summary>
+        public long GetInteger64(string key){ return GetInteger64(key, 0); }
+        /// <summary>Retrieves the value for the provided string key as a System.UInt64. This method will
+        /// succeed for values assigned as different numeric types as long as they can be safely represented
+        /// (losslessly converted) to the return type. This method returns 0 for keys
+        /// that cannot be looked up, or an UnsignedInteger64 value of 0.</summary>
+        public ulong GetUnsignedInteger64(string key){ return GetUnsignedInteger64(key, 0); }
+        
+        /// <summary>Releases resources associated with this <see cref="KeyValuePairs"/> instance.</summary>
+        public void Dispose() {         
+            // Dispose(true) runs before SuppressFinalize. If the release throws, the finalizer
+            // stays registered and runs Smite again later.
+            Dispose(true);
+            // After an explicit release the finalizer is skipped. Smite would find m_Inner null
+            // anyway, so this only saves finalization work.
+            global::System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Managed <see cref="KeyValuePairs"/> clean-up code.</summary>
+        private void DisposeCore() {
+            Smite();
+        }
+
+        /// <summary>Performs object clean-up; this code is the same for both the native and managed code paths.</summary>
+        protected virtual unsafe void Smite(){
+            
+                // Copying to a local lets the null check and both native calls use one pointer
+                // value, even though the field is cleared afterwards.
+                KeyValuesHolder* m_InnerCopy = m_Inner;
+                // Null means the holder was already released or never assigned. A second Dispose,
+                // or the finalizer after Dispose, does nothing here.
+                if(m_InnerCopy != null) {
+                    // This call receives the pointer before delete frees it. Keep this order,
+                    // because the pointer is invalid after delete.
+                    Module1.jsy(m_InnerCopy);
+                    // Frees the holder's memory. Nothing may use m_InnerCopy after this.
+                    Module1.delete(m_InnerCopy, 24);
+                }
+            
+            // Cleared outside the null check, so the field always ends null and repeated calls to
+            // Smite are harmless.
+            m_Inner = null;
+
+            // Keeps this wrapper reachable until the native calls above return, so the collector
+            // cannot finalize it while its pointer is in use.
+            global::System.GC.KeepAlive(this);
+        }
+
+        /// <summary>Managed <see cref="KeyValuePairs"/> clean-up code.</summary>
+        /// <param name="A_0">Indicates if called explicitly.</param>
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+            // A_0 is true when called from Dispose(). Both branches reach Smite, so the flag does
+            // not change what gets freed.
+            if (A_0) {                
+                DisposeCore();
+            } else {
+                FinalizeCore();
+            }
+        }
+        
+        /// <summary>Finalization clean-up code for <see cref="KeyValuePairs"/>.</summary>
+        private void FinalizeCore(){
+            // Same release as the explicit path.
+            Smite();
+        }
+    }
+}

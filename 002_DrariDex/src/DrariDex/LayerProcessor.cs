@@ -1,0 +1,75 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using IxbeVo;
+
+namespace DrariDex
+{
+	public abstract partial class LayerProcessor : IDisposable
+	{
+		private protected unsafe NativeLayerProcessorState* m_Inner;
+
+		private void DisposeInner()
+		{
+			Smite();
+		}
+
+		/// <summary>
+		/// Forwards reader.Layers, so a null reader throws before anything is set.
+		/// </summary>
+		public virtual void SetData(DataReader reader)
+		{
+			SetData(reader.Layers);
+		}
+
+		public virtual void AddData(DataReader reader)
+		{
+			AddData(reader.Layers);
+		}
+
+		private void FinalizeInner()
+		{
+			Smite();
+		}
+
+		/// <summary>
+		/// Clears the pointer after release, so Dispose followed by the finalizer cannot free it
+		/// twice.
+		/// </summary>
+		protected virtual unsafe void Smite()
+		{
+			if (m_Inner != null)
+			{
+				NativeLayerProcessorState* inner = m_Inner;
+				Module1.irz(inner);
+				Module1.delete(inner, 24ul);
+			}
+			m_Inner = null;
+			GC.KeepAlive(this);
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				DisposeInner();
+			}
+			else
+			{
+				FinalizeInner();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		~LayerProcessor()
+		{
+			Dispose(false);
+		}
+	}
+}

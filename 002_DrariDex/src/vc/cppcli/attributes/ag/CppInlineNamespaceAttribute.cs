@@ -1,0 +1,10 @@
+using System;
+
+namespace vc.cppcli.attributes.ag
+{
+	[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+	internal class CppInlineNamespaceAttribute : Attribute
+	{
+		public CppInlineNamespaceAttribute(string name) { }
+  }
+}

@@ -1,0 +1,7 @@
+namespace GeographicTrackerControls
+{
+    /// <summary>
+    /// Signature for device notifications carrying DeviceEventArgs.
+    /// </summary>
+    public delegate void DeviceEventHandler(object sender, DeviceEventArgs e);
+}
