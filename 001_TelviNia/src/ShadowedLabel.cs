@@ -149,7 +149,7 @@ namespace TelviNia
 					{
 						if (ePos == -1)
 						{
-							ePos = Text.Length - lastPos;
+							ePos = Text.Length;
 						}
 						else
 						{
