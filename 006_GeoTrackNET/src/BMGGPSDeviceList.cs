@@ -342,7 +342,7 @@ namespace GeoTrackNET
         [System.ComponentModel.Description("Don't have GPS time yet")]
         GPSStatusTypeNOTIME = 2,
         [System.ComponentModel.Description("Doing position fixes")]
-        GPSStatusTypeDOINGFIXES = 1,
+        Valid = 1,
         [System.ComponentModel.Description("PDOP is too high")]
         GPSStatusTypeHIPDOP = 3,
         [System.ComponentModel.Description("No usable satellites")]
@@ -382,9 +382,9 @@ namespace GeoTrackNET
     }
     public enum GPSConnectionType
     {
-        GPSConnectionTypeFile = 2,
-        GPSConnectionTypeUSB = 1,
-        GPSConnectionTypeCOM = 0
+        LogFile = 2,
+        USB = 1,
+        Com = 0
     }
     public enum GPSDeviceProtocol
     {
@@ -392,7 +392,7 @@ namespace GeoTrackNET
         /// Log file
         /// </summary>
         [System.ComponentModel.Description("Log File")]
-        GPSDeviceProtocolFile = 0,
+        SELVOVANXml = 0,
         /// <summary>
         /// Garmin protocol
         /// </summary>

@@ -7,11 +7,11 @@ namespace GeoTrackNET
     LogTypeEnum
     {
         Append,
-        Overwrite,
+        OVERWRITE,
         /// <summary>
         /// No value is given, so the members number in declaration order from 0; reordering them
         /// changes any stored value.
         /// </summary>
-        Timestamp,
+        TIMESTAMP,
     }
 }

@@ -435,12 +435,13 @@ namespace GeoTrackNET
 		}
 		
 		/// <summary>
-		/// ValidFlags and TalkerID are not copied and keep their current values. The satellite list
+		/// TalkerID is not copied and keeps its current value. The satellite list
 		/// is shared by reference, not duplicated, so later changes through either object show in
 		/// both.
 		/// </summary>
 		public void Copy(BMGPVTInfo source)
 		{
+			m_validFlags = source.m_validFlags;
 			m_time = source.m_time;
 			m_lastTime = source.m_lastTime;
 			m_latitude = source.m_latitude;

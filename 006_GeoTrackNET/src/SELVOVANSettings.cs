@@ -41,7 +41,7 @@ namespace GeoTrackNET
         public SELVOVANSettings()
         {
             // Set the default values up
-            m_ConnectionType = GPSConnectionType.GPSConnectionTypeFile;
+            m_ConnectionType = GPSConnectionType.LogFile;
             m_BaudRate = 0;
             m_Parity = GPSParity.GPSParityNone;
             m_StopBits = GPSStopBits.GPSStopBitsOne;

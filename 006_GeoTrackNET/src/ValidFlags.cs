@@ -5,7 +5,7 @@ namespace GeoTrackNET
     /// AND against its flag. The enum has no Flags attribute, so ToString of a combined value
     /// prints a number rather than the member names.
     /// </summary>
-    public enum ValidFlags
+    public enum BMGPVTInfoFlags
     {
         /// <summary>
         /// All sixteen low bits are set, including 0x8000, which no single field flag uses, so a
@@ -17,20 +17,20 @@ namespace GeoTrackNET
         /// Each field owns one bit. A new field needs a bit not already taken, and 0x8000 is the
         /// only one left below 0x10000.
         /// </summary>
-        GPS_VALID_DEPTH                 = 0x4000,
+        GPSPVTFlagsWaterDepth           = 0x4000,
         GPS_VALID_SATSNR                = 0x2000,
-        GPS_VALID_SATINFO               = 0x1000,
+        GPSPVTFlagsSatellites           = 0x1000,
         GPS_VALID_NSATS                 = 0x0800,
-        GPS_VALID_DOP                   = 0x0400,
-        GPS_VALID_MAGVAR                = 0x0200,
-        GPS_VALID_HEADING               = 0x0100,
-        GPS_VALID_SPEED                 = 0x0080,
-        GPS_VALID_ELLIPHT               = 0x0040,
-        GPS_VALID_GEOIDHT               = 0x0020,
-        GPS_VALID_POS                   = 0x0010,
-        GPS_VALID_ID                    = 0x0008,
-        GPS_VALID_TIME                  = 0x0004,
-        GPS_VALID_MODE                  = 0x0002,
-        GPS_VALID_STATUS                = 0x0001,
+        GPSPVTFlagsDOPs                 = 0x0400,
+        GPSPVTFlagsMagVar               = 0x0200,
+        GPSPVTFlagsHeading              = 0x0100,
+        GPSPVTFlagsSpeed                = 0x0080,
+        GPSPVTFlagsWGS84Ht              = 0x0040,
+        GPSPVTFlagsMSLHt                = 0x0020,
+        GPSPVTFlagsLatLong              = 0x0010,
+        GPSPVTFlagsTalkerID             = 0x0008,
+        GPSPVTFlagsTime                 = 0x0004,
+        GPSPVTFlagsMode                 = 0x0002,
+        GPSPVTFlagsStatus               = 0x0001,
     };
 }
