@@ -479,12 +479,15 @@ namespace GeographicTrackerLibrary
       if (value < 0)
         bNegative = true;
 
-      // Get the magnitude of the value.
-      deg = Math.Abs(value);
+      // Get the magnitude of the value, rounded in the smallest unit shown so that the rounding
+      // carries into the larger units (12.5125 is 12 30 45.000, not 12 30 44.1000).
+      double perDeg = FormatString.Contains("SS") ? 3600 : (FormatString.Contains("MM") ? 60 : 1);
+      double units  = Math.Round(Math.Abs(value)*perDeg*Math.Pow(10, DecimalPrecision))/Math.Pow(10, DecimalPrecision);
+      deg = units/perDeg;
 
       // Get the current minutes and seconds corresponding to the value.
-      min = (deg - Math.Floor(deg))*60;
-      sec = (min - Math.Floor(min))*60;
+      min = (units*60/perDeg) % 60;
+      sec = (units*3600/perDeg) % 60;
 
       // Replace the seconds and remove them from the formatting.
       string str       = FormatString;

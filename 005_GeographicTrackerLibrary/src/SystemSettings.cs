@@ -38,7 +38,7 @@ namespace GeographicTrackerLibrary
 			m_timeSetting		= TimeSettingEnum.Local;
 			m_utcOffset			= 0;
 			m_minimizeAtStartup	= false;
-			m_logType			= LogTypeEnum.GRG;
+			m_logType			= LogTypeEnum.Append;
 			m_datasourceFilename= Utilities.CommonDataPath + "\\tracker.xml"; // data source for mapinfo table with path data
 			m_mainFormLocation	= new Point(-999,-999); // -999 means results in centering the form
 			m_pathManagerLocation= new Point(-999,-999);

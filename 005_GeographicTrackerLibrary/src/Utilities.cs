@@ -317,6 +317,11 @@ namespace GeographicTrackerLibrary
         [System.Runtime.InteropServices.DllImport("User32.dll")]
         public static extern IntPtr ShowWindow(IntPtr hWnd, int nCmdShow);
 
+        /// <summary>
+        /// ShowWindow command that restores a minimized or maximized window
+        /// </summary>
+        public const int SW_RESTORE = 9;
+
         [System.Runtime.InteropServices.DllImport("User32.dll")]
         public static extern Boolean IsWindow(IntPtr hWnd);
         #endregion FindWindow and SetForegroundWindow definitions
@@ -716,7 +721,7 @@ namespace GeographicTrackerLibrary
                             message = "Tracking using available satellites";
                         }
                         break;
-                    case GPSStatusType.NoData:
+                    case GPSStatusType.GPSStatusTypeNONE:
                         message = "No Status Information Available";
                         break;
                     default:
@@ -759,14 +764,14 @@ namespace GeographicTrackerLibrary
                 }
                 else //normal operation
                 {
-                    // Only in normal operation does the GPS status decide the color. NoData counts
+                    // Only in normal operation does the GPS status decide the color. GPSStatusTypeNONE counts
                     // as inactive, and any non-Valid status counts as a device error.
                     switch (device.CurrentInfo.Status)
                     {
                         case GPSStatusType.Valid:
                             color = Utilities.m_activeDeviceStatusColor;
                             break;
-                        case GPSStatusType.NoData:
+                        case GPSStatusType.GPSStatusTypeNONE:
                             color = Utilities.m_inactiveDeviceStatusColor;
                             break;
                         default:
@@ -869,7 +874,7 @@ namespace GeographicTrackerLibrary
         /// <param name="control">The combobox control</param>
         /// <param name="enumType">The enumeration type</param>
         /// <param name="excludedValues">Array of enumeration values to exclude</param>
-        public static void PopulateComboBox(ComboBox control, Type enumType, object[] excludedValues)
+        public static void PopulateComboBox(ComboBox control, Type enumType, params object[] excludedValues)
         {
             // Keys are the display descriptions, so two members with the same description make Add
             // throw. The values are Convert.ToInt32 results, so underlying values outside the int

@@ -24,17 +24,17 @@ namespace GeographicTrackerControls
         /// with symbols and a precision letter, and all start with a sign in front.
         /// </summary>
         private MyFormat[] m_formats = new MyFormat[] {
-            new MyFormat("DD.", "DD.", "DD.$o", 'd', MyFormat.HemiDesignator.Before),
-            new MyFormat("DD MM.", "DD MM.", "DD$o MM.'", 'm', MyFormat.HemiDesignator.Before),
-            new MyFormat("DD-MM.", "DD-MM.", "DD$o-MM.'", 'm', MyFormat.HemiDesignator.Before),
-            new MyFormat("DD MM SS.", "DD MM SS.", "DD$o MM' SS.\"", 's', MyFormat.HemiDesignator.Before),
-            new MyFormat("DD-MM-SS.", "DD-MM-SS.", "DD$o-MM'-SS.\"", 's', MyFormat.HemiDesignator.Before),
-            new MyFormat("DD.MM", "DD.MM.", "DD.MM.", 'm', MyFormat.HemiDesignator.Before),
-            new MyFormat("DD.MMSS", "DD.MMSS.", "DD.MMSS.", 's', MyFormat.HemiDesignator.Before),
-            new MyFormat("Packed DM", "DDMM", "DDMM", 'm', MyFormat.HemiDesignator.Before),
-            new MyFormat("Packed DM.", "DDMM.", "DDMM.", 'm', MyFormat.HemiDesignator.Before),
-            new MyFormat("Packed DMS", "DDMMSS", "DDMMSS", 's', MyFormat.HemiDesignator.Before),
-            new MyFormat("Packed DMS.", "DDMMSS.", "DDMMSS.", 's', MyFormat.HemiDesignator.Before) };
+            new MyFormat("DD.", "DD.", "DD.$o", 'd', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("DD MM.", "DD MM.", "DD$o MM.'", 'm', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("DD-MM.", "DD-MM.", "DD$o-MM.'", 'm', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("DD MM SS.", "DD MM SS.", "DD$o MM' SS.\"", 's', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("DD-MM-SS.", "DD-MM-SS.", "DD$o-MM'-SS.\"", 's', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("DD.MM", "DD.MM.", "DD.MM.", 'm', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("DD.MMSS", "DD.MMSS.", "DD.MMSS.", 's', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("Packed DM", "DDMM", "DDMM", 'm', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("Packed DM.", "DDMM.", "DDMM.", 'm', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("Packed DMS", "DDMMSS", "DDMMSS", 's', MyFormat.HemiDesignator.SignPrefix),
+            new MyFormat("Packed DMS.", "DDMMSS.", "DDMMSS.", 's', MyFormat.HemiDesignator.SignPrefix) };
 
         public AngleFormatComboBox()
         {
@@ -137,17 +137,17 @@ namespace GeographicTrackerControls
                 switch (m_designator)
                 {
                     case Designator.SignPrefix:
-                        result.Designator = MyFormat.HemiDesignator.Before;
+                        result.Designator = MyFormat.HemiDesignator.SignPrefix;
                         break;
 
-                    // Latitude's letter forms use the "WithLetter" variants; longitude picks the
-                    // "NoLetter" ones for the same setting.
+                    // Latitude's letter forms use the N/S designators; longitude picks the E/W
+                    // ones for the same setting.
                     case Designator.LetterPrefix:
-                        result.Designator = MyFormat.HemiDesignator.AheadWithLetter;
+                        result.Designator = MyFormat.HemiDesignator.NSPrefix;
                         break;
 
                     case Designator.LetterSuffix:
-                        result.Designator = MyFormat.HemiDesignator.AfterWithLetter;
+                        result.Designator = MyFormat.HemiDesignator.NSSuffix;
                         break;
 
                     case Designator.None:
@@ -178,15 +178,15 @@ namespace GeographicTrackerControls
                 switch (m_designator)
                 {
                     case Designator.SignPrefix:
-                        result.Designator = MyFormat.HemiDesignator.Before;
+                        result.Designator = MyFormat.HemiDesignator.SignPrefix;
                         break;
 
                     case Designator.LetterPrefix:
-                        result.Designator = MyFormat.HemiDesignator.AheadNoLetter;
+                        result.Designator = MyFormat.HemiDesignator.EWPrefix;
                         break;
 
                     case Designator.LetterSuffix:
-                        result.Designator = MyFormat.HemiDesignator.AfterNoLetter;
+                        result.Designator = MyFormat.HemiDesignator.EWSuffix;
                         break;
 
                     case Designator.None:

@@ -317,7 +317,7 @@ namespace GeographicTrackerControls
         }
 
         /// <summary>
-        /// Builds the log name from the device's LogFilename. In New mode a timestamp goes before
+        /// Builds the log name from the device's LogFilename. In TIMESTAMP mode a timestamp goes before
         /// the extension, e.g. "track.csv" becomes "track_03-14-2024_09-05-07PM.csv"; otherwise the
         /// name is reused as is.
         /// </summary>
@@ -337,7 +337,7 @@ namespace GeographicTrackerControls
                     string extension = Path.GetExtension(m_device.LogFilename);
                     fileName = m_device.LogFilename.Remove(m_device.LogFilename.Length - extension.Length);
 
-                    if (Utilities.Settings.LogType == LogTypeEnum.New)
+                    if (Utilities.Settings.LogType == LogTypeEnum.TIMESTAMP)
                         fileName = fileName+"_"+DateTime.Now.ToString("MM-dd-yyyy_hh-mm-sstt");
 
                     fileName += extension;

@@ -288,10 +288,10 @@ namespace GeographicTrackerControls {
 			this.m_commPortControl.Margin = new System.Windows.Forms.Padding(0);
 			this.m_commPortControl.MinimumSize = new System.Drawing.Size(0, 82);
 			this.m_commPortControl.Name = "m_commPortControl";
-			this.m_commPortControl.Parity = GeoTrackNET.GPSParity.None;
+			this.m_commPortControl.Parity = GeoTrackNET.GPSParity.GPSParityNone;
 			this.m_commPortControl.Port = 1;
 			this.m_commPortControl.Size = new System.Drawing.Size(275, 82);
-			this.m_commPortControl.StopBits = GeoTrackNET.GPSStopBits.One;
+			this.m_commPortControl.StopBits = GeoTrackNET.GPSStopBits.GPSStopBitsOne;
 			this.m_commPortControl.TabIndex = 5;
 			// 
 			// m_deviceNameLabel

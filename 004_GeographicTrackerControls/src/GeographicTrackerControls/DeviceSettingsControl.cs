@@ -111,7 +111,7 @@ namespace GeographicTrackerControls {
 				else if ( device.Settings.ConnectionType == GPSConnectionType.USB ) {
 					m_connMethodComboBox.SelectedItem = "USB";
 				}
-				else if ( device.Settings.ConnectionType == GPSConnectionType.File ) {
+				else if ( device.Settings.ConnectionType == GPSConnectionType.LogFile ) {
 					m_connMethodComboBox.SelectedItem = "File";
 					m_filenameControl.Filename = device.Settings.FileName;
 				}
@@ -156,10 +156,10 @@ namespace GeographicTrackerControls {
 			device.Beep = m_beepCheckBox.Checked;
             
 
-			// A SELVOVAN device is always saved as a File connection, whatever the connection combo box
+			// A SELVOVANXml device is always saved as a LogFile connection, whatever the connection combo box
 			// holds, because that box is hidden for this protocol.
-			if ( device.Settings.DeviceProtocol == GPSDeviceProtocol.SELVOVAN ) {
-				device.Settings.ConnectionType = GPSConnectionType.File;
+			if ( device.Settings.DeviceProtocol == GPSDeviceProtocol.SELVOVANXml ) {
+				device.Settings.ConnectionType = GPSConnectionType.LogFile;
 				device.Settings.FileName = m_filenameControl.Filename;
 			}
 			else if ( m_connMethodComboBox.SelectedItem != null ) {
@@ -176,7 +176,7 @@ namespace GeographicTrackerControls {
 					device.Settings.ConnectionType = GPSConnectionType.USB;
 				}
 				else if ( m_connMethodComboBox.SelectedItem.ToString() == "File" ) {
-					device.Settings.ConnectionType = GPSConnectionType.File;
+					device.Settings.ConnectionType = GPSConnectionType.LogFile;
 					device.Settings.FileName = m_filenameControl.Filename;
 				}					
 			}
@@ -195,7 +195,7 @@ namespace GeographicTrackerControls {
 
 			// SelectedValue is only cast when an item is selected; with no selection the value
 			// cannot be cast to the enum.
-			if ( m_deviceProtocolComboBox.SelectedIndex > -1 && (GPSDeviceProtocol)m_deviceProtocolComboBox.SelectedValue == GPSDeviceProtocol.SELVOVAN ) {
+			if ( m_deviceProtocolComboBox.SelectedIndex > -1 && (GPSDeviceProtocol)m_deviceProtocolComboBox.SelectedValue == GPSDeviceProtocol.SELVOVANXml ) {
 				m_connMethodComboBox.Visible = false;
 				m_connMethodLabel.Visible = false;
 
@@ -214,16 +214,16 @@ namespace GeographicTrackerControls {
 				
 				m_filenameControl.Filter = "NMEA Log Files (*.gps, *.txt)|*.gps;*.txt";
 
-				// Only EmbeddedJournal offers File as a connection method; the other non-SELVOVAN
+				// Only GPSDeviceProtocolNMEA offers File as a connection method; the other non-SELVOVANXml
 				// protocols get COM and USB.
-				BuildConnectionMethodList( (m_deviceProtocolComboBox.SelectedIndex > -1 && (GPSDeviceProtocol)m_deviceProtocolComboBox.SelectedValue == GPSDeviceProtocol.EmbeddedJournal) );
+				BuildConnectionMethodList( (m_deviceProtocolComboBox.SelectedIndex > -1 && (GPSDeviceProtocol)m_deviceProtocolComboBox.SelectedValue == GPSDeviceProtocol.GPSDeviceProtocolNMEA) );
             }
 		}
 		/// <summary>
 		/// Configure the UI for the selected connection method
 		/// </summary>
 		private void ConfigureConnectionMethod() {
-			if ( m_deviceProtocolComboBox.SelectedIndex > -1 && (GPSDeviceProtocol)m_deviceProtocolComboBox.SelectedValue == GPSDeviceProtocol.SELVOVAN ) {
+			if ( m_deviceProtocolComboBox.SelectedIndex > -1 && (GPSDeviceProtocol)m_deviceProtocolComboBox.SelectedValue == GPSDeviceProtocol.SELVOVANXml ) {
 				m_commPortControl.Visible = false;
 				m_filenameControl.Visible = true;
 
@@ -269,9 +269,9 @@ namespace GeographicTrackerControls {
 		/// Configure the polling interval to used correct label
 		/// </summary>
 		private void ConfigurePollingInterval() {
-			// && binds tighter than ||, so this is true for a SELVOVAN protocol or for a File
+			// && binds tighter than ||, so this is true for a SELVOVANXml protocol or for a File
 			// connection with any protocol.
-			if ( m_deviceProtocolComboBox.SelectedIndex > -1 && (GPSDeviceProtocol)m_deviceProtocolComboBox.SelectedValue == GPSDeviceProtocol.SELVOVAN || 
+			if ( m_deviceProtocolComboBox.SelectedIndex > -1 && (GPSDeviceProtocol)m_deviceProtocolComboBox.SelectedValue == GPSDeviceProtocol.SELVOVANXml || 
 				m_connMethodComboBox.SelectedItem != null && m_connMethodComboBox.SelectedItem.ToString() == "File" ) {
 				m_pollIntervalLabel.Text = "Playback Interval";
 				// Lowering Minimum first lets DisplayGPSDevice load fractional intervals. Raising
@@ -291,7 +291,7 @@ namespace GeographicTrackerControls {
         {
             m_connMethodComboBox.Items.Clear();
             m_connMethodComboBox.Items.Add("COM");
-            //if file listed for EmbeddedJournal protocol
+            //if file listed for GPSDeviceProtocolNMEA protocol
             if (includeFile)
             {
                 m_connMethodComboBox.Items.Add("File");

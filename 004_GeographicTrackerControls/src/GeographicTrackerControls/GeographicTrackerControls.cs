@@ -45,7 +45,7 @@ namespace GeographicTrackerControls
             // "COM3".
             m_portComboBox.DataSource = new BindingSource(buildDictionary, null);
 
-            Utilities.PopulateComboBox(m_stopBitsComboBox, typeof(GPSStopBits), GPSStopBits.OnePointFive);
+            Utilities.PopulateComboBox(m_stopBitsComboBox, typeof(GPSStopBits), GPSStopBits.GPSStopBitsOnePointFive);
             Utilities.PopulateComboBox(m_parityComboBox, typeof(GPSParity));
             
             // Setup default communication paramaters
