@@ -6,13 +6,8 @@ using NativeStorage;
 
 internal partial class Module1
 	{
-		[SuppressUnmanagedCodeSecurity]
-		[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-		internal static extern unsafe void delete(void* p0, ulong p1);
-
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
 		internal static extern unsafe void ReleaseGeometryCounts(BGeometryCounts* p0);
 
 		/// <summary>

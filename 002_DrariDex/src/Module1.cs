@@ -1,12 +1,10 @@
 internal unsafe partial class Module1{
-[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 [System.Security.SuppressUnmanagedCodeSecurity]
 internal static extern void __ExceptionPtrDestroy(void* p0);
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 [System.Security.SuppressUnmanagedCodeSecurity]
 internal static extern void delete(void* p0, ulong p1);
-[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 [System.Security.SuppressUnmanagedCodeSecurity]
 internal static extern void __ExceptionPtrCopy(void* p0, void* p1);
@@ -315,9 +313,6 @@ internal static IxbeVo.BTextLine* MoveTextLines(NativeStorage.HandleBlock* a, Ix
 return ieb(_First, _Last, _Dest, GetTextLineAllocator(a));
 }
 internal static int* UnfancyInts(int* _Ptr){return _Ptr;}
-internal static int* MoveInts(NativeStorage.OrderBlock* a, int* _First, int* _Last, int* _Dest){
-return ifb(_First, _Last, _Dest, GetIntAllocator(a));
-}
 internal static IxbeVo.pc* ForwardPoint(IxbeVo.pc* _Arg){return _Arg;}
 internal static IxbeVo.pc* UnfancyPoint(IxbeVo.pc* _Ptr){return _Ptr;}
 internal static void ConstructPoint(NativeStorage.pz* __unnamed000, IxbeVo.pc* _Ptr, IxbeVo.pc* a){
@@ -401,10 +396,6 @@ internal static void ReleaseTag(NativeStorage.rn* a){}
 internal static int* ReadIntPointer(int** _Val){return *_Val;}
 internal static IxbeVo.BTextLine* ForwardTextLine(IxbeVo.BTextLine* _Arg){return _Arg;}
 internal static IxbeVo.pc* PassPoint(IxbeVo.pc* _Arg){return _Arg;}
-internal static int* ForwardInt(int* _Arg){return _Arg;}
-internal static void ConstructInt(NativeStorage.IntIterator2* __unnamed000, int* _Ptr, int* a){
-*_Ptr=*a;
-}
 internal static IxbeVo.pc* RelayPoint(IxbeVo.pc* _Arg){return _Arg;}
 internal static void ConstructPointCopy(NativeStorage.pz* __unnamed000, IxbeVo.pc* _Ptr, IxbeVo.pc* a){
 ied(_Ptr, a);

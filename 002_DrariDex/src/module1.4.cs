@@ -52,10 +52,6 @@ internal partial class Module1
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
 	public static extern unsafe void* EncodePointer(void* _Ptr);
 
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* pointer, ulong size);
-
 	[System.Runtime.InteropServices.DllImport("ucrtbase.dll", EntryPoint = "_cexit", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]

@@ -10,6 +10,19 @@ namespace DrariDex {
       
       }
       
+      #region Native-only members
+      public override GeometryType Type {
+         get { return GeometryType.GeometryType_AggregateArea; }
+      }
+      
+      /// <summary>
+      /// Only a native object makes an area aggregate, so copying one is the engine's work.
+      /// </summary>
+      public override object Clone() {
+         throw NativeEngine.Missing("Copying an area aggregate");
+      }
+      #endregion
+      
       #region Destructors
       protected override void Smite() {
          base.Smite();

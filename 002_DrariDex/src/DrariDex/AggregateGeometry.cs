@@ -10,6 +10,19 @@ namespace DrariDex {
       
       }
       
+      #region Native-only members
+      public override GeometryType Type {
+         get { return GeometryType.GeometryType_Collection; }
+      }
+      
+      /// <summary>
+      /// Only a native object makes a geometry aggregate, so copying one is the engine's work.
+      /// </summary>
+      public override object Clone() {
+         throw NativeEngine.Missing("Copying a geometry aggregate");
+      }
+      #endregion
+      
       #region Destructors
       protected override void Smite() {
          base.Smite();

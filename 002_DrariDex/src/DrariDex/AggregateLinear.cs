@@ -38,5 +38,53 @@ namespace DrariDex {
          }
       }
       #endregion
+      
+      #region Managed state
+      /// <summary>
+      /// The member geometries in order, kept in managed state.
+      /// </summary>
+      private readonly System.Collections.Generic.List<LinearGeometry> m_Geometries = new System.Collections.Generic.List<LinearGeometry>();
+      
+      public AggregateLinear() {
+      }
+      
+      public void AddGeometry(LinearGeometry geometry) {
+         m_Geometries.Add(geometry);
+      }
+      
+      public uint GeometryCount {
+         get { return (uint)m_Geometries.Count; }
+      }
+      
+      public LinearGeometry this[uint index] {
+         get {
+            if (index >= (uint)m_Geometries.Count) {
+               throw new System.IndexOutOfRangeException();
+            }
+            return m_Geometries[(int)index];
+         }
+      }
+      
+      public override GeometryType Type {
+         get { return GeometryType.GeometryType_AggregateLinear; }
+      }
+      
+      /// <summary>
+      /// The aggregate carries elevations when it is set so or when any member does.
+      /// </summary>
+      public override bool ThreeDimensional {
+         get { return m_ThreeDimensional || m_Geometries.Exists(geometry => geometry.ThreeDimensional); }
+         set { m_ThreeDimensional = value; }
+      }
+      
+      public override object Clone() {
+         AggregateLinear aggregate = new AggregateLinear();
+         aggregate.m_ThreeDimensional = m_ThreeDimensional;
+         foreach (LinearGeometry geometry in m_Geometries) {
+            aggregate.AddGeometry((LinearGeometry)geometry.Clone());
+         }
+         return aggregate;
+      }
+      #endregion
    }
 }

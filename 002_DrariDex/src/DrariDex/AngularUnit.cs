@@ -47,5 +47,10 @@ namespace DrariDex {
          }
       }
       #endregion
+
+      // An angular unit is a native object; copying one is the engine's work.
+      public static void DeepCopy(AngularUnit leftSide, AngularUnit rightSide) {
+         throw NativeEngine.Missing("Copying an angular unit");
+      }
    }
 }

@@ -10,6 +10,31 @@ namespace DrariDex {
       
       }
       
+      #region Native-only members
+      public override GeometryType Type {
+         get { return GeometryType.GeometryType_Arc; }
+      }
+      
+      /// <summary>
+      /// Only a native object makes an arc, so copying one is the engine's work.
+      /// </summary>
+      public override object Clone() {
+         throw NativeEngine.Missing("Copying an arc");
+      }
+      #endregion
+      
+      #region Properties
+      public override Point StartPoint {
+         get { throw NativeEngine.Missing("Reading an arc's start point"); }
+         set { throw NativeEngine.Missing("Setting an arc's start point"); }
+      }
+      
+      public override Point EndPoint {
+         get { throw NativeEngine.Missing("Reading an arc's end point"); }
+         set { throw NativeEngine.Missing("Setting an arc's end point"); }
+      }
+      #endregion
+      
       #region Destructors
       protected override void Smite() {
          base.Smite();

@@ -58,5 +58,52 @@ namespace DrariDex
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		/// <summary>
+		/// The column's name, value type and length (0 when none is given), kept in managed state.
+		/// </summary>
+		private string m_Name;
+		private VariantType m_Type;
+		private uint m_Length;
+		public AttributeDefinition(string name, VariantType type) : this(name, type, 0)
+		{
+		}
+		public AttributeDefinition(string name, VariantType type, uint length)
+		{
+			m_Name = name;
+			m_Type = type;
+			m_Length = length;
+		}
+		public string Name
+		{
+			get { return m_Name; }
+		}
+		public VariantType Type
+		{
+			get { return m_Type; }
+		}
+		public uint Length
+		{
+			get { return m_Length; }
+		}
+		public virtual object Clone()
+		{
+			return new AttributeDefinition(m_Name, m_Type, m_Length);
+		}
+		public static void DeepCopy(AttributeDefinition leftSide, AttributeDefinition rightSide)
+		{
+			leftSide.m_Name = rightSide.m_Name;
+			leftSide.m_Type = rightSide.m_Type;
+			leftSide.m_Length = rightSide.m_Length;
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool ValueEquals(AttributeDefinition leftSide, AttributeDefinition rightSide)
+		{
+			if (leftSide == null || rightSide == null)
+			{
+				return (object)leftSide == (object)rightSide;
+			}
+			return leftSide.m_Name == rightSide.m_Name && leftSide.m_Type == rightSide.m_Type && leftSide.m_Length == rightSide.m_Length;
+		}
 	}
 }

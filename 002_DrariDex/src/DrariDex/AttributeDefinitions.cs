@@ -13,7 +13,7 @@ namespace DrariDex
 	public partial class AttributeDefinitions : ICloneable, IEnumerable<AttributeDefinition>, IDisposable
 	{
 		/// <summary>
-		/// Native list of attribute definitions, read by enumerators through Count and get_Item.
+		/// Native list of attribute definitions, read by enumerators through Count and the indexer.
 		/// </summary>
 		private protected unsafe IxbeVo.vw* m_Inner;
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -71,6 +71,64 @@ namespace DrariDex
 			GC.SuppressFinalize(this);
 		}
 		/// <summary>
+		/// The definitions in the order they were added.
+		/// </summary>
+		private readonly List<AttributeDefinition> m_Definitions = new List<AttributeDefinition>();
+		public AttributeDefinitions()
+		{
+		}
+		public uint Count
+		{
+			get { return (uint)m_Definitions.Count; }
+		}
+		/// <summary>
+		/// An index past the end throws IndexOutOfRangeException, which the enumerator catches.
+		/// </summary>
+		public AttributeDefinition this[uint index]
+		{
+			get
+			{
+				if (index >= (uint)m_Definitions.Count)
+				{
+					throw new IndexOutOfRangeException();
+				}
+				return m_Definitions[(int)index];
+			}
+		}
+		public void Add(AttributeDefinition definition)
+		{
+			m_Definitions.Add(definition);
+		}
+		public virtual object Clone()
+		{
+			AttributeDefinitions definitions = new AttributeDefinitions();
+			foreach (AttributeDefinition definition in m_Definitions)
+			{
+				definitions.Add((AttributeDefinition)definition.Clone());
+			}
+			return definitions;
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool ValueEquals(AttributeDefinitions leftSide, AttributeDefinitions rightSide)
+		{
+			if (leftSide == null || rightSide == null)
+			{
+				return (object)leftSide == (object)rightSide;
+			}
+			if (leftSide.m_Definitions.Count != rightSide.m_Definitions.Count)
+			{
+				return false;
+			}
+			for (int i = 0; i < leftSide.m_Definitions.Count; i++)
+			{
+				if (!AttributeDefinition.ValueEquals(leftSide.m_Definitions[i], rightSide.m_Definitions[i]))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+		/// <summary>
 		/// Walks the live list by index. Disposing the enumerator leaves the list owned by the
 		/// caller.
 		/// </summary>
@@ -111,7 +169,7 @@ namespace DrariDex
 					try
 					{
 						// If called before MoveNext, the index of -1 is cast to uint.MaxValue.
-						return colInst.get_Item((uint)currentIndex);
+						return colInst[(uint)currentIndex];
 					}
 					catch (IndexOutOfRangeException)
 					{
@@ -125,8 +183,8 @@ namespace DrariDex
 			{
 				get
 				{
-					// This untyped Current does not catch exceptions from get_Item.
-					return colInst.get_Item((uint)currentIndex);
+					// This untyped Current does not catch exceptions from the indexer.
+					return colInst[(uint)currentIndex];
 				}
 			}
 			/// <summary>

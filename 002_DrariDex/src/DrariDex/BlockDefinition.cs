@@ -71,5 +71,11 @@ namespace DrariDex
             }
         }
         
+
+        // A block definition is a native object; comparing one is the engine's work.
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public static bool ValueEquals(BlockDefinition leftSide, BlockDefinition rightSide) {
+            throw NativeEngine.Missing("Comparing block definitions");
+        }
     }
 }

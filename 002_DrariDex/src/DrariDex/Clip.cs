@@ -62,5 +62,10 @@ namespace DrariDex
             }
         }
         
+
+        // A clip is a native object; copying one is the engine's work.
+        public virtual object Clone() {
+            throw NativeEngine.Missing("Copying a clip");
+        }
     }
 }

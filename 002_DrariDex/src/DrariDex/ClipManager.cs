@@ -68,5 +68,14 @@ namespace DrariDex
             }
         }
         
+
+        // A clip manager is a native object; copying one is the engine's work.
+        public virtual object Clone() {
+            throw NativeEngine.Missing("Copying a clip manager");
+        }
+
+        public static void DeepCopy(ClipManager leftSide, ClipManager rightSide) {
+            throw NativeEngine.Missing("Copying a clip manager");
+        }
     }
 }

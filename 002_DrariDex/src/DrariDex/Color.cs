@@ -79,5 +79,19 @@ namespace DrariDex
         private void FinalizeCore(){
             Smite();
         }
+
+        // A color is a native object; copying or comparing one is the engine's work.
+        public virtual object Clone() {
+            throw NativeEngine.Missing("Copying a color");
+        }
+
+        public static void DeepCopy(Color leftSide, Color rightSide) {
+            throw NativeEngine.Missing("Copying a color");
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public static bool ValueEquals(Color leftSide, Color rightSide) {
+            throw NativeEngine.Missing("Comparing colors");
+        }
     }
 }

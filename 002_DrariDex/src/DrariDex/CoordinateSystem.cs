@@ -14,6 +14,52 @@ namespace DrariDex
         /// </summary>
         private protected NativeRecord2* m_Inner;
 
+        /// <summary>The kind, name and identifiers of the system, kept in managed state.</summary>
+        private CoordinateSystemType m_Type;
+        private string m_Name;
+        private Identifier[] m_Identifiers;
+
+        public CoordinateSystem(CoordinateSystemType type, string name, params Identifier[] identifiers)
+        {
+            m_Type = type;
+            m_Name = name;
+            m_Identifiers = identifiers;
+        }
+
+        public CoordinateSystemType Type
+        {
+            get { return m_Type; }
+        }
+
+        public string Name
+        {
+            get { return m_Name; }
+        }
+
+        /// <summary>The system's identifier from that authority (compared ignoring case), or null when it has none.</summary>
+        public Identifier GetIdentifier(string authority)
+        {
+            return Array.Find(m_Identifiers, identifier => string.Equals(identifier.Authority, authority, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public static void DeepCopy(CoordinateSystem leftSide, CoordinateSystem rightSide)
+        {
+            leftSide.m_Type = rightSide.m_Type;
+            leftSide.m_Name = rightSide.m_Name;
+            leftSide.m_Identifiers = Array.ConvertAll(rightSide.m_Identifiers, identifier => (Identifier)identifier.Clone());
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public static bool ValueEquals(CoordinateSystem leftSide, CoordinateSystem rightSide)
+        {
+            if (leftSide == null || rightSide == null)
+            {
+                return (object)leftSide == (object)rightSide;
+            }
+            return leftSide.m_Type == rightSide.m_Type && leftSide.m_Name == rightSide.m_Name && leftSide.m_Identifiers.Length == rightSide.m_Identifiers.Length
+                && Array.TrueForAll(leftSide.m_Identifiers, identifier => Identifier.ValueEquals(identifier, rightSide.GetIdentifier(identifier.Authority)));
+        }
+
         /// <summary>Releases all resources used by the <see cref="CoordinateSystem"/>.</summary>
         ~CoordinateSystem() {     
             // The finalizer reaches Smite through DisposeCore.

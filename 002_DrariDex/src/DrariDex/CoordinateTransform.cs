@@ -15,8 +15,47 @@ namespace DrariDex
 
 		// This constructor is useful for creating a transform from scratch within our managed layer
 		// and it is used by all of the managed wrapper classes that inherit from this class.
-		protected unsafe CoordinateTransform() : base(0L, true)
+		protected unsafe CoordinateTransform() : base(null, true)
 		{
+		}
+
+		// A coordinate transform is a native object; what it does is the engine's work.
+		public override TransformType Type
+		{
+			get { throw NativeEngine.Missing("Reading a coordinate transform"); }
+		}
+
+		public override bool Valid
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get { throw NativeEngine.Missing("Checking a coordinate transform"); }
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override unsafe bool ConvertSourceToTarget(double* x, double* y)
+		{
+			throw NativeEngine.Missing("Transforming coordinates");
+		}
+
+		public override Point ConvertSourceToTarget(Point inputPoint)
+		{
+			throw NativeEngine.Missing("Transforming coordinates");
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override unsafe bool ConvertTargetToSource(double* x, double* y)
+		{
+			throw NativeEngine.Missing("Transforming coordinates");
+		}
+
+		public override Point ConvertTargetToSource(Point inputPoint)
+		{
+			throw NativeEngine.Missing("Transforming coordinates");
+		}
+
+		public static void DeepCopy(CoordinateTransform leftSide, CoordinateTransform rightSide)
+		{
+			throw NativeEngine.Missing("Copying a coordinate transform");
 		}
 
 		private void ReleaseOnDispose()

@@ -20,6 +20,11 @@ namespace DrariDex
             DeepCopy(this, value);
         }
 
+        public static void DeepCopy(CoordinateTransformer leftSide, CoordinateTransformer rightSide)
+        {
+            throw NativeEngine.Missing("Copying a coordinate transformer");
+        }
+
         private void ReleaseOnFinalize()
         {
             Smite();

@@ -1,7 +1,11 @@
 using System;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using IxbeVo;
+
+[assembly: InternalsVisibleTo("DrariDex.Formats.Tests")]
 
 namespace DrariDex
 {
@@ -14,6 +18,47 @@ namespace DrariDex
 		public abstract void Close();
 
 		public abstract bool IsOpen { [return: MarshalAs(UnmanagedType.U1)] get; }
+
+		/// <summary>
+		/// The folder the format libraries were loaded from. The formats are built into this
+		/// assembly, so the path is only kept.
+		/// </summary>
+		public static string FormatLibPath { get; set; }
+
+		private static readonly string[] s_FileTypes = { "CSV", "GPX", "KML", "KMZ", "MIF", "SHP", "TAB", "XLS" };
+
+		/// <summary>
+		/// The format name of a file, taken from its extension, or "NONE".
+		/// </summary>
+		public static string DetermineFileType(string filename)
+		{
+			string type = Path.GetExtension(filename).TrimStart('.').ToUpperInvariant();
+			return Array.IndexOf(s_FileTypes, type) >= 0 ? type : "NONE";
+		}
+
+		/// <summary>
+		/// The CAP_* bits of the format.
+		/// </summary>
+		protected abstract uint Capabilities { get; }
+
+		/// <summary>
+		/// True when the format has every bit of capabilities.
+		/// </summary>
+		public bool HasCapabilities(uint capabilities)
+		{
+			return (Capabilities & capabilities) == capabilities;
+		}
+
+		private Layers m_Layers;
+
+		/// <summary>
+		/// The layers read, or to be written. They are managed objects of their own, so they stay
+		/// usable after the reader or writer is closed and disposed.
+		/// </summary>
+		public Layers Layers
+		{
+			get { return m_Layers ?? (m_Layers = new Layers()); }
+		}
 
 		private void DisposeInner()
 		{

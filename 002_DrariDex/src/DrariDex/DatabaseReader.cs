@@ -5,7 +5,7 @@ namespace DrariDex
     /// <summary>
     /// Database reader wrapper. It adds no native state beyond what DataReader already manages.
     /// </summary>
-    public class DatabaseReader : DataReader
+    public abstract class DatabaseReader : DataReader
     {
         private void ReleaseOnDispose()
         {

@@ -5,7 +5,7 @@ namespace DrariDex
     /// <summary>
     /// Database writer wrapper. It adds no native state beyond what DataWriter already manages.
     /// </summary>
-    public class DatabaseWriter : DataWriter
+    public abstract class DatabaseWriter : DataWriter
     {
         internal unsafe DatabaseWriter(global::IxbeVo.BDatabaseWriter* inner)
             : base((global::IxbeVo.BDataWriter*)(inner))

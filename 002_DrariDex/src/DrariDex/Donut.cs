@@ -13,6 +13,19 @@ namespace DrariDex
         {
         }
 
+        public override GeometryType Type
+        {
+            get { return GeometryType.GeometryType_Donut; }
+        }
+
+        /// <summary>
+        /// Only a native object makes a donut, so copying one is the engine's work.
+        /// </summary>
+        public override object Clone()
+        {
+            throw NativeEngine.Missing("Copying a donut");
+        }
+
         private void ReleaseOnDispose()
         {
             Smite();

@@ -135,6 +135,11 @@ namespace DrariDex
             DeepCopy(this, value);
         }
 
+        public static void DeepCopy(VectorLayerProcessor leftSide, VectorLayerProcessor rightSide)
+        {
+            throw NativeEngine.Missing("Copying a vector layer processor");
+        }
+
         private void Release()
         {
             Smite();
@@ -375,6 +380,15 @@ namespace DrariDex
                     base.Dispose(true);
                 }
             }
+        }
+
+        /// <summary>
+        /// Connects the native transformer's colorizer callback to RaiseCallbackEvent, which is
+        /// the engine's work.
+        /// </summary>
+        private void SetupCallback()
+        {
+            throw NativeEngine.Missing("Connecting the colorizer callback");
         }
 
         private void Destroy()

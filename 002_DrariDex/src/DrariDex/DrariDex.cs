@@ -529,6 +529,17 @@ public sealed partial class CoordinateSystemRepository : System.IDisposable
         // Passes 0 as the last argument of the five-argument overload.
         this.WriteCoordSysToGeoTIFFData(coordSys, ref geoKeyBlock, ref doubleParamBlock, ref asciiParamBlock, 0);
     }
+    /// <summary>
+    /// GeoTIFF keys describe rasters, which only the native engine reads and writes.
+    /// </summary>
+    public CoordinateSystem ReadCoordSysFromGeoTIFFData(ByteArray geoKeyBlock, ByteArray doubleParamBlock, ByteArray asciiParamBlock, int options)
+    {
+        throw NativeEngine.Missing("Reading a coordinate system from GeoTIFF keys");
+    }
+    public void WriteCoordSysToGeoTIFFData(CoordinateSystem coordSys, ref ByteArray geoKeyBlock, ref ByteArray doubleParamBlock, ref ByteArray asciiParamBlock, int options)
+    {
+        throw NativeEngine.Missing("Writing a coordinate system as GeoTIFF keys");
+    }
     private CoordinateSystemRepository()
     {
     }

@@ -13,6 +13,19 @@ namespace DrariDex
         {
         }
 
+        public override GeometryType Type
+        {
+            get { return GeometryType.GeometryType_Ellipse; }
+        }
+
+        /// <summary>
+        /// Only a native object makes an ellipse, so copying one is the engine's work.
+        /// </summary>
+        public override object Clone()
+        {
+            throw NativeEngine.Missing("Copying an ellipse");
+        }
+
         private void ReleaseOnDispose()
         {
             Smite();

@@ -65,6 +65,19 @@ namespace DrariDex
             base.Smite();
         }
 
+        public Features()
+        {
+        }
+
+        public virtual object Clone()
+        {
+            Features features = new Features();
+            for (uint i = 0; i < Count; i++)
+            {
+                features.Add((Feature)this[i].Clone());
+            }
+            return features;
+        }
     }
 
     #endregion

@@ -95,6 +95,52 @@ namespace DrariDex
             Smite();
         }
 
+        /// <summary>The features in the order they were added, kept in managed state.</summary>
+        private readonly List<Feature> m_Features = new List<Feature>();
+
+        protected FeatureCollection()
+        {
+        }
+
+        internal FeatureCollection(BFeatureCollection* inner, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool manage)
+        {
+            m_Inner = (FeatureCollectionNative*)inner;
+        }
+
+        internal FeatureCollection(wv* inner)
+        {
+            m_Inner = (FeatureCollectionNative*)inner;
+        }
+
+        public uint Count
+        {
+            get { return (uint)m_Features.Count; }
+        }
+
+        /// <summary>An index past the end throws IndexOutOfRangeException, which the enumerator catches.</summary>
+        public Feature this[uint index]
+        {
+            get
+            {
+                if (index >= (uint)m_Features.Count)
+                {
+                    throw new IndexOutOfRangeException();
+                }
+                return m_Features[(int)index];
+            }
+        }
+
+        public void Add(Feature feature)
+        {
+            m_Features.Add(feature);
+        }
+
+        /// <summary>The counts of the geometries the features hold now.</summary>
+        public GeometryCounts GeometryCounts
+        {
+            get { return new GeometryCounts(m_Features); }
+        }
+
         /// <summary>Defines a strongly-typed <see cref="FeatureCollection"/>-specific enumerator over the class.</summary>
         public class enumerator : IEnumerator<Feature> {
 

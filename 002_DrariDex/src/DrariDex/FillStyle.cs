@@ -64,5 +64,10 @@ namespace DrariDex
         private void FinalizeCore(){
             Smite();
         }
+
+        // A fill style is a native object; copying one is the engine's work.
+        public virtual object Clone() {
+            throw NativeEngine.Missing("Copying a fill style");
+        }
     }
 }

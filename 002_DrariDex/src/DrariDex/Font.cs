@@ -56,5 +56,11 @@ namespace DrariDex
 		{
 			Dispose(false);
 		}
+
+		// A font is a native object; copying one is the engine's work.
+		public virtual object Clone()
+		{
+			throw NativeEngine.Missing("Copying a font");
+		}
 	}
 }

@@ -60,5 +60,28 @@ namespace DrariDex
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		/// <summary>
+		/// Whether the geometry carries elevations, kept in managed state.
+		/// </summary>
+		private protected bool m_ThreeDimensional;
+		protected Geometry()
+		{
+		}
+		internal unsafe Geometry(IxbeVo.BGeometry* inner, [MarshalAs(UnmanagedType.U1)] bool manage)
+		{
+			m_Inner = (IxbeVo.GeometryHolder*)inner;
+		}
+		public abstract GeometryType Type
+		{
+			get;
+		}
+		public virtual bool ThreeDimensional
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get { return m_ThreeDimensional; }
+			[param: MarshalAs(UnmanagedType.U1)]
+			set { m_ThreeDimensional = value; }
+		}
 	}
 }

@@ -17,6 +17,25 @@ namespace DrariDex
         /// </summary>
         private protected GeometryCountsHolder* m_Inner;
 
+        /// <summary>The number of features that hold a geometry, kept in managed state.</summary>
+        private uint m_TotalCount;
+
+        internal GeometryCounts(global::System.Collections.Generic.IEnumerable<Feature> features)
+        {
+            foreach (Feature feature in features)
+            {
+                if (feature.HasGeometry)
+                {
+                    m_TotalCount++;
+                }
+            }
+        }
+
+        public uint TotalCount
+        {
+            get { return m_TotalCount; }
+        }
+
         /// <summary>Releases all resources used by the <see cref="GeometryCounts"/>.</summary>
         ~GeometryCounts() {     
             // Finalizer path. It ends in Smite like Dispose.

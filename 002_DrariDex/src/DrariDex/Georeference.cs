@@ -19,8 +19,8 @@ namespace DrariDex {
 				m_Inner = null;
 				IxbeVo.GeoReferenceHolder* target = __result__;
 				{
-					IxbeVo.jot(target);
-					IxbeVo.delete(target, ((ulong)(24UL)));
+					Module1.jot(target);
+					Module1.delete(target, ((ulong)(24UL)));
 				}
 			}
 			GC.KeepAlive(this);
@@ -46,5 +46,10 @@ namespace DrariDex {
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		// A georeference is a native object; copying one is the engine's work.
+		public static void DeepCopy(Georeference leftSide, Georeference rightSide) {
+			throw NativeEngine.Missing("Copying a georeference");
+		}
 	}
 }

@@ -14,6 +14,47 @@ namespace DrariDex
         /// </summary>
         private protected IdentifierHolder* m_Inner;
 
+        /// <summary>The authority (such as "GC" or "EPSG") and its code, kept in managed state.</summary>
+        private string m_Authority;
+        private string m_Code;
+
+        public Identifier(string authority, string code)
+        {
+            m_Authority = authority;
+            m_Code = code;
+        }
+
+        public string Authority
+        {
+            get { return m_Authority; }
+        }
+
+        public string Code
+        {
+            get { return m_Code; }
+        }
+
+        public virtual object Clone()
+        {
+            return new Identifier(m_Authority, m_Code);
+        }
+
+        public static void DeepCopy(Identifier leftSide, Identifier rightSide)
+        {
+            leftSide.m_Authority = rightSide.m_Authority;
+            leftSide.m_Code = rightSide.m_Code;
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public static bool ValueEquals(Identifier leftSide, Identifier rightSide)
+        {
+            if (leftSide == null || rightSide == null)
+            {
+                return (object)leftSide == (object)rightSide;
+            }
+            return leftSide.m_Authority == rightSide.m_Authority && leftSide.m_Code == rightSide.m_Code;
+        }
+
         /// <summary>Releases all resources used by the <see cref="Identifier"/>.</summary>
         ~Identifier() {     
             // Finalizer path. It ends in the same Smite as Dispose.

@@ -17,8 +17,8 @@ namespace DrariDex {
 				m_Inner = null;
 				IxbeVo.ImageHolder* target = __result__;
 				{
-					IxbeVo.jru(target);
-					IxbeVo.delete(target, ((ulong)(24UL)));
+					Module1.jru(target);
+					Module1.delete(target, ((ulong)(24UL)));
 				}
 			}
 			GC.KeepAlive(this);

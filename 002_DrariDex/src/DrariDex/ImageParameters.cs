@@ -14,6 +14,15 @@ namespace DrariDex {
 			ous();
 		}
 
+		/// <summary>
+		/// Releases the native parameters. None is ever made in this build (see NativeTypes.cs),
+		/// so there is only the pointer to clear.
+		/// </summary>
+		private unsafe void ous() {
+			m_inner = null;
+			GC.KeepAlive(this);
+		}
+
 		#region destructor/finalizer
 		[HandleProcessCorruptedStateExceptions()]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
@@ -38,9 +47,9 @@ namespace DrariDex {
 			double __ret = 0.0;
 			// Returns 0.0 both after release and when mnq reports flag 2 unset, so an unset
 			// azimuth reads as zero.
-			if (__result__ != null && IxbeVo.mnq(__result__, 2U))
+			if (__result__ != null && Module1.mnq(__result__, 2U))
 			{
-				__ret = (double)(IxbeVo.mnj(m_inner)[0]);
+				__ret = (double)(Module1.mnj(m_inner)[0]);
 			}
 			GC.KeepAlive(this); return __ret;
 		}
@@ -50,9 +59,9 @@ namespace DrariDex {
 			IxbeVo.BImageParameters* __result__ = m_inner;
 			double __ret = 0.0;
 			// As with Azimuth, 0.0 means either unset (flag 4) or released.
-			if (__result__ != null && IxbeVo.mnq(__result__, 4U))
+			if (__result__ != null && Module1.mnq(__result__, 4U))
 			{
-				__ret = (double)(IxbeVo.mnl(m_inner)[0]);
+				__ret = (double)(Module1.mnl(m_inner)[0]);
 			}
 			GC.KeepAlive(this); return __ret;
 		}
@@ -65,9 +74,9 @@ namespace DrariDex {
 			bool __ret = false;
 			// Returns false when flag 8 is unset, so a plain read cannot tell unset from set to
 			// false.
-			if (__result__ != null && IxbeVo.mnq(__result__, 8U))
+			if (__result__ != null && Module1.mnq(__result__, 8U))
 			{
-				__ret = IxbeVo.mnn(m_inner);
+				__ret = Module1.mnn(m_inner);
 			}
 			GC.KeepAlive(this); return __ret;
 		}
@@ -76,7 +85,7 @@ namespace DrariDex {
 			IxbeVo.BImageParameters* __result__ = m_inner;
 			if (__result__ != null)
 			{
-				IxbeVo.mno(__result__, value);
+				Module1.mno(__result__, value);
 			}
 			GC.KeepAlive(this);
 		}
@@ -87,7 +96,7 @@ namespace DrariDex {
 			IxbeVo.BImageParameters* __result__ = m_inner;
 			if (__result__ != null)
 			{
-				IxbeVo.mnp(__result__);
+				Module1.mnp(__result__);
 			}
 			GC.KeepAlive(this);
 		}
@@ -99,7 +108,7 @@ namespace DrariDex {
 			if (__result__ != null)
 			{
 				// Returns false after release, the same as for a parameter that is not set.
-				__ret = IxbeVo.mnq(__result__, (uint)(parm));
+				__ret = Module1.mnq(__result__, (uint)(parm));
 			}
 			GC.KeepAlive(this); return __ret;
 		}
@@ -108,7 +117,7 @@ namespace DrariDex {
 			IxbeVo.BImageParameters* __result__ = m_inner;
 			if (__result__ != null)
 			{
-				IxbeVo.mnr(__result__, (uint)(parm));
+				Module1.mnr(__result__, (uint)(parm));
 			}
 			GC.KeepAlive(this);
 		}

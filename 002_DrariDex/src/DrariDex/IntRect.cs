@@ -32,8 +32,8 @@ namespace DrariDex {
 				m_Inner = null;
 				IxbeVo.IntRectHolder* target = __result__;
 				{
-					IxbeVo.jrw(target);
-					IxbeVo.delete(target, ((ulong)(24UL)));
+					Module1.jrw(target);
+					Module1.delete(target, ((ulong)(24UL)));
 				}
 			}
 			// Stops the collector from reclaiming this object before the native release completes.
@@ -58,5 +58,19 @@ namespace DrariDex {
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		// An integer rectangle is a native object; copying or comparing one is the engine's work.
+		public virtual object Clone() {
+			throw NativeEngine.Missing("Copying an integer rectangle");
+		}
+
+		public static void DeepCopy(IntRect leftSide, IntRect rightSide) {
+			throw NativeEngine.Missing("Copying an integer rectangle");
+		}
+
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool ValueEquals(IntRect leftSide, IntRect rightSide) {
+			throw NativeEngine.Missing("Comparing integer rectangles");
+		}
 	}
 }

@@ -39,6 +39,12 @@ namespace DrariDex
         public IxbeVoException(string message) : base(message) { }
 
         /// <summary>
+        /// Wraps a native exception. Its details are read through the native engine, which is not
+        /// part of this build, so the message is the generic one.
+        /// </summary>
+        public unsafe IxbeVoException(IxbeVo.BException* inner) : base("GeoCalc Exception") { }
+
+        /// <summary>
         /// The location property of the object. Read only.
         /// </summary>
         public string Location => m_location;

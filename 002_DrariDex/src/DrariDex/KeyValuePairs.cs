@@ -15,6 +15,91 @@ namespace DrariDex
         /// </summary>
         private protected KeyValuesHolder* m_Inner;
 
+        /// <summary>The pairs in the order their keys were first added, kept in managed state.</summary>
+        private readonly global::System.Collections.Generic.List<string> m_Keys = new global::System.Collections.Generic.List<string>();
+        private readonly global::System.Collections.Generic.List<Variant> m_Values = new global::System.Collections.Generic.List<Variant>();
+
+        protected KeyValuePairs()
+        {
+        }
+
+        internal KeyValuePairs(BKeyValuePairs* inner, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool manage)
+        {
+            m_Inner = (KeyValuesHolder*)inner;
+        }
+
+        /// <summary>Makes a copy of other's pairs.</summary>
+        public KeyValuePairs(KeyValuePairs other)
+        {
+            DeepCopy(this, other);
+        }
+
+        /// <summary>Adds the pair; a key that is already present gets the new value in its place.</summary>
+        public void Add(string key, Variant value)
+        {
+            int index = m_Keys.IndexOf(key);
+            if (index < 0)
+            {
+                m_Keys.Add(key);
+                m_Values.Add(value);
+            }
+            else
+            {
+                m_Values[index] = value;
+            }
+        }
+
+        public void Add(string key, string value) { Add(key, new Variant(value)); }
+        public void Add(string key, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool value) { Add(key, new Variant(value)); }
+        public void Add(string key, int value) { Add(key, new Variant(value)); }
+
+        public uint Count
+        {
+            get { return (uint)m_Keys.Count; }
+        }
+
+        /// <summary>The keys in order.</summary>
+        public string[] Keys
+        {
+            get { return m_Keys.ToArray(); }
+        }
+
+        /// <summary>The value for the key, or null when the key is not present.</summary>
+        public Variant ValueAt(string key)
+        {
+            int index = m_Keys.IndexOf(key);
+            return index < 0 ? null : m_Values[index];
+        }
+
+        /// <summary>The GetX(key, defaultValue) overloads give the value converted as Variant.GetValueAsX does, or defaultValue for a key that is not present.</summary>
+        public double GetDouble(string key, double defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsDouble(defaultValue); }
+        public sbyte GetByte(string key, sbyte defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsByte(defaultValue); }
+        public byte GetUnsignedByte(string key, byte defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsUnsignedByte(defaultValue); }
+        public short GetShort(string key, short defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsShort(defaultValue); }
+        public ushort GetUnsignedShort(string key, ushort defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsUnsignedShort(defaultValue); }
+        public int GetInteger(string key, int defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsInteger(defaultValue); }
+        public uint GetUnsignedInteger(string key, uint defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsUnsignedInteger(defaultValue); }
+        public float GetFloat(string key, float defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsFloat(defaultValue); }
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public bool GetBoolean(string key, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsBoolean(defaultValue); }
+        public long GetInteger64(string key, long defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsInteger64(defaultValue); }
+        public ulong GetUnsignedInteger64(string key, ulong defaultValue) { Variant value = ValueAt(key); return value == null ? defaultValue : value.GetValueAsUnsignedInteger64(defaultValue); }
+
+        /// <summary>Replaces leftSide's pairs with copies of rightSide's.</summary>
+        public static void DeepCopy(KeyValuePairs leftSide, KeyValuePairs rightSide)
+        {
+            if ((object)leftSide != (object)rightSide)
+            {
+                leftSide.m_Keys.Clear();
+                leftSide.m_Values.Clear();
+                for (int i = 0; i < rightSide.m_Keys.Count; i++)
+                {
+                    leftSide.m_Keys.Add(rightSide.m_Keys[i]);
+                    leftSide.m_Values.Add(rightSide.m_Values[i] == null ? null : (Variant)rightSide.m_Values[i].Clone());
+                }
+            }
+        }
+
         /// <summary>Releases all resources used by the <see cref="KeyValuePairs"/>.</summary>
         ~KeyValuePairs() {     
             // The finalizer calls DisposeCore directly rather than Dispose(false). Both routes end

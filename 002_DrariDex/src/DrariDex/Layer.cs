@@ -13,6 +13,29 @@ namespace DrariDex
 		{
 		}
 
+		// The name and coordinate system (null when there is none) are kept in managed state.
+		private string m_Name = "";
+		private CoordinateSystem m_CoordinateSystem;
+
+		protected Layer()
+		{
+		}
+
+		public string Name
+		{
+			get { return m_Name; }
+			set { m_Name = value; }
+		}
+
+		public CoordinateSystem CoordinateSystem
+		{
+			get { return m_CoordinateSystem; }
+			set { m_CoordinateSystem = value; }
+		}
+
+		// A deep copy of the layer, for Layers.DeepCopy.
+		internal abstract Layer CopyLayer();
+
 		private void ReleaseOnDispose()
 		{
 			Smite();

@@ -9,6 +9,35 @@ namespace DrariDex
 	{
 		private protected unsafe NativeLayerProcessorState* m_Inner;
 
+		// The layers set or added as the processor's input, kept in managed state.
+		private Layers m_Data = new Layers();
+
+		internal unsafe LayerProcessor(BLayerProcessor* inner, [MarshalAs(UnmanagedType.U1)] bool manage)
+		{
+			m_Inner = (NativeLayerProcessorState*)inner;
+		}
+
+		public virtual void SetData(Layers layers)
+		{
+			m_Data = new Layers();
+			AddData(layers);
+		}
+
+		public virtual void AddData(Layers layers)
+		{
+			for (uint i = 0; i < layers.Count; i++)
+			{
+				m_Data.Add(layers[i]);
+			}
+		}
+
+		// The processing itself is the native engine's work.
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Process()
+		{
+			throw NativeEngine.Missing("Processing layers");
+		}
+
 		private void DisposeInner()
 		{
 			Smite();

@@ -14,6 +14,56 @@ namespace DrariDex
 		{
 		}
 
+		// The layers in order, kept in managed state.
+		private readonly List<Layer> m_Layers = new List<Layer>();
+
+		public Layers()
+		{
+		}
+
+		public uint Count
+		{
+			get { return (uint)m_Layers.Count; }
+		}
+
+		// An index past the end throws IndexOutOfRangeException, which the enumerator catches.
+		public Layer this[uint index]
+		{
+			get
+			{
+				if (index >= (uint)m_Layers.Count)
+				{
+					throw new IndexOutOfRangeException();
+				}
+				return m_Layers[(int)index];
+			}
+		}
+
+		public void Add(Layer layer)
+		{
+			m_Layers.Add(layer);
+		}
+
+		public virtual object Clone()
+		{
+			Layers layers = new Layers();
+			DeepCopy(layers, this);
+			return layers;
+		}
+
+		// Replaces leftSide's layers with copies of rightSide's.
+		public static void DeepCopy(Layers leftSide, Layers rightSide)
+		{
+			if ((object)leftSide != (object)rightSide)
+			{
+				leftSide.m_Layers.Clear();
+				foreach (Layer layer in rightSide.m_Layers)
+				{
+					leftSide.m_Layers.Add(layer.CopyLayer());
+				}
+			}
+		}
+
 		private void ReleaseOnDispose()
 		{
 			Smite();

@@ -73,5 +73,15 @@ namespace DrariDex
         private void FinalizeCore(){
             Smite();
         }
+
+        // A line style is a native object; copying or comparing one is the engine's work.
+        public virtual object Clone() {
+            throw NativeEngine.Missing("Copying a line style");
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public static bool ValueEquals(LineStyle leftSide, LineStyle rightSide) {
+            throw NativeEngine.Missing("Comparing line styles");
+        }
     }
 }

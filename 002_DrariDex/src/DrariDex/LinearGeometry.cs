@@ -10,6 +10,9 @@ namespace DrariDex {
       
       }
       
+      protected LinearGeometry() {
+      }
+      
       #region Destructors
       protected override void Smite() {
          base.Smite();

@@ -66,6 +66,11 @@ namespace DrariDex
             base.Smite();
         }
 
+        // A linear unit is a native object; copying one is the engine's work.
+        public static void DeepCopy(LinearUnit leftSide, LinearUnit rightSide)
+        {
+            throw NativeEngine.Missing("Copying a linear unit");
+        }
     }
 
     #endregion

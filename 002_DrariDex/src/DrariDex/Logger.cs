@@ -7,6 +7,15 @@ namespace DrariDex
 	public sealed partial class Logger : IDisposable
 	{
 		/// <summary>
+		/// The log records what the native engine does, and the engine is not part of this build.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool Open(string logFile, LogSeverity maxSeverity, [MarshalAs(UnmanagedType.U1)] bool appendToFile, [MarshalAs(UnmanagedType.U1)] bool includeTimestamp, [MarshalAs(UnmanagedType.U1)] bool includeSeverity)
+		{
+			throw NativeEngine.Missing("Opening the engine log");
+		}
+
+		/// <summary>
 		/// Every access builds and returns a new Logger.
 		/// </summary>
 		public static Logger Instance => new Logger();

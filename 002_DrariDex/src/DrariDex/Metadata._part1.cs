@@ -20,6 +20,11 @@ namespace DrariDex
         {
         }
 
+        public virtual object Clone()
+        {
+            return new Metadata(this);
+        }
+
         private void ReleaseManaged()
         {
             this.Smite();

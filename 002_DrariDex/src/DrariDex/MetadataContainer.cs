@@ -15,6 +15,16 @@ namespace DrariDex
         /// </summary>
         private protected MetadataContainerNative* m_Inner;
 
+        /// <summary>Makes a container whose data is kept in managed state.</summary>
+        protected MetadataContainer()
+        {
+        }
+
+        internal MetadataContainer(BMetadataContainer* inner, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool manage)
+        {
+            m_Inner = (MetadataContainerNative*)inner;
+        }
+
         /// <summary>Releases all resources used by the <see cref="MetadataContainer"/>.</summary>
         ~MetadataContainer() {     
             // The finalizer goes through DisposeCore to Smite, so it frees the same holder that

@@ -80,5 +80,52 @@ namespace DrariDex
         private void FinalizeCore(){
             Smite();
         }
+
+        /// <summary>The attribute's name and value, kept in managed state.</summary>
+        private string m_Name;
+        private Variant m_Value;
+
+        /// <summary>Creates an attribute holding the given variant itself, not a copy.</summary>
+        public NamedAttribute(string name, Variant value)
+        {
+            m_Name = name;
+            m_Value = value;
+        }
+
+        public string Name
+        {
+            get { return m_Name; }
+            set { m_Name = value; }
+        }
+
+        public Variant Value
+        {
+            get { return m_Value; }
+            set { m_Value = value; }
+        }
+
+        public virtual object Clone()
+        {
+            NamedAttribute attribute = new NamedAttribute(null, null);
+            DeepCopy(attribute, this);
+            return attribute;
+        }
+
+        /// <summary>Copies rightSide's name and a copy of its value into leftSide.</summary>
+        public static void DeepCopy(NamedAttribute leftSide, NamedAttribute rightSide)
+        {
+            leftSide.m_Name = rightSide.m_Name;
+            leftSide.m_Value = rightSide.m_Value == null ? null : (Variant)rightSide.m_Value.Clone();
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public static bool ValueEquals(NamedAttribute leftSide, NamedAttribute rightSide)
+        {
+            if (leftSide == null || rightSide == null)
+            {
+                return (object)leftSide == (object)rightSide;
+            }
+            return leftSide.m_Name == rightSide.m_Name && Variant.ValueEquals(leftSide.m_Value, rightSide.m_Value);
+        }
     }
 }

@@ -110,6 +110,73 @@ namespace DrariDex
             Smite();
         }
 
+        /// <summary>The attributes in the order they were added.</summary>
+        private readonly List<NamedAttribute> m_Attributes = new List<NamedAttribute>();
+
+        public NamedAttributes()
+        {
+        }
+
+        public uint Count
+        {
+            get { return (uint)m_Attributes.Count; }
+        }
+
+        /// <summary>An index past the end throws IndexOutOfRangeException, which the enumerator catches.</summary>
+        public NamedAttribute this[uint index]
+        {
+            get
+            {
+                if (index >= (uint)m_Attributes.Count)
+                {
+                    throw new IndexOutOfRangeException();
+                }
+                return m_Attributes[(int)index];
+            }
+        }
+
+        public void Add(NamedAttribute attribute)
+        {
+            m_Attributes.Add(attribute);
+        }
+
+        public void Add(string name, Variant value)
+        {
+            m_Attributes.Add(new NamedAttribute(name, value));
+        }
+
+        /// <summary>The value of the first attribute with that name, or null when there is none.</summary>
+        public Variant ValueAt(string name, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool caseSensitive)
+        {
+            NamedAttribute attribute = m_Attributes.Find(a => string.Equals(a.Name, name, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase));
+            return attribute == null ? null : attribute.Value;
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public bool HasAttribute(string name, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ignoreCase)
+        {
+            return m_Attributes.Exists(a => string.Equals(a.Name, name, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
+        }
+
+        public virtual object Clone()
+        {
+            NamedAttributes attributes = new NamedAttributes();
+            DeepCopy(attributes, this);
+            return attributes;
+        }
+
+        /// <summary>Replaces leftSide's attributes with copies of rightSide's.</summary>
+        public static void DeepCopy(NamedAttributes leftSide, NamedAttributes rightSide)
+        {
+            if ((object)leftSide != (object)rightSide)
+            {
+                leftSide.m_Attributes.Clear();
+                foreach (NamedAttribute attribute in rightSide.m_Attributes)
+                {
+                    leftSide.m_Attributes.Add((NamedAttribute)attribute.Clone());
+                }
+            }
+        }
         /// <summary>Defines a strongly-typed <see cref="NamedAttributes"/>-specific enumerator over the class.</summary>
         public class enumerator : IEnumerator<NamedAttribute> {
 

@@ -23,6 +23,15 @@ namespace DrariDex
         {
         }
 
+        public ParameterList()
+        {
+        }
+
+        public virtual object Clone()
+        {
+            return new ParameterList(this);
+        }
+
         private void ReleaseOnDispose()
         {
             Smite();

@@ -20,8 +20,8 @@ namespace DrariDex {
 				m_Inner = null;
 				IxbeVo.NativePixelDefinition* target = __result__;
 				{
-					IxbeVo.kvl(target);
-					IxbeVo.delete(target, ((ulong)(24UL)));
+					Module1.kvl(target);
+					Module1.delete(target, ((ulong)(24UL)));
 				}
 			}
 			// Keeps this object reachable until kvl and delete have returned.

@@ -84,5 +84,79 @@ namespace DrariDex
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		/// <summary>
+		/// The coordinates, kept in managed state. Z counts only when ThreeDimensional is set.
+		/// </summary>
+		private double m_X;
+		private double m_Y;
+		private double m_Z;
+		private bool m_ThreeDimensional;
+		public Point(double x, double y)
+		{
+			m_X = x;
+			m_Y = y;
+		}
+		public Point(double x, double y, double z) : this(x, y)
+		{
+			m_Z = z;
+			m_ThreeDimensional = true;
+		}
+		public double X
+		{
+			get { return m_X; }
+			set { m_X = value; }
+		}
+		public double Y
+		{
+			get { return m_Y; }
+			set { m_Y = value; }
+		}
+		public double Z
+		{
+			get { return m_Z; }
+			set { m_Z = value; }
+		}
+		public bool ThreeDimensional
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get { return m_ThreeDimensional; }
+			[param: MarshalAs(UnmanagedType.U1)]
+			set { m_ThreeDimensional = value; }
+		}
+		public void PlusEquals(Point other)
+		{
+			m_X += other.m_X;
+			m_Y += other.m_Y;
+			m_Z += other.m_Z;
+		}
+		public void MinusEquals(Point other)
+		{
+			m_X -= other.m_X;
+			m_Y -= other.m_Y;
+			m_Z -= other.m_Z;
+		}
+		public virtual object Clone()
+		{
+			Point point = new Point(0, 0);
+			DeepCopy(point, this);
+			return point;
+		}
+		public static void DeepCopy(Point leftSide, Point rightSide)
+		{
+			leftSide.m_X = rightSide.m_X;
+			leftSide.m_Y = rightSide.m_Y;
+			leftSide.m_Z = rightSide.m_Z;
+			leftSide.m_ThreeDimensional = rightSide.m_ThreeDimensional;
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool ValueEquals(Point leftSide, Point rightSide)
+		{
+			if (leftSide == null || rightSide == null)
+			{
+				return (object)leftSide == (object)rightSide;
+			}
+			return leftSide.m_X == rightSide.m_X && leftSide.m_Y == rightSide.m_Y && leftSide.m_ThreeDimensional == rightSide.m_ThreeDimensional && (!leftSide.m_ThreeDimensional || leftSide.m_Z == rightSide.m_Z);
+		}
 	}
 }

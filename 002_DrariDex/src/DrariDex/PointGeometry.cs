@@ -38,5 +38,46 @@ namespace DrariDex {
          }
       }
       #endregion
+      
+      #region Managed state
+      /// <summary>
+      /// The position, kept in managed state.
+      /// </summary>
+      private Point m_Point;
+      
+      public PointGeometry(double x, double y) {
+         m_Point = new Point(x, y);
+      }
+      
+      public PointGeometry(double x, double y, double z) {
+         m_Point = new Point(x, y, z);
+         m_ThreeDimensional = true;
+      }
+      
+      public double X {
+         get { return m_Point.X; }
+         set { m_Point.X = value; }
+      }
+      
+      public double Y {
+         get { return m_Point.Y; }
+         set { m_Point.Y = value; }
+      }
+      
+      public double Z {
+         get { return m_Point.Z; }
+         set { m_Point.Z = value; }
+      }
+      
+      public override GeometryType Type {
+         get { return GeometryType.GeometryType_Point; }
+      }
+      
+      public override object Clone() {
+         PointGeometry point = new PointGeometry(m_Point.X, m_Point.Y, m_Point.Z);
+         point.m_ThreeDimensional = m_ThreeDimensional;
+         return point;
+      }
+      #endregion
    }
 }

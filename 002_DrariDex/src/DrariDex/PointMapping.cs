@@ -32,8 +32,8 @@ namespace DrariDex {
 				m_Inner = null;
 				IxbeVo.NativePointMapping* target = __result__;
 				{
-					IxbeVo.kcc(target);
-					IxbeVo.delete(target, ((ulong)(24UL)));
+					Module1.kcc(target);
+					Module1.delete(target, ((ulong)(24UL)));
 				}
 			}
 			// Holds this object alive until the release has finished.
@@ -59,5 +59,19 @@ namespace DrariDex {
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		// A point mapping is a native object; copying or comparing one is the engine's work.
+		public virtual object Clone() {
+			throw NativeEngine.Missing("Copying a point mapping");
+		}
+
+		public static void DeepCopy(PointMapping leftSide, PointMapping rightSide) {
+			throw NativeEngine.Missing("Copying a point mapping");
+		}
+
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool ValueEquals(PointMapping leftSide, PointMapping rightSide) {
+			throw NativeEngine.Missing("Comparing point mappings");
+		}
 	}
 }

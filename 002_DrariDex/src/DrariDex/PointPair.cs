@@ -32,8 +32,8 @@ namespace DrariDex {
 				m_Inner = null;
 				IxbeVo.PointPairHolder* target = __result__;
 				{
-					IxbeVo.jpl(target);
-					IxbeVo.delete(target, ((ulong)(24UL)));
+					Module1.jpl(target);
+					Module1.delete(target, ((ulong)(24UL)));
 				}
 			}
 			// Prevents collection of this object while the native release is still running.
@@ -59,5 +59,19 @@ namespace DrariDex {
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		// A point pair is a native object; copying or comparing one is the engine's work.
+		public virtual object Clone() {
+			throw NativeEngine.Missing("Copying a point pair");
+		}
+
+		public static void DeepCopy(PointPair leftSide, PointPair rightSide) {
+			throw NativeEngine.Missing("Copying a point pair");
+		}
+
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool ValueEquals(PointPair leftSide, PointPair rightSide) {
+			throw NativeEngine.Missing("Comparing point pairs");
+		}
 	}
 }

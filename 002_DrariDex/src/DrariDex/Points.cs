@@ -13,7 +13,7 @@ namespace DrariDex
 	public partial class Points : IByteStreamable, ITransformable, IResolvable, ICloneable, IEnumerable<Point>, IDisposable
 	{
 		/// <summary>
-		/// Native point list owned by this wrapper. Enumerators read it through Count and get_Item.
+		/// Native point list owned by this wrapper. Enumerators read it through Count and the indexer.
 		/// </summary>
 		private protected unsafe IxbeVo.ov* m_Inner;
 		private void ReleaseOnDispose()
@@ -70,6 +70,44 @@ namespace DrariDex
 			GC.SuppressFinalize(this);
 		}
 		/// <summary>
+		/// The points in order, kept in managed state.
+		/// </summary>
+		private readonly List<Point> m_Points = new List<Point>();
+		public Points()
+		{
+		}
+		public uint Count
+		{
+			get { return (uint)m_Points.Count; }
+		}
+		/// <summary>
+		/// An index past the end throws IndexOutOfRangeException, which the enumerator catches.
+		/// </summary>
+		public Point this[uint index]
+		{
+			get
+			{
+				if (index >= (uint)m_Points.Count)
+				{
+					throw new IndexOutOfRangeException();
+				}
+				return m_Points[(int)index];
+			}
+		}
+		public void Add(Point point)
+		{
+			m_Points.Add(point);
+		}
+		public virtual object Clone()
+		{
+			Points points = new Points();
+			foreach (Point point in m_Points)
+			{
+				points.Add((Point)point.Clone());
+			}
+			return points;
+		}
+		/// <summary>
 		/// Each enumerator keeps an index into the live list. Disposing an enumerator never
 		/// disposes the list itself.
 		/// </summary>
@@ -112,7 +150,7 @@ namespace DrariDex
 					{
 						// Before the first MoveNext, the index of -1 becomes uint.MaxValue when
 						// cast.
-						return colInst.get_Item((uint)currentIndex);
+						return colInst[(uint)currentIndex];
 					}
 					catch (IndexOutOfRangeException)
 					{
@@ -126,9 +164,9 @@ namespace DrariDex
 			{
 				get
 				{
-					// Unlike the typed Current, this one lets any exception from get_Item
+					// Unlike the typed Current, this one lets any exception from the indexer
 					// propagate.
-					return colInst.get_Item((uint)currentIndex);
+					return colInst[(uint)currentIndex];
 				}
 			}
 			/// <summary>

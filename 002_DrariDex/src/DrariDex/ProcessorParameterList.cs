@@ -62,5 +62,10 @@ namespace DrariDex
 
         #endregion
 
+        // A processor parameter list is a native object; copying one is the engine's work.
+        public virtual object Clone()
+        {
+            throw NativeEngine.Missing("Copying a processor parameter list");
+        }
     }
 }

@@ -68,5 +68,11 @@ namespace DrariDex
         }
 
         #endregion
+
+        // A processor variant is a native object; copying one is the engine's work.
+        public virtual object Clone()
+        {
+            throw NativeEngine.Missing("Copying a processor variant");
+        }
     }
 }

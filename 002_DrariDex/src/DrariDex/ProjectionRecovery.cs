@@ -29,8 +29,8 @@ namespace DrariDex
             if (inner != null)
             {
                 IxbeVo.ProjectionRecoveryNative* toDelete = inner;
-                NativeModule.DestroyProjectionRecovery(toDelete);
-                NativeModule.Delete((void*)toDelete, 24UL);
+                Module1.DestroyProjectionRecovery(toDelete);
+                Module1.delete((void*)toDelete, 24UL);
             }
             this.m_Inner = null;
             // Keeps this wrapper reachable until the native calls above have returned.

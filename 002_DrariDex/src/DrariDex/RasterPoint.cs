@@ -51,8 +51,8 @@ namespace DrariDex {
 				m_Inner = null;
 				IxbeVo.RasterPointHolder* target = __result__;
 				{
-					IxbeVo.jti(target);
-					IxbeVo.delete(target, ((ulong)(24UL)));
+					Module1.jti(target);
+					Module1.delete(target, ((ulong)(24UL)));
 				}
 			}
 			// Keeps this object reachable until the native calls finish, so it cannot be collected
@@ -77,5 +77,28 @@ namespace DrariDex {
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		// A raster point is a native object; copying, comparing or adding to one is the engine's
+		// work.
+		public virtual object Clone() {
+			throw NativeEngine.Missing("Copying a raster point");
+		}
+
+		public void PlusEquals(RasterPoint other) {
+			throw NativeEngine.Missing("Adding raster points");
+		}
+
+		public void MinusEquals(RasterPoint other) {
+			throw NativeEngine.Missing("Subtracting raster points");
+		}
+
+		public static void DeepCopy(RasterPoint leftSide, RasterPoint rightSide) {
+			throw NativeEngine.Missing("Copying a raster point");
+		}
+
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool ValueEquals(RasterPoint leftSide, RasterPoint rightSide) {
+			throw NativeEngine.Missing("Comparing raster points");
+		}
 	}
 }

@@ -29,8 +29,8 @@ namespace DrariDex
             if (inner != null)
             {
                 IxbeVo.RasterTileDefinitionNative* toDelete = inner;
-                NativeModule.DestroyRasterTileDefinition(toDelete);
-                NativeModule.Delete((void*)toDelete, 24UL);
+                Module1.DestroyRasterTileDefinition(toDelete);
+                Module1.delete((void*)toDelete, 24UL);
             }
             this.m_Inner = null;
             GC.KeepAlive(this);

@@ -70,5 +70,22 @@ namespace DrariDex
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		// A rectangle is a native object; copying or comparing one is the engine's work.
+		public virtual object Clone()
+		{
+			throw NativeEngine.Missing("Copying a rectangle");
+		}
+
+		public static void DeepCopy(Rect leftSide, Rect rightSide)
+		{
+			throw NativeEngine.Missing("Copying a rectangle");
+		}
+
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool ValueEquals(Rect leftSide, Rect rightSide)
+		{
+			throw NativeEngine.Missing("Comparing rectangles");
+		}
 	}
 }

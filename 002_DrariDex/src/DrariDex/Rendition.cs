@@ -71,5 +71,14 @@ namespace DrariDex
         private void FinalizeCore(){
             Smite();
         }
+
+        // A rendition is a native object; copying one is the engine's work.
+        public virtual object Clone() {
+            throw NativeEngine.Missing("Copying a rendition");
+        }
+
+        public static void DeepCopy(Rendition leftSide, Rendition rightSide) {
+            throw NativeEngine.Missing("Copying a rendition");
+        }
     }
 }

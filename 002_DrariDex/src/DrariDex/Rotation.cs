@@ -56,5 +56,11 @@ namespace DrariDex
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		// A rotation is a native object; copying one is the engine's work.
+		public virtual object Clone()
+		{
+			throw NativeEngine.Missing("Copying a rotation");
+		}
 	}
 }

@@ -73,5 +73,11 @@ namespace DrariDex
         }
 
         #endregion
+
+        // A split logic is a native object; copying one is the engine's work.
+        public static void DeepCopy(SplitLogic leftSide, SplitLogic rightSide)
+        {
+            throw NativeEngine.Missing("Copying a split logic");
+        }
     }
 }

@@ -62,5 +62,17 @@ namespace DrariDex
 		{
 			Dispose(false);
 		}
+
+		// A text line is a native object; copying or comparing one is the engine's work.
+		public virtual object Clone()
+		{
+			throw NativeEngine.Missing("Copying a text line");
+		}
+
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool ValueEquals(TextLine leftSide, TextLine rightSide)
+		{
+			throw NativeEngine.Missing("Comparing text lines");
+		}
 	}
 }

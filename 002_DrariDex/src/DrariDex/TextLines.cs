@@ -56,5 +56,11 @@ namespace DrariDex
 		{
 			Dispose(false);
 		}
+
+		// A list of text lines is a native object; copying one is the engine's work.
+		public virtual object Clone()
+		{
+			throw NativeEngine.Missing("Copying a list of text lines");
+		}
 	}
 }

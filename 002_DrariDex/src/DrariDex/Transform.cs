@@ -34,6 +34,10 @@ namespace DrariDex
 		[return: MarshalAs(UnmanagedType.U1)]
 		public abstract unsafe bool ConvertTargetToSource(double* x, double* y);
 		public abstract Point ConvertTargetToSource(Point inputPoint);
+		internal unsafe Transform(IxbeVo.BTransform* inner, [MarshalAs(UnmanagedType.U1)] bool manage)
+		{
+			m_Inner = (IxbeVo.np*)inner;
+		}
 		private void ReleaseOnDispose()
 		{
 			Smite();

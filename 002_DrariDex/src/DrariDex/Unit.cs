@@ -14,6 +14,10 @@ namespace DrariDex
 		/// Native unit owned by this wrapper. It is null once Smite has run.
 		/// </summary>
 		private protected unsafe IxbeVo.tx* m_Inner;
+		internal unsafe Unit(IxbeVo.BUnit* inner, [MarshalAs(UnmanagedType.U1)] bool manage)
+		{
+			m_Inner = (IxbeVo.tx*)inner;
+		}
 		private void ReleaseOnDispose()
 		{
 			Smite();

@@ -27,8 +27,8 @@ namespace DrariDex
                 IxbeVo.VectorTileDefinitionNative* toDelete = inner;
                 // Destroy before Delete, because the destroy call needs the memory still
                 // allocated.
-                NativeModule.DestroyVectorTileDefinition(toDelete);
-                NativeModule.Delete((void*)toDelete, 24UL);
+                Module1.DestroyVectorTileDefinition(toDelete);
+                Module1.delete((void*)toDelete, 24UL);
             }
             // A second Dispose, or a later OnFinalize, finds null here and frees nothing twice.
             this.m_Inner = null;

@@ -85,8 +85,8 @@ namespace DrariDex
 				if (local1 != null)
 				{
 					IxbeVo.NativeBlock2* local2 = local1;
-					IxbeVo.sw_besquare(local2);
-					IxbeVo.Module1.delete(local2, (ulong)24);
+					Module1.sw_besquare(local2);
+					Module1.delete(local2, (ulong)24);
 				}
 			}
 			// Clearing the pointer makes later calls skip the release, so disposing twice frees
