@@ -59,11 +59,11 @@ namespace GeographicTracker
 		{
 			foreach (BMGGPSDevice device in devices)
 			{
-				// Lists every device except TripLogger ones and AMBMGGPS90 ones on a
-				// SELVOVANConnection; AMBMGGPS90 devices on other connections still appear.
-				if (device.Settings.DeviceProtocol != GPSDeviceProtocol.TripLogger &&
-					 (device.Settings.DeviceProtocol != GPSDeviceProtocol.AMBMGGPS90 ||
-					  device.Settings.ConnectionType != GPSConnectionType.SELVOVANConnection))
+				// Lists every device except SELVOVANXml ones and GPSDeviceProtocolNMEA ones on a
+				// USB connection; GPSDeviceProtocolNMEA devices on other connections still appear.
+				if (device.Settings.DeviceProtocol != GPSDeviceProtocol.SELVOVANXml &&
+					 (device.Settings.DeviceProtocol != GPSDeviceProtocol.GPSDeviceProtocolNMEA ||
+					  device.Settings.ConnectionType != GPSConnectionType.USB))
 				{
 					m_deviceComboBox.Items.Add(device.Name);
 				}

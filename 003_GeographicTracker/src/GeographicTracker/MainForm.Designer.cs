@@ -605,7 +605,7 @@ namespace GeographicTracker
             this.m_pdopControl.Size = new System.Drawing.Size(104, 37);
             this.m_pdopControl.TabIndex = 3;
             this.m_pdopControl.Value = 0D;
-            this.m_pdopControl.ValueBarAlignment = GeographicTrackerControls.ValueBarControl.ValueBarAlignmentEnum.Percent;
+            this.m_pdopControl.ValueBarAlignment = GeographicTrackerControls.ValueBarControl.ValueBarAlignmentEnum.Left;
             this.m_pdopControl.ValueBarColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.m_pdopControl.ValueName = "PDOP";
             // 
@@ -624,7 +624,7 @@ namespace GeographicTracker
             this.m_hdopControl.Size = new System.Drawing.Size(104, 37);
             this.m_hdopControl.TabIndex = 4;
             this.m_hdopControl.Value = 0D;
-            this.m_hdopControl.ValueBarAlignment = GeographicTrackerControls.ValueBarControl.ValueBarAlignmentEnum.Percent;
+            this.m_hdopControl.ValueBarAlignment = GeographicTrackerControls.ValueBarControl.ValueBarAlignmentEnum.Left;
             this.m_hdopControl.ValueBarColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.m_hdopControl.ValueName = "HDOP";
             // 
@@ -642,7 +642,7 @@ namespace GeographicTracker
             this.m_vdopControl.Size = new System.Drawing.Size(104, 37);
             this.m_vdopControl.TabIndex = 5;
             this.m_vdopControl.Value = 0D;
-            this.m_vdopControl.ValueBarAlignment = GeographicTrackerControls.ValueBarControl.ValueBarAlignmentEnum.Percent;
+            this.m_vdopControl.ValueBarAlignment = GeographicTrackerControls.ValueBarControl.ValueBarAlignmentEnum.Left;
             this.m_vdopControl.ValueBarColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.m_vdopControl.ValueName = "VDOP";
             // 
@@ -660,7 +660,7 @@ namespace GeographicTracker
             this.m_tdopControl.Size = new System.Drawing.Size(104, 37);
             this.m_tdopControl.TabIndex = 6;
             this.m_tdopControl.Value = 0D;
-            this.m_tdopControl.ValueBarAlignment = GeographicTrackerControls.ValueBarControl.ValueBarAlignmentEnum.Percent;
+            this.m_tdopControl.ValueBarAlignment = GeographicTrackerControls.ValueBarControl.ValueBarAlignmentEnum.Left;
             this.m_tdopControl.ValueBarColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.m_tdopControl.ValueName = "TDOP";
             // 

@@ -13,6 +13,8 @@ using System.IO;
 using GeographicTrackerLibrary;
 using GeographicTrackerControls;
 using System.Drawing;
+using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
 using System.Data;
 using System.Reflection;
 
@@ -161,8 +163,8 @@ namespace GeographicTracker
             if (Utilities.Settings != null)
             {
                 // Format the lat and lon according to the settings
-                String latString = CoordinateSystemRepository.ToFormattedDegrees(lat, Utilities.Settings.LatFormat.FormatString);
-                String lonString = CoordinateSystemRepository.ToFormattedDegrees(lon, Utilities.Settings.LonFormat.FormatString);
+                String latString = Utilities.Settings.LatFormat.GetFormattedValue(lat);
+                String lonString = Utilities.Settings.LonFormat.GetFormattedValue(lon);
 
                 // Display the lat and lon
                 m_latitudeLabel.Text = latString;
@@ -385,16 +387,16 @@ namespace GeographicTracker
             if (m_selectedDevice != null)
             {
                 m_deviceNameLabel.Text = m_selectedDevice.Name;
-                // NotInMode and Acquiring_Navigating add no suffix. Every other mode appends its
-                // description in parentheses. Estimated_Before_11dot2mi_alt and Dead_Reckoning
+                // GPSModeTypeUnusable and GPSModeTypeInvalid add no suffix. Every other mode appends its
+                // description in parentheses. GPSModeType2D and GPSModeType2DDiff
                 // also mark the elevation invalid.
-                if (mode != GPSModeType.NotInMode && mode != GPSModeType.Acquiring_Navigating)
+                if (mode != GPSModeType.GPSModeTypeUnusable && mode != GPSModeType.GPSModeTypeInvalid)
                 {
                     m_deviceNameLabel.Text += "  (" + Utilities.GetEnumDescription(mode) + ")";
                 }
 
                 // Determine if the mode indicates an invalid elevation
-                m_invalidElevation = (mode == GPSModeType.Estimated_Before_11dot2mi_alt || mode == GPSModeType.Dead_Reckoning);
+                m_invalidElevation = (mode == GPSModeType.GPSModeType2D || mode == GPSModeType.GPSModeType2DDiff);
 
                 // Call the configure to set the text color
                 ConfigureElevationLabel();
@@ -454,8 +456,8 @@ namespace GeographicTracker
 
             // Determine if the specified device is null
             m_selectedDevice = device;
-            // The mode suffix is added only for a polling device whose mode is neither NotInMode
-            // nor Acquiring_Navigating. ClearCurrentData below resets the label to the bare name,
+            // The mode suffix is added only for a polling device whose mode is neither GPSModeTypeUnusable
+            // nor GPSModeTypeInvalid. ClearCurrentData below resets the label to the bare name,
             // and the suffix returns with the next update that carries a mode. Clearing before
             // UpdatePVTInfo leaves nothing from the previously selected device on screen.
             if (m_selectedDevice == null)
@@ -463,7 +465,7 @@ namespace GeographicTracker
                 // No device is selected
                 m_deviceNameLabel.Text = "<No device selected>";
             }
-            else if (m_selectedDevice.IsPVTPollActive() && m_selectedDevice.CurrentInfo != null && m_selectedDevice.CurrentInfo.Mode != GPSModeType.NotInMode && m_selectedDevice.CurrentInfo.Mode != GPSModeType.Acquiring_Navigating)
+            else if (m_selectedDevice.IsPVTPollActive() && m_selectedDevice.CurrentInfo != null && m_selectedDevice.CurrentInfo.Mode != GPSModeType.GPSModeTypeUnusable && m_selectedDevice.CurrentInfo.Mode != GPSModeType.GPSModeTypeInvalid)
             {
                 // Include the mode in with the name
                 m_deviceNameLabel.Text = device.Name + "  (" + Utilities.GetEnumDescription(m_selectedDevice.CurrentInfo.Mode) + ")";
@@ -743,7 +745,7 @@ namespace GeographicTracker
                     ds.Tables.Add(this.m_pathManagerDialog.DataSet.Waypoint.Copy());
 
                     // Determine if the select only flag is set
-                    if (includeRecords == IncludeRecordsEnum.SelectedOnly)
+                    if (includeRecords == IncludeRecordsEnum.Selected)
                     {
                         // Remove any unselected waypoints
                         rows = ds.Tables[this.m_pathManagerDialog.DataSet.Waypoint.TableName].Select("Selected = false");
@@ -777,7 +779,7 @@ namespace GeographicTracker
                     }
 
                     // Determine if the select only flag is set
-                    if (includeRecords == IncludeRecordsEnum.SelectedOnly)
+                    if (includeRecords == IncludeRecordsEnum.Selected)
                     {
                         // Remove any unselected routes
                         rows = ds.Tables[this.m_pathManagerDialog.DataSet.RouteHeader.TableName].Select("Selected = false");
@@ -811,7 +813,7 @@ namespace GeographicTracker
                     }
 
                     // Determine if the select only flag is set
-                    if (includeRecords == IncludeRecordsEnum.SelectedOnly)
+                    if (includeRecords == IncludeRecordsEnum.Selected)
                     {
                         // Remove any unselected tracks
                         rows = ds.Tables[this.m_pathManagerDialog.DataSet.TrackHeader.TableName].Select("Selected = false");
@@ -1001,7 +1003,7 @@ namespace GeographicTracker
         {
             // This takes the same mutex as UpdatePVTInfo. Values pass through the display methods
             // with active false, so labels turn grey and show zeros in the current units, and
-            // DisplayMode(NotInMode) also clears the invalid-elevation state.
+            // DisplayMode(GPSModeTypeUnusable) also clears the invalid-elevation state.
             try
             {
                 // Wait for the mutex
@@ -1014,7 +1016,7 @@ namespace GeographicTracker
                 DisplayHeading(0, 0, false);
                 // Time 0 skips the UTC offset, so this always shows 12:00:00 AM.
                 DisplayTime(0, false);
-                DisplayMode(GPSModeType.NotInMode);
+                DisplayMode(GPSModeType.GPSModeTypeUnusable);
 
                 // Clear the satellite list
                 m_satConfigControl.ClearSatellites();
@@ -1139,7 +1141,7 @@ namespace GeographicTracker
                     }
                     else
                     {
-                        device.Settings.DeviceProtocol = GPSDeviceProtocol.NMEA0183;
+                        device.Settings.DeviceProtocol = GPSDeviceProtocol.GPSDeviceProtocolNMEA;
                     }
                     device.Settings.ConnectionType = GPSConnectionType.LogFile;
                     device.Settings.FileName = (dlg.FileName);

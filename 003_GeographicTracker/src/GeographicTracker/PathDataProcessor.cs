@@ -8,7 +8,7 @@ using DrariDex;
 using GeographicTracker;
 using GeographicTrackerControls;
 using GeographicTrackerLibrary;
-using GeographicTrackerLibrary.Utilities;
+using static GeographicTrackerLibrary.Utilities;
 
 namespace GeographicTracker
 {
@@ -331,8 +331,8 @@ namespace GeographicTracker
 
             // && binds tighter than ||, so this reads "ALL with no rows, or SELECTED with no
             // selected rows".
-            if (recordsToInclude == IncludeRecordsEnum.ALL && m_pathDataSet.Waypoint.Rows.Count == 0 || 
-                recordsToInclude == IncludeRecordsEnum.SELECTED && m_pathDataSet.Waypoint.Select("Selected = true").Length == 0)
+            if (recordsToInclude == IncludeRecordsEnum.All && m_pathDataSet.Waypoint.Rows.Count == 0 || 
+                recordsToInclude == IncludeRecordsEnum.Selected && m_pathDataSet.Waypoint.Select("Selected = true").Length == 0)
             {
                 throw new Exception("No waypoint data has been selected.");
             }
@@ -341,7 +341,7 @@ namespace GeographicTracker
 
             GeoTrackNET.SELVOVANWaypoint waypoint = null;
             string idCol = columnMap[DeviceWaypointFieldNameEnum.Identifier.ToString()];
-            string descCol = columnMap[DeviceWaypointFieldNameEnum.Description.ToString()];
+            string descCol = columnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
             string latCol = columnMap[DeviceWaypointFieldNameEnum.Latitude.ToString()];
             string lonCol = columnMap[DeviceWaypointFieldNameEnum.Longitude.ToString()];
             // Identifier and comment are optional. Latitude and longitude are read without an
@@ -356,7 +356,7 @@ namespace GeographicTracker
 
             foreach (PathDataSet.WaypointRow row in m_pathDataSet.Waypoint.Rows)
             {
-                if (recordsToInclude != IncludeRecordsEnum.SELECTED || row.Selected)
+                if (recordsToInclude != IncludeRecordsEnum.Selected || row.Selected)
                 {
                     waypoint = new GeoTrackNET.SELVOVANWaypoint();
                     if (populateIdentifier)
@@ -648,8 +648,8 @@ namespace GeographicTracker
             if (detailColumnMap == null)
                 throw new Exception("Detail Column Map parameter is null.");
 
-            if (recordsToInclude == IncludeRecordsEnum.ALL && m_pathDataSet.RouteHeader.Rows.Count == 0 || 
-                recordsToInclude == IncludeRecordsEnum.SELECTED && m_pathDataSet.RouteHeader.Select("Selected = true").Length == 0)
+            if (recordsToInclude == IncludeRecordsEnum.All && m_pathDataSet.RouteHeader.Rows.Count == 0 || 
+                recordsToInclude == IncludeRecordsEnum.Selected && m_pathDataSet.RouteHeader.Select("Selected = true").Length == 0)
             {
                 throw new Exception("No route data has been selected.");
             }
@@ -660,10 +660,10 @@ namespace GeographicTracker
             GeoTrackNET.SELVOVANWaypoint waypoint = null;
 
             string masterIdCol = masterColumnMap[DeviceRouteFieldNameEnum.Identifier.ToString()];
-            string masterDescCol = masterColumnMap[DeviceRouteFieldNameEnum.Description.ToString()];
+            string masterDescCol = masterColumnMap[DeviceRouteFieldNameEnum.Comment.ToString()];
 
             string detailIdCol = detailColumnMap[DeviceWaypointFieldNameEnum.Identifier.ToString()];
-            string detailDescCol = detailColumnMap[DeviceWaypointFieldNameEnum.Description.ToString()];
+            string detailDescCol = detailColumnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
             string detailLatCol = detailColumnMap[DeviceWaypointFieldNameEnum.Latitude.ToString()];
             string detailLonCol = detailColumnMap[DeviceWaypointFieldNameEnum.Longitude.ToString()];
 
@@ -682,7 +682,7 @@ namespace GeographicTracker
 
             foreach (PathDataSet.RouteHeaderRow headerRow in m_pathDataSet.RouteHeader.Rows)
             {
-                if (recordsToInclude != IncludeRecordsEnum.SELECTED || headerRow.Selected)
+                if (recordsToInclude != IncludeRecordsEnum.Selected || headerRow.Selected)
                 {
                     route = new GeoTrackNET.SELVOVANRoute();
                     if (populateMasterIdentifier)
@@ -699,7 +699,7 @@ namespace GeographicTracker
                     foreach (DataRow row in m_pathDataSet.RouteDetail.Select("RouteID = " + headerRow.ID))
                     {
                         detailRow = row as PathDataSet.RouteDetailRow;
-                        if (recordsToInclude != IncludeRecordsEnum.SELECTED || detailRow.Selected)
+                        if (recordsToInclude != IncludeRecordsEnum.Selected || detailRow.Selected)
                         {
                             waypoint = new GeoTrackNET.SELVOVANWaypoint();
                             if (populateDetailIdentifier)
@@ -993,8 +993,8 @@ namespace GeographicTracker
             if (detailColumnMap == null)
                 throw new Exception("Detail Column Map parameter is null.");
 
-            if (recordsToInclude == IncludeRecordsEnum.ALL && m_pathDataSet.TrackHeader.Rows.Count == 0 || 
-                recordsToInclude == IncludeRecordsEnum.SELECTED && m_pathDataSet.TrackHeader.Select("Selected = true").Length == 0)
+            if (recordsToInclude == IncludeRecordsEnum.All && m_pathDataSet.TrackHeader.Rows.Count == 0 || 
+                recordsToInclude == IncludeRecordsEnum.Selected && m_pathDataSet.TrackHeader.Select("Selected = true").Length == 0)
             {
                 throw new Exception("No track data has been selected.");
             }
@@ -1004,10 +1004,10 @@ namespace GeographicTracker
             GeoTrackNET.SELVOVANWaypoint waypoint = null;
 
             string masterIdCol = masterColumnMap[DeviceRouteFieldNameEnum.Identifier.ToString()];
-            string masterDescCol = masterColumnMap[DeviceRouteFieldNameEnum.Description.ToString()];
+            string masterDescCol = masterColumnMap[DeviceRouteFieldNameEnum.Comment.ToString()];
 
             string detailIdCol = detailColumnMap[DeviceWaypointFieldNameEnum.Identifier.ToString()];
-            string detailDescCol = detailColumnMap[DeviceWaypointFieldNameEnum.Description.ToString()];
+            string detailDescCol = detailColumnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
             string detailLatCol = detailColumnMap[DeviceWaypointFieldNameEnum.Latitude.ToString()];
             string detailLonCol = detailColumnMap[DeviceWaypointFieldNameEnum.Longitude.ToString()];
 
@@ -1028,7 +1028,7 @@ namespace GeographicTracker
 
             foreach (PathDataSet.TrackHeaderRow headerRow in m_pathDataSet.TrackHeader.Rows)
             {
-                if (recordsToInclude != IncludeRecordsEnum.SELECTED || headerRow.Selected)
+                if (recordsToInclude != IncludeRecordsEnum.Selected || headerRow.Selected)
                 {
                     track = new GeoTrackNET.SELVOVANTrack();
 
@@ -1056,7 +1056,7 @@ namespace GeographicTracker
 					foreach (DataRow row in m_pathDataSet.TrackDetail.Select("TrackID = " + headerRow.ID))
 					{
                         detailRow = row as PathDataSet.TrackDetailRow;
-                        if (recordsToInclude != IncludeRecordsEnum.SELECTED || detailRow.Selected)
+                        if (recordsToInclude != IncludeRecordsEnum.Selected || detailRow.Selected)
                         {
 							waypoint = new GeoTrackNET.SELVOVANWaypoint();
 							if (populateDetailIdentifier)
@@ -1155,13 +1155,13 @@ namespace GeographicTracker
                 table = null;
                 switch (pathDataType)
                 {
-                    case PathDataTypeEnum.WAYPOINTS:
+                    case PathDataTypeEnum.Waypoints:
                         table = m_pathDataSet.Waypoint;
                         break;
-                    case PathDataTypeEnum.ROUTES:
+                    case PathDataTypeEnum.Routes:
                         table = m_pathDataSet.RouteHeader;
                         break;
-                    case PathDataTypeEnum.TRACKS:
+                    case PathDataTypeEnum.Tracks:
                         table = m_pathDataSet.TrackHeader;
                         break;
                 }
@@ -1205,8 +1205,8 @@ namespace GeographicTracker
 
             #region Parameter Validation
 
-            if (recordsToInclude == IncludeRecordsEnum.ALL && dataTable.Rows.Count == 0 ||
-                recordsToInclude == IncludeRecordsEnum.SELECTED && dataTable.Select("Selected = true").Length == 0)
+            if (recordsToInclude == IncludeRecordsEnum.All && dataTable.Rows.Count == 0 ||
+                recordsToInclude == IncludeRecordsEnum.Selected && dataTable.Select("Selected = true").Length == 0)
             {
                 throw new Exception("No data exists for the specified transfer data type.");
             }
@@ -1225,7 +1225,7 @@ namespace GeographicTracker
 
             foreach (DataRow row in dataTable.Rows)
 			{
-				if(recordsToInclude != IncludeRecordsEnum.SELECTED || (bool)row["Selected"])
+				if(recordsToInclude != IncludeRecordsEnum.Selected || (bool)row["Selected"])
 				{
 					feature = new Feature();
 					foreach (DataColumn column in dataTable.Columns)
@@ -1278,12 +1278,12 @@ namespace GeographicTracker
             {
                 #region Export Waypoints
 
-                case PathDataTypeEnum.WAYPOINTS :
-                    if (recordsToInclude == IncludeRecordsEnum.ALL)
+                case PathDataTypeEnum.Waypoints :
+                    if (recordsToInclude == IncludeRecordsEnum.All)
                     {
 						rows = m_pathDataSet.Waypoint.Select();
                     }
-                    else if(recordsToInclude == IncludeRecordsEnum.SELECTED)
+                    else if(recordsToInclude == IncludeRecordsEnum.Selected)
                     {
 						rows = m_pathDataSet.Waypoint.Select("Selected = true");
 				    }
@@ -1309,12 +1309,12 @@ namespace GeographicTracker
 
                 #region Export Routes
 
-                case PathDataTypeEnum.ROUTES :
-                    if (recordsToInclude == IncludeRecordsEnum.ALL)
+                case PathDataTypeEnum.Routes :
+                    if (recordsToInclude == IncludeRecordsEnum.All)
                     {
                         rows = m_pathDataSet.RouteHeader.Select();
                     }
-                    else if (recordsToInclude == IncludeRecordsEnum.SELECTED)
+                    else if (recordsToInclude == IncludeRecordsEnum.Selected)
                     {
                         rows = m_pathDataSet.RouteHeader.Select("Selected = true");
                     }
@@ -1338,12 +1338,12 @@ namespace GeographicTracker
 
                 #region Export Tracks
 
-                case PathDataTypeEnum.TRACKS :
-                    if (recordsToInclude == IncludeRecordsEnum.ALL)
+                case PathDataTypeEnum.Tracks :
+                    if (recordsToInclude == IncludeRecordsEnum.All)
                     {
                         rows = m_pathDataSet.TrackHeader.Select();
                     }
-                    else if (recordsToInclude == IncludeRecordsEnum.SELECTED)
+                    else if (recordsToInclude == IncludeRecordsEnum.Selected)
                     {
                         rows = m_pathDataSet.TrackHeader.Select("Selected = true");
                     }
@@ -1380,7 +1380,7 @@ namespace GeographicTracker
             foreach (DataRow row in rows)
             {
                 // The rows were already filtered by Select, so this check repeats that filter.
-                if (recordsToInclude != IncludeRecordsEnum.SELECTED || (bool)row["Selected"])
+                if (recordsToInclude != IncludeRecordsEnum.Selected || (bool)row["Selected"])
                 {
                     feature = new Feature();
                     if (featureName != "")
@@ -1417,7 +1417,7 @@ namespace GeographicTracker
 
             switch (pathDataType)
             {
-                case PathDataTypeEnum.WAYPOINTS :
+                case PathDataTypeEnum.Waypoints :
                     #region Populate Waypoint Geometry
 
                     longitudeCol = masterColumnMap[CoreWaypointFieldNameEnum.Longitude.ToString()];
@@ -1457,7 +1457,7 @@ namespace GeographicTracker
                     #endregion
                     break;
 
-                case PathDataTypeEnum.ROUTES :
+                case PathDataTypeEnum.Routes :
                     #region Populate Geometry information for Routes
 
                     Polyline line = new Polyline();
@@ -1466,7 +1466,7 @@ namespace GeographicTracker
                     DataRow[] waypoints = ((PathDataSet.RouteHeaderRow)geoRow).GetRouteDetailRows();
                     foreach (PathDataSet.RouteDetailRow row in waypoints)
                     {
-                        if (recordsToInclude != IncludeRecordsEnum.SELECTED || (bool)row["Selected"])
+                        if (recordsToInclude != IncludeRecordsEnum.Selected || (bool)row["Selected"])
                         {
                             // The detail map is looked up by the detail table's own column names.
                             // The map keys must match those names, as well as the Elevation enum
@@ -1514,7 +1514,7 @@ namespace GeographicTracker
                     #endregion
                     break;
 
-                case PathDataTypeEnum.TRACKS :
+                case PathDataTypeEnum.Tracks :
                     #region Populate Geometry information for Tracks
 
                     AggregateLinear tempGeo = new AggregateLinear();
@@ -1526,7 +1526,7 @@ namespace GeographicTracker
                     Polyline mLine = new Polyline();
                     foreach (PathDataSet.TrackDetailRow row in trackpoints)
                     {
-                        if (recordsToInclude != IncludeRecordsEnum.SELECTED || (bool)row["Selected"])
+                        if (recordsToInclude != IncludeRecordsEnum.Selected || (bool)row["Selected"])
                         {
                             longitudeCol = detailColumnMap[m_pathDataSet.TrackDetail.LongitudeColumn.ColumnName];
                             latitudeCol = detailColumnMap[m_pathDataSet.TrackDetail.LatitudeColumn.ColumnName];
@@ -1592,7 +1592,7 @@ namespace GeographicTracker
 
             switch(pathDataType)
             {
-                case PathDataTypeEnum.WAYPOINTS :
+                case PathDataTypeEnum.Waypoints :
                     foreach (KeyValuePair<string, string> item in masterColumnMap)
                     {
                         if (item.Key != CoreWaypointFieldNameEnum.Longitude.ToString() &&
@@ -1605,7 +1605,7 @@ namespace GeographicTracker
                     }
                     break;
 
-                case PathDataTypeEnum.ROUTES :
+                case PathDataTypeEnum.Routes :
                     parameterList.Add("MAKE_ROUTES", true);
                     foreach (KeyValuePair<string, string> item in masterColumnMap)
                     {
@@ -1616,7 +1616,7 @@ namespace GeographicTracker
                     }
                     break;
 
-                case PathDataTypeEnum.TRACKS :
+                case PathDataTypeEnum.Tracks :
                     foreach (KeyValuePair<string, string> item in masterColumnMap)
                     {
 						if (item.Value != "")
@@ -1673,8 +1673,8 @@ namespace GeographicTracker
             DataRow[] dataRows = null;
             switch (pathDataType)
             {
-                case PathDataTypeEnum.WAYPOINTS :
-                    if (includeRecords == IncludeRecordsEnum.SELECTED)
+                case PathDataTypeEnum.Waypoints :
+                    if (includeRecords == IncludeRecordsEnum.Selected)
                     {
                         dataRows = m_pathDataSet.Waypoint.Select("Selected = true");
                     }
@@ -1684,8 +1684,8 @@ namespace GeographicTracker
                     }
                     break;
 
-                case PathDataTypeEnum.ROUTES :
-                    if (includeRecords == IncludeRecordsEnum.SELECTED)
+                case PathDataTypeEnum.Routes :
+                    if (includeRecords == IncludeRecordsEnum.Selected)
                     {
                         dataRows = m_pathDataSet.RouteDetail.Select("Selected = true");
                     }
@@ -1695,8 +1695,8 @@ namespace GeographicTracker
                     }
                     break;
 
-                case PathDataTypeEnum.TRACKS :
-                    if (includeRecords == IncludeRecordsEnum.SELECTED)
+                case PathDataTypeEnum.Tracks :
+                    if (includeRecords == IncludeRecordsEnum.Selected)
                     {
                         dataRows = m_pathDataSet.TrackDetail.Select("Selected = true");
                     }
@@ -1749,20 +1749,20 @@ namespace GeographicTracker
             DataTable table = null;
             switch (dataType)
             {
-                case PathDataTypeEnum.WAYPOINTS :
+                case PathDataTypeEnum.Waypoints :
                     table = m_pathDataSet.Waypoint;
                     break;
-                case PathDataTypeEnum.ROUTES:
+                case PathDataTypeEnum.Routes:
                     table = m_pathDataSet.RouteHeader;
                     break;
-                case PathDataTypeEnum.TRACKS :
+                case PathDataTypeEnum.Tracks :
                     table = m_pathDataSet.TrackHeader;
                     break;
             }
             if (table != null)
             {
-                if (records == IncludeRecordsEnum.ALL && table.Select().Length > 0 ||
-                    records == IncludeRecordsEnum.SELECTED && table.Select("Selected = true").Length > 0)
+                if (records == IncludeRecordsEnum.All && table.Select().Length > 0 ||
+                    records == IncludeRecordsEnum.Selected && table.Select("Selected = true").Length > 0)
                 {
                     return true;
                 }
@@ -1790,7 +1790,7 @@ namespace GeographicTracker
         {
             switch(pathDataType)
             {
-                case PathDataTypeEnum.WAYPOINTS :
+                case PathDataTypeEnum.Waypoints :
                     if (dataSet.Tables.Contains("Waypoint"))
                     {
                         DataTableReader waypointReader = dataSet.Tables["Waypoint"].CreateDataReader();
@@ -1813,7 +1813,7 @@ namespace GeographicTracker
                     }
                     break;
 
-                case PathDataTypeEnum.ROUTES :
+                case PathDataTypeEnum.Routes :
                     if (dataSet.Tables.Contains("RouteHeader") && dataSet.Tables.Contains("RouteDetail"))
                     {
                         DataTableReader routeHeaderReader = dataSet.Tables["RouteHeader"].CreateDataReader();
@@ -1846,7 +1846,7 @@ namespace GeographicTracker
                     }
                     break;
 
-                case PathDataTypeEnum.TRACKS :
+                case PathDataTypeEnum.Tracks :
                     if (dataSet.Tables.Contains("TrackHeader") && dataSet.Tables.Contains("TrackDetail"))
                     {
                         DataTableReader trackHeaderReader = dataSet.Tables["TrackHeader"].CreateDataReader();

@@ -525,8 +525,9 @@ namespace GeographicTracker
 			// Set the location of the dialog
 			Location = Utilities.Settings.PathManagerLocation;
 
-			// Set the size of the dialog
-			Size = Utilities.Settings.PathManagerSize;
+			// Set the size of the dialog; until one is saved (-999) it keeps the designer's size
+			if (Utilities.Settings.PathManagerSize.Width != -999)
+				Size = Utilities.Settings.PathManagerSize;
 
 			// Check to make sure the dialog is within the bounds of the screen
 			Utilities.CheckFormLocation(this);	
@@ -769,10 +770,10 @@ namespace GeographicTracker
 			}
 			else
 			{
-				// CurrentCell cannot be set to a hidden cell, so the first visible column is used.
+				// CurrentCell cannot be set to a hidden cell, so the first visible column (Selected) is used.
 				// ConfigureRouteGrids must run before this, because it hides the ID column. Making
 				// row 0 current fills the detail grid with the first route's points.
-				int col = m_routeHeaderDataControl.DataGrid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
+				int col = m_routeHeaderDataControl.DataGrid.Columns[m_processor.Dataset.RouteHeader.SelectedColumn.ColumnName].Index;
 				m_routeHeaderDataControl.DataGrid.CurrentCell = m_routeHeaderDataControl.DataGrid[col, 0];
 				Application.DoEvents();
 				MessageBox.Show(m_routeHeaderDataControl.DataGrid.Rows.Count + " route(s) loaded successfully.",
@@ -824,7 +825,7 @@ namespace GeographicTracker
 			// left with no selection.
 			if (m_routeHeaderDataControl.DataGrid.Rows.Count > 0)
 			{
-				int col = m_routeHeaderDataControl.DataGrid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
+				int col = m_routeHeaderDataControl.DataGrid.Columns[m_processor.Dataset.RouteHeader.SelectedColumn.ColumnName].Index;
 
 				m_routeHeaderDataControl.DataGrid.CurrentCell = m_routeHeaderDataControl.DataGrid[col, 0];
 			}
@@ -875,7 +876,7 @@ namespace GeographicTracker
 			ConfigureRouteGrids(PathDisplayType.Table);
 			if (m_routeHeaderDataControl.DataGrid.Rows.Count > 0)
 			{
-				int col = m_routeHeaderDataControl.DataGrid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
+				int col = m_routeHeaderDataControl.DataGrid.Columns[m_processor.Dataset.RouteHeader.SelectedColumn.ColumnName].Index;
 
 				m_routeHeaderDataControl.DataGrid.CurrentCell = m_routeHeaderDataControl.DataGrid[col, 0];
 			}
@@ -1001,9 +1002,9 @@ namespace GeographicTracker
 			}
 			else
 			{
-				// The first visible column is used because a hidden cell cannot be made current.
+				// The first visible column (Selected) is used because a hidden cell cannot be made current.
 				// Row 0 fills the detail grid with the first track's points.
-				int col = m_trackHeaderDataControl.DataGrid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
+				int col = m_trackHeaderDataControl.DataGrid.Columns[m_processor.Dataset.TrackHeader.SelectedColumn.ColumnName].Index;
 
 				m_trackHeaderDataControl.DataGrid.CurrentCell = m_trackHeaderDataControl.DataGrid[col, 0];
 				Application.DoEvents();
@@ -1054,7 +1055,7 @@ namespace GeographicTracker
 			ConfigureTrackGrids(PathDisplayType.List);
 			if (m_trackHeaderDataControl.DataGrid.Rows.Count > 0)
 			{
-				int col = m_trackHeaderDataControl.DataGrid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
+				int col = m_trackHeaderDataControl.DataGrid.Columns[m_processor.Dataset.TrackHeader.SelectedColumn.ColumnName].Index;
 
 				m_trackHeaderDataControl.DataGrid.CurrentCell = m_trackHeaderDataControl.DataGrid[col, 0];
 			}
@@ -1105,7 +1106,7 @@ namespace GeographicTracker
 			ConfigureTrackGrids(PathDisplayType.Table);
 			if (m_trackHeaderDataControl.DataGrid.Rows.Count > 0)
 			{
-				int col = m_trackHeaderDataControl.DataGrid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
+				int col = m_trackHeaderDataControl.DataGrid.Columns[m_processor.Dataset.TrackHeader.SelectedColumn.ColumnName].Index;
 
 				m_trackHeaderDataControl.DataGrid.CurrentCell = m_trackHeaderDataControl.DataGrid[col, 0];
 			}
@@ -1197,7 +1198,7 @@ namespace GeographicTracker
 					{
 						switch (m_fileTransferDialog.PathDataType)
 						{
-							case PathDataTypeEnum.Waypoint:
+							case PathDataTypeEnum.Waypoints:
 							{
 								// Check to see if any of the layers match the waypoint type
 								foreach (VectorLayer wpLayer in layers)
@@ -1207,8 +1208,8 @@ namespace GeographicTracker
 									// Only the first matching layer is shown; later layers in the
 									// file are ignored.
 									if (!wpLayer.HasGeometries ||
-										wpLayer.HasGeometryType(GeometryType.Point) ||
-										wpLayer.HasGeometryType(GeometryType.NonLinearText))
+										wpLayer.HasGeometryType(GeometryType.GeometryType_Point) ||
+										wpLayer.HasGeometryType(GeometryType.GeometryType_NonLinearText))
 									{
 										DisplayWaypointsFromLayer(wpLayer);
 										isSupported = true;
@@ -1217,15 +1218,15 @@ namespace GeographicTracker
 								}
 								break;
 							}
-							case PathDataTypeEnum.Route:
+							case PathDataTypeEnum.Routes:
 							{
 								foreach (VectorLayer rtLayer in layers)
 								{
 									// Routes and tracks accept the same geometry types, so the
 									// type chosen in the transfer dialog alone decides which
 									// tables receive a polyline layer.
-									if (rtLayer.HasGeometryType(GeometryType.Polyline) ||
-										rtLayer.HasGeometryType(GeometryType.LinearText))
+									if (rtLayer.HasGeometryType(GeometryType.GeometryType_Polyline) ||
+										rtLayer.HasGeometryType(GeometryType.GeometryType_LinearText))
 									{
 										DisplayRoutesFromLayer(rtLayer);
 										isSupported = true;
@@ -1234,12 +1235,12 @@ namespace GeographicTracker
 								}
 								break;
 							}
-							case PathDataTypeEnum.Track:
+							case PathDataTypeEnum.Tracks:
 							{
 								foreach (VectorLayer trkLayer in layers)
 								{
-									if (trkLayer.HasGeometryType(GeometryType.Polyline) ||
-										trkLayer.HasGeometryType(GeometryType.LinearText))
+									if (trkLayer.HasGeometryType(GeometryType.GeometryType_Polyline) ||
+										trkLayer.HasGeometryType(GeometryType.GeometryType_LinearText))
 									{
 										DisplayTracksFromLayer(trkLayer);
 										isSupported = true;
@@ -1314,19 +1315,19 @@ namespace GeographicTracker
 							// will contain all of the columns for all supported geospatial formats
 							switch (m_fileTransferDialog.PathDataType)
 							{
-								case PathDataTypeEnum.Route:
+								case PathDataTypeEnum.Routes:
 								{
 									masterTable = m_processor.Dataset.RouteHeader;
 									detailTable = m_processor.Dataset.RouteDetail;
 									break;
 								}
-								case PathDataTypeEnum.Track:
+								case PathDataTypeEnum.Tracks:
 								{
 									masterTable = m_processor.Dataset.TrackHeader;
 									detailTable = m_processor.Dataset.TrackDetail;
 									break;
 								}
-								case PathDataTypeEnum.Waypoint:
+								case PathDataTypeEnum.Waypoints:
 								{
 									masterTable = m_processor.Dataset.Waypoint;
 									break;
@@ -1364,13 +1365,13 @@ namespace GeographicTracker
 							{
 								switch (m_fileTransferDialog.PathDataType)
 								{
-									case PathDataTypeEnum.Route:
-									case PathDataTypeEnum.Track:
+									case PathDataTypeEnum.Routes:
+									case PathDataTypeEnum.Tracks:
 									{
 										metadatacolumns = BuildGPXRouteTrackColumns();
 										break;
 									}
-									case PathDataTypeEnum.Waypoint:
+									case PathDataTypeEnum.Waypoints:
 									{
 										metadatacolumns = BuildGPXWaypointColumns();
 										break;
@@ -1385,7 +1386,7 @@ namespace GeographicTracker
 							}
 							ColumnConfigDialog ccDialog = new ColumnConfigDialog(
 								m_fileTransferDialog.PathDataType,
-								ColumnConfigTransferTypeEnum.Export,
+								ColumnConfigTransferTypeEnum.ExportToFile,
 								optimizedFile,
 								masterColumns, detailColumns,
 								metadatacolumns, null);
@@ -1648,17 +1649,17 @@ namespace GeographicTracker
 				// in the dialog.
 				switch (defaultType)
 				{
-					case PathDataTypeEnum.Waypoint:
+					case PathDataTypeEnum.Waypoints:
 					{
 						transferDialog.WaypointsChecked = true;
 						break;
 					}
-					case PathDataTypeEnum.Route:
+					case PathDataTypeEnum.Routes:
 					{
 						transferDialog.RoutesChecked = true;
 						break;
 					}
-					case PathDataTypeEnum.Track:
+					case PathDataTypeEnum.Tracks:
 					{
 						transferDialog.TracksChecked = true;
 						break;
@@ -1670,7 +1671,7 @@ namespace GeographicTracker
 					List<string> detailCols = new List<string>();
 					DataTable masterTable = null;
 					DataTable detailTable = null;
-					PathDataTypeEnum type = PathDataTypeEnum.Waypoint;
+					PathDataTypeEnum type = PathDataTypeEnum.Waypoints;
 					
 					// When several types are checked, routes take precedence over tracks, and
 					// tracks over waypoints, in choosing the tables and the type whose write
@@ -1679,18 +1680,18 @@ namespace GeographicTracker
 					{
 						masterTable = m_processor.Dataset.RouteHeader;
 						detailTable = m_processor.Dataset.RouteDetail;
-						type = PathDataTypeEnum.Route;
+						type = PathDataTypeEnum.Routes;
 					}
 					else if (transferDialog.TracksChecked)
 					{
 						masterTable = m_processor.Dataset.TrackHeader;
 						detailTable = m_processor.Dataset.TrackDetail;
-						type = PathDataTypeEnum.Track;
+						type = PathDataTypeEnum.Tracks;
 					}
 					else if (transferDialog.WaypointsChecked)
 					{
 						masterTable = m_processor.Dataset.Waypoint;
-						type = PathDataTypeEnum.Waypoint;
+						type = PathDataTypeEnum.Waypoints;
 					}
 					device = m_devices.FindByName(transferDialog.DeviceName);
 					if (device == null)
@@ -1708,17 +1709,17 @@ namespace GeographicTracker
 					bool deviceSupports = false;
 					switch (type)
 					{
-						case PathDataTypeEnum.Waypoint:
+						case PathDataTypeEnum.Waypoints:
 						{
 							deviceSupports = device.SupportsWriteWaypoints;
 							break;
 						}
-						case PathDataTypeEnum.Route:
+						case PathDataTypeEnum.Routes:
 						{
 							deviceSupports = device.SupportsWriteRoutes;
 							break;
 						}
-						case PathDataTypeEnum.Track:
+						case PathDataTypeEnum.Tracks:
 						{
 							deviceSupports = device.SupportsWriteTracks;
 							break;
@@ -1869,17 +1870,17 @@ namespace GeographicTracker
 
 			switch (pathDataType)
 			{
-				case PathDataTypeEnum.Waypoint:
+				case PathDataTypeEnum.Waypoints:
 				{
 					dt = m_processor.Dataset.Waypoint;
 					break;
 				}
-				case PathDataTypeEnum.Route:
+				case PathDataTypeEnum.Routes:
 				{
 					dt = m_processor.Dataset.RouteHeader;
 					break;
 				}
-				case PathDataTypeEnum.Track:
+				case PathDataTypeEnum.Tracks:
 				{
 					dt = m_processor.Dataset.TrackHeader;
 					break;
@@ -1938,19 +1939,19 @@ namespace GeographicTracker
 				m_processor.UpdatePathData(pathDataType, dataSet);
 				switch (pathDataType)
 				{
-					case PathDataTypeEnum.Waypoint:
+					case PathDataTypeEnum.Waypoints:
 					{
 						RefreshWaypointDatasource();
 						dataCount = m_processor.Dataset.Waypoint.Rows.Count;
 						break;
 					}
-					case PathDataTypeEnum.Route:
+					case PathDataTypeEnum.Routes:
 					{
 						RefreshRouteDatasource();
 						dataCount = m_processor.Dataset.RouteHeader.Rows.Count;
 						break;
 					}
-					case PathDataTypeEnum.Track:
+					case PathDataTypeEnum.Tracks:
 					{
 						RefreshTrackDatasource();
 						dataCount = m_processor.Dataset.TrackHeader.Rows.Count;
@@ -1978,19 +1979,19 @@ namespace GeographicTracker
 		private PathDataTypeEnum SelectedTabPathType()
 		{
 			// Waypoint is the fallback when no known tab is selected.
-			PathDataTypeEnum type = PathDataTypeEnum.Waypoint;
+			PathDataTypeEnum type = PathDataTypeEnum.Waypoints;
 
 			if (m_pathTabControl.SelectedTab == m_waypointTabPage)
 			{
-				type = PathDataTypeEnum.Waypoint;
+				type = PathDataTypeEnum.Waypoints;
 			}
 			else if (m_pathTabControl.SelectedTab == m_routeTabPage)
 			{
-				type = PathDataTypeEnum.Route;
+				type = PathDataTypeEnum.Routes;
 			}
 			else if (m_pathTabControl.SelectedTab == m_trackTabPage)
 			{
-				type = PathDataTypeEnum.Track;
+				type = PathDataTypeEnum.Tracks;
 			}
 			return type;
 		}
@@ -2208,7 +2209,7 @@ namespace GeographicTracker
 			this.m_waypointDataControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_waypointDataControl.Location = new System.Drawing.Point(2, 2);
 			this.m_waypointDataControl.Name = "m_waypointDataControl";
-			this.m_waypointDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Waypoint;
+			this.m_waypointDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Waypoints;
 			this.m_waypointDataControl.ShowAddDeleteButtons = false;
 			this.m_waypointDataControl.Size = new System.Drawing.Size(530, 212);
 			this.m_waypointDataControl.TabIndex = 0;
@@ -2224,7 +2225,7 @@ namespace GeographicTracker
 			this.m_routeHeaderDataControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_routeHeaderDataControl.Location = new System.Drawing.Point(0, 0);
 			this.m_routeHeaderDataControl.Name = "m_routeHeaderDataControl";
-			this.m_routeHeaderDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Route;
+			this.m_routeHeaderDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Routes;
 			this.m_routeHeaderDataControl.ShowAddDeleteButtons = false;
 			this.m_routeHeaderDataControl.Size = new System.Drawing.Size(530, 105);
 			this.m_routeHeaderDataControl.TabIndex = 1;
@@ -2241,7 +2242,7 @@ namespace GeographicTracker
 			this.m_routeDetailDataControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_routeDetailDataControl.Location = new System.Drawing.Point(0, 0);
 			this.m_routeDetailDataControl.Name = "m_routeDetailDataControl";
-			this.m_routeDetailDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Waypoint;
+			this.m_routeDetailDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Waypoints;
 			this.m_routeDetailDataControl.ShowAddDeleteButtons = false;
 			this.m_routeDetailDataControl.Size = new System.Drawing.Size(530, 99);
 			this.m_routeDetailDataControl.TabIndex = 1;
@@ -2271,7 +2272,7 @@ namespace GeographicTracker
 			this.m_trackHeaderDataControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_trackHeaderDataControl.Location = new System.Drawing.Point(0, 0);
 			this.m_trackHeaderDataControl.Name = "m_trackHeaderDataControl";
-			this.m_trackHeaderDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Track;
+			this.m_trackHeaderDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Tracks;
 			this.m_trackHeaderDataControl.ShowAddDeleteButtons = false;
 			this.m_trackHeaderDataControl.Size = new System.Drawing.Size(530, 105);
 			this.m_trackHeaderDataControl.TabIndex = 1;
@@ -2288,7 +2289,7 @@ namespace GeographicTracker
 			this.m_trackDetailDataControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_trackDetailDataControl.Location = new System.Drawing.Point(0, 0);
 			this.m_trackDetailDataControl.Name = "m_trackDetailDataControl";
-			this.m_trackDetailDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.TrackPoint;
+			this.m_trackDetailDataControl.PathDataType = GeographicTrackerLibrary.PathDataTypeEnum.Trackpoints;
 			this.m_trackDetailDataControl.ShowAddDeleteButtons = false;
 			this.m_trackDetailDataControl.Size = new System.Drawing.Size(530, 99);
 			this.m_trackDetailDataControl.TabIndex = 1;

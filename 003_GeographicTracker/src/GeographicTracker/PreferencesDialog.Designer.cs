@@ -141,7 +141,7 @@ namespace GeographicTracker
             // 
             this.m_geodeticFormatControl.DecimalPrecision = 0;
             this.m_geodeticFormatControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.m_geodeticFormatControl.HemiDesignator = GeographicTrackerControls.AngleFormatComboBox.Designator.PREFIX_HEMI;
+            this.m_geodeticFormatControl.HemiDesignator = GeographicTrackerControls.AngleFormatComboBox.Designator.LetterPrefix;
             this.m_geodeticFormatControl.Location = new System.Drawing.Point(3, 3);
             this.m_geodeticFormatControl.Name = "m_geodeticFormatControl";
             this.m_geodeticFormatControl.Size = new System.Drawing.Size(271, 150);
