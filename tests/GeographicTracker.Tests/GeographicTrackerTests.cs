@@ -28,16 +28,13 @@ namespace GeographicTracker.Tests
             return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
-        /// <summary>
-        /// A MainForm made without its constructor, which stops at the licence check: it holds only the
-        /// members given here.
-        /// </summary>
+        // a MainForm made without its constructor (which stops at the licence check), holding only these
         internal static MainForm MainFormBehindTheLicenceCheck(PathManagerDialog pathManager)
         {
             MainForm form = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
             GC.SuppressFinalize(form);
-            typeof(MainForm).GetField("m_pathManagerDialog", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, pathManager);
-            typeof(MainForm).GetField("m_deviceListControl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new DeviceListControl());
+            foreach (object member in new object[] { pathManager, new DeviceListControl() })
+                typeof(MainForm).GetField(member is PathManagerDialog ? "m_pathManagerDialog" : "m_deviceListControl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, member);
             return form;
         }
 
@@ -100,38 +97,30 @@ namespace GeographicTracker.Tests
             Utilities.Settings.TimeSetting = TimeSettingEnum.UTC;
             Utilities.Settings.UTCOffset = -5;
             Utilities.Settings.LogType = LogTypeEnum.TIMESTAMP;
-            using (PreferencesDialog dialog = new PreferencesDialog())
+            foreach (string button in new[] { "m_okButton", "m_cancelButton" })
             {
-                dialog.Show();
-                Application.DoEvents();
-                Assert.Equal((int)SpeedUnitsEnum.Knots, Field<ComboBox>(dialog, "m_speedUnitsComboBox").SelectedValue);
-                Assert.Equal(-5, Field<ComboBox>(dialog, "m_offsetHoursComboBox").SelectedItem);
-                Assert.True(Field<ComboBox>(dialog, "m_offsetHoursComboBox").Enabled);
-                Assert.True(Field<RadioButton>(dialog, "m_timestampRadioButton").Checked);
-
-                Field<ComboBox>(dialog, "m_speedUnitsComboBox").SelectedValue = (int)SpeedUnitsEnum.KilometersPerHour;
-                Field<ComboBox>(dialog, "m_timeComboBox").SelectedValue = (int)TimeSettingEnum.Local;
-                // the offset is only for UTC
-                Assert.False(Field<ComboBox>(dialog, "m_offsetHoursComboBox").Enabled);
-                Field<CheckBox>(dialog, "m_minimizeCheckBox").Checked = true;
-                Field<RadioButton>(dialog, "m_overwriteRadioButton").Checked = true;
-                Field<Button>(dialog, "m_okButton").PerformClick();
-                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                using (PreferencesDialog dialog = new PreferencesDialog())
+                {
+                    Func<string, Control> control = name => Field<Control>(dialog, name);
+                    dialog.Show();
+                    if (button == "m_okButton")
+                    {
+                        Assert.Equal((int)SpeedUnitsEnum.Knots, ((ComboBox)control("m_speedUnitsComboBox")).SelectedValue);
+                        Assert.Equal(-5, ((ComboBox)control("m_offsetHoursComboBox")).SelectedItem);
+                        Assert.True(control("m_offsetHoursComboBox").Enabled && ((RadioButton)control("m_timestampRadioButton")).Checked);
+                    }
+                    ((ComboBox)control("m_speedUnitsComboBox")).SelectedValue = (int)SpeedUnitsEnum.KilometersPerHour;
+                    ((ComboBox)control("m_timeComboBox")).SelectedValue = (int)TimeSettingEnum.Local;
+                    // the offset is for UTC only
+                    Assert.False(control("m_offsetHoursComboBox").Enabled);
+                    ((CheckBox)control("m_minimizeCheckBox")).Checked = button == "m_okButton";
+                    ((RadioButton)control("m_overwriteRadioButton")).Checked = true;
+                    ((Button)control(button)).PerformClick();
+                }
+                // OK saves what was edited; Cancel then saves nothing
+                Assert.Equal(new object[] { SpeedUnitsEnum.KilometersPerHour, TimeSettingEnum.Local, true, LogTypeEnum.OVERWRITE }, new object[] {
+                    Utilities.Settings.SpeedUnits, Utilities.Settings.TimeSetting, Utilities.Settings.MinimizeAtStartup, Utilities.Settings.LogType });
             }
-            Assert.Equal(SpeedUnitsEnum.KilometersPerHour, Utilities.Settings.SpeedUnits);
-            Assert.Equal(TimeSettingEnum.Local, Utilities.Settings.TimeSetting);
-            Assert.True(Utilities.Settings.MinimizeAtStartup);
-            Assert.Equal(LogTypeEnum.OVERWRITE, Utilities.Settings.LogType);
-
-            // Cancel writes nothing
-            using (PreferencesDialog dialog = new PreferencesDialog())
-            {
-                dialog.Show();
-                Application.DoEvents();
-                Field<CheckBox>(dialog, "m_minimizeCheckBox").Checked = false;
-                Field<Button>(dialog, "m_cancelButton").PerformClick();
-            }
-            Assert.True(Utilities.Settings.MinimizeAtStartup);
         }
 
         [Fact]

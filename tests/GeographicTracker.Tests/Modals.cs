@@ -27,11 +27,21 @@ namespace GeographicTracker.Tests
                     if (!form.Modal || !form.Visible || !m_open.Add(form))
                         continue;
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    Seen.Add(form.Text + ": " + (text == null ? "" : text.GetValue(form))); System.IO.File.AppendAllText("/tmp/dbg.txt", Seen.Last() + "\n");
+                    Seen.Add(form.Text + ": " + (text == null ? "" : text.GetValue(form)));
                     // answered after this tick returns, so that what the answer opens is answered in turn
                     form.BeginInvoke((Action)delegate
                     {
-                        DialogResult result = answer(form);
+                        DialogResult result;
+                        try
+                        {
+                            result = answer(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            // a failing answer closes the form and is reported, rather than hanging
+                            Seen.Add(ex.ToString());
+                            result = DialogResult.Cancel;
+                        }
                         if (result != DialogResult.None)
                             form.DialogResult = result;
                     });

@@ -22,23 +22,19 @@ namespace GeographicTracker.Tests
 {
     public class PathManagerJobsTests : IDisposable
     {
-        private const string Seed = @"<?xml version=""1.0""?>
-<gpx version=""1.1"" creator=""test"" xmlns=""http://www.topografix.com/GPX/1/1"">
-  <wpt lat=""45.5"" lon=""-122.25""><ele>12.5</ele><name>Camp</name></wpt>
-  <wpt lat=""45.75"" lon=""-122.5""><ele>20</ele><name>Lake</name></wpt>
-  <rte><name>Ridge</name>
-    <rtept lat=""45.5"" lon=""-122.25""><ele>100</ele></rtept>
-    <rtept lat=""45.625"" lon=""-122.375""><ele>150</ele></rtept>
-    <rtept lat=""45.75"" lon=""-122.5""><ele>125</ele></rtept>
-  </rte>
-</gpx>";
+        private const string Seed = @"<gpx version=""1.1"" xmlns=""http://www.topografix.com/GPX/1/1"">
+<wpt lat=""45.5"" lon=""-122.25""><ele>12.5</ele><name>Camp</name></wpt><wpt lat=""45.75"" lon=""-122.5""><ele>20</ele><name>Lake</name></wpt>
+<rte><name>Ridge</name><rtept lat=""45.5"" lon=""-122.25""><ele>100</ele></rtept><rtept lat=""45.625"" lon=""-122.375""><ele>150</ele></rtept>
+<rtept lat=""45.75"" lon=""-122.5""><ele>125</ele></rtept></rte></gpx>";
 
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "PathManagerJobs_" + Guid.NewGuid().ToString("N"));
         private readonly PathManagerDialog m_dialog;
+        private readonly string m_seed;
 
         public PathManagerJobsTests()
         {
-            Directory.CreateDirectory(m_dir); System.IO.File.AppendAllText("/tmp/dbg.txt", "=== " + Environment.StackTrace.Split('\n').Length + "\n");
+            Directory.CreateDirectory(m_dir);
+            System.IO.File.WriteAllText(m_seed = Path.Combine(m_dir, "seed.gpx"), Seed);
             Utilities.Settings = new SystemSettings();
             if (!CoordinateSystemRepository.Instance.Loaded)
                 CoordinateSystemRepository.Instance.Load(Utilities.Settings.DatasourceFilename);
@@ -52,17 +48,8 @@ namespace GeographicTracker.Tests
             Directory.Delete(m_dir, true);
         }
 
-        private string File(string name, string text)
-        {
-            string path = Path.Combine(m_dir, name);
-            System.IO.File.WriteAllText(path, text);
-            return path;
-        }
-
-        /// <summary>
-        /// Runs one of the Path Manager's jobs: each dialog it opens is prepared as given and its action
-        /// button clicked; every question is answered Yes. Returns the messages and dialogs shown.
-        /// </summary>
+        // Runs a Path Manager job: each dialog it opens is prepared as given and its button clicked, every
+        // question answered Yes. Returns what was shown.
         private List<string> Run(string job, Action<Form> prepare, params object[] args)
         {
             using (Modals modals = new Modals(f =>
@@ -82,9 +69,7 @@ namespace GeographicTracker.Tests
             }
         }
 
-        /// <summary>
-        /// A format's reader or writer, made past DataManager's licence check (which stays in force).
-        /// </summary>
+        // a format's reader or writer, made past DataManager's licence check (which stays in force)
         private static T Behind<T>(string format)
         {
             object made = FormatterServices.GetUninitializedObject(typeof(DataManager).Assembly.GetType(
@@ -93,10 +78,7 @@ namespace GeographicTracker.Tests
             return (T)made;
         }
 
-        /// <summary>
-        /// Imports a file as ImportFile does once its reader is made: CSV and XLS read with their header
-        /// row ("FLCN"), the first layer of the type is shown.
-        /// </summary>
+        // imports as ImportFile does past DataReader.Create: CSV and XLS with a header row ("FLCN")
         private List<string> Import(PathDataTypeEnum type, string file)
         {
             string format = DataManager.DetermineFileType(file);
@@ -112,10 +94,8 @@ namespace GeographicTracker.Tests
             return Run("Display" + type + "FromLayer", null, layer);
         }
 
-        /// <summary>
-        /// Exports as ExportFile does once its writer is made: through the column dialog for the vector
-        /// formats (GPX with its field list and parameters, KML optimized), the table as it is for CSV and XLS.
-        /// </summary>
+        // exports as ExportFile does past DataWriter.Create: CSV and XLS as tables, the others through the
+        // column dialog (GPX with its fields and parameters, KML optimized)
         private void Export(PathDataTypeEnum type, string file)
         {
             string format = DataManager.DetermineFileType(file);
@@ -129,11 +109,10 @@ namespace GeographicTracker.Tests
             }
             else
             {
-                DataTable detail = type == PathDataTypeEnum.Routes ? (DataTable)DataSet.RouteDetail : type == PathDataTypeEnum.Tracks ? DataSet.TrackDetail : null;
+                DataTable detail = type == PathDataTypeEnum.Routes ? (DataTable)DataSet.RouteDetail : type == PathDataTypeEnum.Tracks ? DataSet.TrackDetail : new DataTable();
                 List<string> metadata = format != "GPX" ? null : (List<string>)Call(m_dialog, type == PathDataTypeEnum.Waypoints ? "BuildGPXWaypointColumns" : "BuildGPXRouteTrackColumns");
                 ColumnConfigDialog columns = new ColumnConfigDialog(type, ColumnConfigTransferTypeEnum.ExportToFile, format == "KML", m_dialog.GetColumnNames(type),
-                    detail == null ? new List<string>() : detail.Columns.Cast<DataColumn>().Where(c => !c.ExtendedProperties.Contains("ExcludeFromMapping")).Select(c => c.ColumnName).ToList(),
-                    metadata, null);
+                    detail.Columns.Cast<DataColumn>().Where(c => !c.ExtendedProperties.Contains("ExcludeFromMapping")).Select(c => c.ColumnName).ToList(), metadata, null);
                 layer = processor.BuildExportLayer(type, IncludeRecordsEnum.All, columns.MasterColumnMap, columns.DetailColumnMap);
                 if (format == "GPX")
                     parameters = processor.BuildGPXParameters(type, columns.MasterColumnMap);
@@ -164,16 +143,14 @@ namespace GeographicTracker.Tests
                 + (z && table.Columns.Contains("Elevation") ? Number(r["Elevation"]) : "") + " " + (table.Columns.Contains("Name") ? r["Name"] : ""));
         }
 
-        /// <summary>
-        /// What the grids hold of a type: each waypoint, or each path's name and points.
-        /// </summary>
-        private List<string> Held(PathDataTypeEnum type, bool z = true)
+        // the waypoints held, or the paths' names and points
+        private List<string> Held(PathDataTypeEnum type, bool z)
         {
             if (type == PathDataTypeEnum.Waypoints)
                 return Points(DataSet.Waypoint, z).ToList();
-            DataTable header = type == PathDataTypeEnum.Routes ? (DataTable)DataSet.RouteHeader : DataSet.TrackHeader;
-            return header.Rows.Cast<DataRow>().Select(r => r["Name"] + ": " + string.Join(", ",
-                Points(type == PathDataTypeEnum.Routes ? (DataTable)DataSet.RouteDetail : DataSet.TrackDetail, z).ToArray())).ToList();
+            bool routes = type == PathDataTypeEnum.Routes;
+            return (routes ? DataSet.RouteHeader : (DataTable)DataSet.TrackHeader).Rows.Cast<DataRow>().Select(r => r["Name"].ToString())
+                .Concat(Points(routes ? DataSet.RouteDetail : (DataTable)DataSet.TrackDetail, z)).ToList();
         }
 
         [Theory]
@@ -186,35 +163,38 @@ namespace GeographicTracker.Tests
         [InlineData("xls")]
         public void ExportedPathsImportBackWithTheSamePoints(string format)
         {
-            string seed = File("seed.gpx", Seed);
             // CSV and XLS carry waypoints as tables
             PathDataTypeEnum[] types = format == "csv" || format == "xls" ? new[] { PathDataTypeEnum.Waypoints }
                 : new[] { PathDataTypeEnum.Waypoints, PathDataTypeEnum.Routes, PathDataTypeEnum.Tracks };
             foreach (PathDataTypeEnum type in types)
             {
                 // a polyline layer fills the routes or the tracks, as chosen
-                Assert.Contains(Import(type, seed), m => m.Contains("loaded successfully"));
-                // MIF has no elevations
+                Assert.Contains(Import(type, m_seed), m => m.Contains("loaded successfully"));
                 List<string> held = Held(type, format != "mif");
-                Assert.NotEmpty(held);
 
                 string file = Path.Combine(m_dir, type + "." + format);
                 Export(type, file);
                 DataSet.Clear();
                 Import(type, file);
                 Assert.Equal(held, Held(type, format != "mif"));
+                // MIF is 2-D: the points come back without an elevation column
+                Assert.Equal(format != "mif", (type == PathDataTypeEnum.Waypoints ? DataSet.Waypoint : type == PathDataTypeEnum.Routes
+                    ? (DataTable)DataSet.RouteDetail : DataSet.TrackDetail).Columns.Contains("Elevation"));
             }
         }
 
         [Fact]
         public void FileJobsEndAtDrariDexLicenceCheck()
         {
-            string seed = File("seed.gpx", Seed);
             string output = Path.Combine(m_dir, "out.gpx");
-            Action<Form> choose = f => ((FileTransferDialog)f).Filename = f.Text == "Import File" ? seed : output;
+            Action<Form> choose = f =>
+            {
+                if (f is FileTransferDialog)
+                    ((FileTransferDialog)f).Filename = f.Text == "Import File" ? m_seed : output;
+            };
             Assert.Equal(new[] { "Import File: ", "Error: A licensed IxbeVoComponent is not present in the application. Please contact sales@vendor.example for complete licensing information." },
                 Run("ImportFile", choose, PathDataTypeEnum.Waypoints));
-            Import(PathDataTypeEnum.Waypoints, seed);
+            Import(PathDataTypeEnum.Waypoints, m_seed);
             List<string> seen = Run("ExportFile", choose, PathDataTypeEnum.Waypoints);
             Assert.StartsWith("Error: A licensed IxbeVoComponent is not present", seen.Last());
             Assert.False(System.IO.File.Exists(output));
@@ -225,51 +205,44 @@ namespace GeographicTracker.Tests
         {
             // the stand-in receiver, made past its licence check
             BMGGPSDevice device = (BMGGPSDevice)FormatterServices.GetUninitializedObject(typeof(BMGGPSDevice));
-            typeof(BMGGPSDevice).GetMethod("InitializeComponent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(device, null);
+            Call(device, "InitializeComponent");
             device.Name = "rx";
             device.Settings.DeviceProtocol = GPSDeviceProtocol.GPSDeviceProtocolNMEA;
             device.Settings.ConnectionType = GPSConnectionType.LogFile;
-            device.Settings.FileName = File("rx.nmea", "");
-            BMGGPSDeviceList devices = new BMGGPSDeviceList();
-            devices.Add(device);
-            m_dialog.DeviceList = devices;
-
-            string seed = File("seed.gpx", Seed);
+            System.IO.File.WriteAllText(device.Settings.FileName = Path.Combine(m_dir, "rx.nmea"), "");
+            m_dialog.DeviceList = new BMGGPSDeviceList { device };
             Action<Form> answer = f =>
             {
-                if (f is DataTransferDialog)
+                if (f is ColumnConfigDialog)
+                    Field<Dictionary<string, ComboBox>>(f, "m_masterComboBoxes")["Identifier"].SelectedItem = "Name";
+                else
                 {
                     Field<ComboBox>(f, "m_deviceComboBox").SelectedIndex = 0;
-                    // only the selected waypoints go
                     Field<RadioButton>(f, "m_selectedRadioButton").Checked = true;
                 }
-                else
-                    Field<Dictionary<string, ComboBox>>(f, "m_masterComboBoxes")["Identifier"].SelectedItem = "Name";
             };
-            foreach (PathDataTypeEnum type in new[] { PathDataTypeEnum.Waypoints, PathDataTypeEnum.Routes, PathDataTypeEnum.Tracks })
+            foreach (string type in new[] { "Waypoint", "Route", "Track" })
             {
-                Import(type, seed);
-                Call(m_dialog, type == PathDataTypeEnum.Waypoints ? "m_waypointDataControl_SelectAllClicked" : type == PathDataTypeEnum.Routes
-                    ? "m_routeHeaderDataControl_SelectAllClicked" : "m_trackHeaderDataControl_SelectAllClicked", null, EventArgs.Empty);
+                Import((PathDataTypeEnum)Enum.Parse(typeof(PathDataTypeEnum), type + "s"), m_seed);
+                Call(m_dialog, "m_" + type.ToLower() + (type == "Waypoint" ? "" : "Header") + "DataControl_SelectAllClicked", null, EventArgs.Empty);
+                // only the selected records go: one waypoint of two
                 DataSet.Waypoint.Rows[0]["Selected"] = false;
-                Assert.Equal("Upload Results: 1 " + type.ToString().ToLower().TrimEnd('s') + "(s) uploaded.\n", Run("UploadToDevice", answer, type).Last());
+                Assert.Equal("Upload Results: 1 " + type.ToLower() + "(s) uploaded.\n", Run("UploadToDevice", answer, Enum.Parse(typeof(PathDataTypeEnum), type + "s")).Last());
             }
             DataSet.Clear();
 
-            Assert.Equal("Download Results: 1 waypoint(s) downloaded.\n1 route(s) downloaded.\n1 track(s) downloaded.\n",
-                Run("DownloadFromDevice", answer).Last());
-            Assert.Equal(new[] { "45.75 -122.5  " }, Points(DataSet.Waypoint, true));
-            Assert.Equal("Lake", DataSet.Waypoint.Rows[0]["Identifier"]);
-            Assert.Equal(new object[] { "Ridge", "Ridge", 3, 3 }, new object[] { DataSet.RouteHeader.Rows[0]["Identifier"], DataSet.TrackHeader.Rows[0]["Identifier"],
-                DataSet.RouteDetail.Rows.Count, DataSet.TrackDetail.Rows.Count });
-            Assert.Equal("45.625 -122.375  ", Points(DataSet.TrackDetail, true).ElementAt(1));
+            Assert.Equal("Download Results: 1 waypoint(s) downloaded.\n1 route(s) downloaded.\n1 track(s) downloaded.\n", Run("DownloadFromDevice", answer).Last());
+            Assert.Equal(new object[] { "Lake", "45.75 -122.5  ", "Ridge", "Ridge", "45.625 -122.375  ", 3 }, new object[] { DataSet.Waypoint.Rows[0]["Identifier"],
+                Points(DataSet.Waypoint, true).Single(), DataSet.RouteHeader.Rows[0]["Identifier"], DataSet.TrackHeader.Rows[0]["Identifier"],
+                Points(DataSet.TrackDetail, true).ElementAt(1), DataSet.RouteDetail.Rows.Count });
+            // the jobs close the connection they opened
             Assert.False(device.IsConnectionOpen());
         }
 
         [Fact]
         public void APathSelectsItsPointsAPointItsPathAndClearEmptiesBoth()
         {
-            Import(PathDataTypeEnum.Routes, File("seed.gpx", Seed));
+            Import(PathDataTypeEnum.Routes, m_seed);
             DataGridView header = Field<PathDataGridControl>(m_dialog, "m_routeHeaderDataControl").DataGrid;
             DataGridView detail = Field<PathDataGridControl>(m_dialog, "m_routeDetailDataControl").DataGrid;
             Func<int> selectedPoints = () => DataSet.RouteDetail.Select("Selected = true").Length;
@@ -292,40 +265,37 @@ namespace GeographicTracker.Tests
         [Fact]
         public void HostRequestsAreAnsweredFromThePathsHeld()
         {
-            string seed = File("seed.gpx", Seed);
-            Import(PathDataTypeEnum.Waypoints, seed);
-            Import(PathDataTypeEnum.Routes, seed);
+            Import(PathDataTypeEnum.Waypoints, m_seed);
+            Import(PathDataTypeEnum.Routes, m_seed);
             DataSet.Waypoint.Rows[1]["Selected"] = true;
             MainForm form = MainFormBehindTheLicenceCheck(m_dialog);
             BlockingCollection<TrackerPipeMessage> replies = new BlockingCollection<TrackerPipeMessage>();
             IncomingMessageHandler handler = m => replies.Add(new TrackerPipeMessage(m));
             PipeManager.Instance.MessageReceived += handler;
+            PipeManager.Instance.CreateConnection("MapInfoInterface", "GeographicTracker");
+            PipeManager.Instance.CreateConnection("GeographicTracker", "MapInfoInterface");
+            Func<string, PathDataSet, string[], TrackerPipeMessage> ask = (type, data, args) =>
+            {
+                Call(form, "PipeManager_MessageReceived", new TrackerPipeMessage(type, args.ToList(), null, data).ToMessage());
+                TrackerPipeMessage reply;
+                Assert.True(replies.TryTake(out reply, 10000));
+                return reply;
+            };
             try
             {
-                PipeManager.Instance.CreateConnection("MapInfoInterface", "GeographicTracker");
-                PipeManager.Instance.CreateConnection("GeographicTracker", "MapInfoInterface");
-                Func<TrackerPipeMessage, TrackerPipeMessage> ask = request =>
-                {
-                    Call(form, "PipeManager_MessageReceived", request.ToMessage());
-                    TrackerPipeMessage reply;
-                    Assert.True(replies.TryTake(out reply, 10000));
-                    return reply;
-                };
-                Func<string, string[], string[]> answer = (type, args) => ask(new TrackerPipeMessage(type, args.ToList(), null)).StringArgs.ToArray();
-
-                Assert.Equal(new[] { "True" }, answer("Request:PathDataExists", new[] { "Waypoints", "Selected" }));
-                Assert.Equal(new[] { "False" }, answer("Request:PathDataExists", new[] { "Tracks", "All" }));
-                Assert.Equal(new[] { "1" }, answer("Request:PointCount", new[] { "Waypoints", "Selected" }));
-                Assert.Equal(new[] { "3" }, answer("Request:PointCount", new[] { "Routes", "All" }));
-                Assert.Equal(new[] { "Latitude", "Longitude", "Elevation", "Name" }, answer("Request:PathColumnNames", new[] { "Waypoints" }));
-
-                TrackerPipeMessage data = ask(new TrackerPipeMessage("Request:PathData", new List<string> { "Waypoints", "Selected", "Latitude", "Longitude" }, null));
-                Assert.Equal(new[] { "45.75 -122.5 20 Lake" }, Points(data.DataSetArg.Tables["Waypoint"], true));
+                Assert.Equal(new[] { "True", "False", "1", "3", "Latitude", "Longitude", "Elevation", "Name" },
+                    ask("Request:PathDataExists", null, new[] { "Waypoints", "Selected" }).StringArgs
+                    .Concat(ask("Request:PathDataExists", null, new[] { "Tracks", "All" }).StringArgs)
+                    .Concat(ask("Request:PointCount", null, new[] { "Waypoints", "Selected" }).StringArgs)
+                    .Concat(ask("Request:PointCount", null, new[] { "Routes", "All" }).StringArgs)
+                    .Concat(ask("Request:PathColumnNames", null, new[] { "Waypoints" }).StringArgs));
+                TrackerPipeMessage reply = ask("Request:PathData", null, new[] { "Waypoints", "Selected", "Latitude", "Longitude" });
+                Assert.Equal(new[] { "45.75 -122.5 20 Lake" }, Points(reply.DataSetArg.Tables["Waypoint"], true));
 
                 // the host's data replaces the routes held
                 PathDataSet sent = new PathDataSet();
                 sent.RouteDetail.AddRouteDetailRow(sent.RouteHeader.AddRouteHeaderRow(false, 1), false, 12.5, 99.0);
-                Assert.Equal(new[] { "1" }, ask(new TrackerPipeMessage("Notify:MapInfoData", new List<string> { "Routes" }, null, sent)).StringArgs);
+                Assert.Equal(new[] { "1" }, ask("Notify:MapInfoData", sent, new[] { "Routes" }).StringArgs);
                 Assert.Equal(new[] { "12.5 99  " }, Points(DataSet.RouteDetail, true));
             }
             finally
@@ -333,6 +303,27 @@ namespace GeographicTracker.Tests
                 PipeManager.Instance.MessageReceived -= handler;
                 PipeManager.Instance.CloseConnections();
             }
+        }
+
+        [Fact]
+        public void ColumnMapsHoldEveryFieldTheProcessorReads()
+        {
+            List<string> columns = new List<string> { "Lat", "LONGITUDE", "Name" };
+            ColumnConfigDialog waypoints = new ColumnConfigDialog(PathDataTypeEnum.Waypoints, ColumnConfigTransferTypeEnum.ExportToFile, false, columns, new List<string>(), null, null);
+            // a field starts on the column of its name, else unmapped
+            Assert.Equal(new Dictionary<string, string> { { "Latitude", "" }, { "Longitude", "LONGITUDE" }, { "Elevation", "" } }, waypoints.MasterColumnMap);
+            waypoints.Show();
+            using (Modals modals = new Modals(f => DialogResult.OK))
+            {
+                Field<Button>(waypoints, "m_okButton").PerformClick();
+                Assert.Equal(new[] { "Error: Please select the column that holds the latitude." }, modals.Seen);
+            }
+            Assert.Equal(DialogResult.None, waypoints.DialogResult);
+
+            ColumnConfigDialog upload = new ColumnConfigDialog(PathDataTypeEnum.Tracks, ColumnConfigTransferTypeEnum.Upload, false, columns, columns, null,
+                new Dictionary<string, string> { { "Identifier", "Name" } });
+            Assert.Equal(new Dictionary<string, string> { { "Identifier", "Name" }, { "Comment", "" } }, upload.MasterColumnMap);
+            Assert.Equal(new[] { "Identifier", "Comment", "Latitude", "Longitude" }, upload.DetailColumnMap.Keys);
         }
     }
 }

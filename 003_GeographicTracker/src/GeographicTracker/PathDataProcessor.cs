@@ -313,7 +313,7 @@ namespace GeographicTracker
         /// <summary>
         /// Converts Waypoint rows into device waypoints using columnMap, which maps device field
         /// names to table column names. An empty string means the field is not mapped. Identifier,
-        /// Description, Latitude and Longitude keys must all be present, otherwise the indexer
+        /// Comment, Latitude and Longitude keys must all be present, otherwise the indexer
         /// throws.
         /// </summary>
         public List<GeoTrackNET.SELVOVANWaypoint> BuildWaypointList(IncludeRecordsEnum recordsToInclude, Dictionary<string, string> columnMap)
