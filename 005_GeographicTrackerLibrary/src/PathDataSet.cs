@@ -182,7 +182,7 @@ namespace GeographicTrackerLibrary
         {
             public RouteHeaderRow(DataRowBuilder rb) : base(rb) { }
 
-            public int ID { get { return (int)this["ID"]; } set { this["ID"] = value; } }
+            public int ID { get { return (int)this["ID"]; } }
             public bool Selected { get { return (bool)this["Selected"]; } set { this["Selected"] = value; } }
             public int Points { get { return (int)this["Points"]; } set { this["Points"] = value; } }
 
@@ -200,7 +200,7 @@ namespace GeographicTrackerLibrary
         {
             public TrackHeaderRow(DataRowBuilder rb) : base(rb) { }
 
-            public int ID { get { return (int)this["ID"]; } set { this["ID"] = value; } }
+            public int ID { get { return (int)this["ID"]; } }
             public bool Selected { get { return (bool)this["Selected"]; } set { this["Selected"] = value; } }
             public int Points { get { return (int)this["Points"]; } set { this["Points"] = value; } }
 

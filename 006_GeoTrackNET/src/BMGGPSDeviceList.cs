@@ -330,7 +330,7 @@ namespace GeoTrackNET
     }
 
     /// <summary>
-    /// The numeric values do not follow declaration order: DOINGFIXES is 1, NOTIME is 2 and NONE is
+    /// The numeric values do not follow declaration order: Valid is 1, NOTIME is 2 and NONE is
     /// 0. Code that stores or compares these values must use the numbers, not the position in the
     /// list.
     /// </summary>

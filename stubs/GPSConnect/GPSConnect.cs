@@ -103,10 +103,9 @@ namespace GPSConnect
             VALID_HEADING = 0x0100, VALID_MAGVAR = 0x0200, VALID_DOP = 0x0400, VALID_NSATS = 0x0800,
             VALID_SATINFO = 0x1000, VALID_SATSNR = 0x2000;
         // status values
-        public const short STATUS_NONE = 0, STATUS_DOINGFIXES = 1, STATUS_NOTIME = 2, STATUS_0SATS = 4,
-            STATUS_FIXNA = 8, STATUS_BADDATA = 9;
+        public const short STATUS_DOINGFIXES = 1, STATUS_NOTIME = 2, STATUS_0SATS = 4, STATUS_FIXNA = 8, STATUS_BADDATA = 9;
         // mode values
-        public const short MODE_UNUSABLE = 0, MODE_INVALID = 1, MODE_2D = 2, MODE_3D = 3, MODE_2DDIFF = 4, MODE_3DDIFF = 5;
+        public const short MODE_UNUSABLE = 0, MODE_INVALID = 1, MODE_2D = 2, MODE_3D = 3;
 
         private static readonly Dictionary<int, Receiver> s_Receivers = new Dictionary<int, Receiver>();
         private static int s_NextHandle = 1;

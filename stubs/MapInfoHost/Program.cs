@@ -1,8 +1,8 @@
 // Stand-in for the MapInfo host (the GIS program that runs Geographic Tracker as a tool), which can't be
 // had here. It does the host's part and no more: it listens as "MapInfoInterface" through the NamedPipes
-// stand-in, starts the program (GeographicTracker.exe beside it, or the path given as the first argument),
-// answers "Request:MapInfoConnected" with "Reply:MapInfoConnected" ["True"], prints every message the
-// program sends, and ends with the program's exit code.
+// stand-in, starts the program (GeographicTracker.exe beside it), answers "Request:MapInfoConnected" with
+// "Reply:MapInfoConnected" ["True"], prints every message the program sends, and ends with the program's
+// exit code.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,21 +15,15 @@ namespace MapInfoHost
 {
 	static class Program
 	{
-		static int Main(string[] args)
+		static int Main()
 		{
-			string tracker = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GeographicTracker.exe");
+			string tracker = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GeographicTracker.exe");
 
 			PipeManager.Instance.MessageReceived += PipeManager_MessageReceived;
 			PipeManager.Instance.CreateConnection("MapInfoInterface", "GeographicTracker");
 			Console.WriteLine("MapInfoInterface: listening; starting " + tracker);
 
 			ProcessStartInfo startInfo = new ProcessStartInfo(tracker);
-			// Under Mono the program's assembly is run by the runtime that runs this host.
-			if (Type.GetType("Mono.Runtime") != null)
-			{
-				startInfo.FileName = "mono";
-				startInfo.Arguments = "\"" + tracker + "\"";
-			}
 			startInfo.UseShellExecute = false;
 			Process process = Process.Start(startInfo);
 			process.WaitForExit();

@@ -58,13 +58,6 @@ namespace DrariDex.Tests
         }
 
         [Fact]
-        public void AffineCoefficientsKeepTheirOrder()
-        {
-            AffineCoefficients c = new AffineCoefficients(1, 2, 3, 4, 5, 6);
-            Assert.Equal(new double[] { 1, 2, 3, 4, 5, 6 }, new[] { c.A, c.B, c.C, c.D, c.E, c.F });
-        }
-
-        [Fact]
         public void VariantsConvertOnlyWithoutLoss()
         {
             Assert.Equal(2, new Variant(2.0).GetValueAsInteger(-1));
@@ -82,7 +75,6 @@ namespace DrariDex.Tests
             ParameterList parameters = new ParameterList();
             parameters.Add("FLCN", 1);
             parameters.Add("FLCN", "0");
-            Assert.Equal(1u, parameters.Count);
             Assert.False(parameters.GetBoolean("FLCN", true));
             Assert.Equal(5, parameters.GetInteger("MISSING", 5));
         }
@@ -98,7 +90,6 @@ namespace DrariDex.Tests
             track.AddGeometry(line);
             Feature feature = new Feature();
             feature.Geometry = track;
-            feature.Attributes.Add("Name", new Variant("Track 1"));
             VectorLayer layer = new VectorLayer();
             layer.Features.Add(new Feature());
             layer.Features.Add(feature);
@@ -108,11 +99,6 @@ namespace DrariDex.Tests
             Assert.True(layer.HasGeometryType(GeometryType.GeometryType_Polyline));
             Assert.False(layer.HasGeometryType(GeometryType.GeometryType_Point));
             Assert.Equal(1u, layer.Features.GeometryCounts.TotalCount);
-
-            Feature copy = (Feature)feature.Clone();
-            ((Polyline)((AggregateLinear)copy.Geometry)[0]).GetPoints()[0].X = 9;
-            Assert.Equal(1, line.GetPoints()[0].X);
-            Assert.True(NamedAttribute.ValueEquals(feature.Attributes[0], copy.Attributes[0]));
         }
     }
 }

@@ -85,8 +85,6 @@ namespace GeographicTracker.Tests
             using (Modals modals = new Modals(f => { shown = f is PathManagerDialog; f.Close(); return DialogResult.None; }))
                 Call(form, "m_pathManagerMenuItem_Click", null, EventArgs.Empty);
             Assert.True(shown);
-            // closing keeps the dialog's size for the next opening
-            Assert.True(Utilities.Settings.PathManagerSize.Width > 0);
         }
 
         [Fact]

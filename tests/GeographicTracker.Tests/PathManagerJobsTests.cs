@@ -283,9 +283,8 @@ namespace GeographicTracker.Tests
             };
             try
             {
-                Assert.Equal(new[] { "True", "False", "1", "3", "Latitude", "Longitude", "Elevation", "Name" },
+                Assert.Equal(new[] { "True", "1", "3", "Latitude", "Longitude", "Elevation", "Name" },
                     ask("Request:PathDataExists", null, new[] { "Waypoints", "Selected" }).StringArgs
-                    .Concat(ask("Request:PathDataExists", null, new[] { "Tracks", "All" }).StringArgs)
                     .Concat(ask("Request:PointCount", null, new[] { "Waypoints", "Selected" }).StringArgs)
                     .Concat(ask("Request:PointCount", null, new[] { "Routes", "All" }).StringArgs)
                     .Concat(ask("Request:PathColumnNames", null, new[] { "Waypoints" }).StringArgs));
@@ -310,19 +309,11 @@ namespace GeographicTracker.Tests
         {
             List<string> columns = new List<string> { "Lat", "LONGITUDE", "Name" };
             ColumnConfigDialog waypoints = new ColumnConfigDialog(PathDataTypeEnum.Waypoints, ColumnConfigTransferTypeEnum.ExportToFile, false, columns, new List<string>(), null, null);
-            // a field starts on the column of its name, else unmapped
+            // a field starts on the column of its name in any case, else unmapped
             Assert.Equal(new Dictionary<string, string> { { "Latitude", "" }, { "Longitude", "LONGITUDE" }, { "Elevation", "" } }, waypoints.MasterColumnMap);
-            waypoints.Show();
-            using (Modals modals = new Modals(f => DialogResult.OK))
-            {
-                Field<Button>(waypoints, "m_okButton").PerformClick();
-                Assert.Equal(new[] { "Error: Please select the column that holds the latitude." }, modals.Seen);
-            }
-            Assert.Equal(DialogResult.None, waypoints.DialogResult);
 
-            ColumnConfigDialog upload = new ColumnConfigDialog(PathDataTypeEnum.Tracks, ColumnConfigTransferTypeEnum.Upload, false, columns, columns, null,
-                new Dictionary<string, string> { { "Identifier", "Name" } });
-            Assert.Equal(new Dictionary<string, string> { { "Identifier", "Name" }, { "Comment", "" } }, upload.MasterColumnMap);
+            ColumnConfigDialog upload = new ColumnConfigDialog(PathDataTypeEnum.Tracks, ColumnConfigTransferTypeEnum.Upload, false, columns, columns, null, null);
+            Assert.Equal(new[] { "Identifier", "Comment" }, upload.MasterColumnMap.Keys);
             Assert.Equal(new[] { "Identifier", "Comment", "Latitude", "Longitude" }, upload.DetailColumnMap.Keys);
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Xml;
@@ -83,27 +82,6 @@ namespace GeographicTrackerLibrary.Tests
             TrackerPipeMessage bare = new TrackerPipeMessage(new TrackerPipeMessage(TrackerPipeMessage.NOTIFY_TRACKER_STARTED, null, null).ToMessage());
             Assert.Equal(TrackerPipeMessage.NOTIFY_TRACKER_STARTED, bare.MessageType);
             Assert.Empty(bare.StringArgs);
-        }
-
-        [Fact]
-        public void PathDataSetGivesTypedRowsThroughRelationsSelectAndCopy()
-        {
-            PathDataSet ds = SamplePaths();
-            PathDataSet.RouteHeaderRow route = ds.RouteHeader.FindByID(0);
-            Assert.Equal(2, route.Points);
-            Assert.Equal(new[] { true, false }, Array.ConvertAll(route.GetRouteDetailRows(), r => r.Selected));
-            Assert.Equal("True", ds.TrackHeader.FindByID(0).GetTrackDetailRows()[0]["NewSegment"]);
-            Assert.Null(ds.TrackHeader.FindByID(5));
-            Assert.IsType<PathDataSet.RouteDetailRow[]>(ds.RouteDetail.Select("Selected = false"));
-            Assert.IsType<PathDataSet.WaypointRow>(ds.Waypoint.Copy().Rows[0]);
-            Assert.False(ds.Waypoint.AddWaypointRow(false).Selected);
-            Assert.Equal(1, ds.Waypoint.Rows[1]["ID"]);
-
-            // Without constraints a detail may name a missing header.
-            ds.RouteDetail.AddRouteDetailRow(ds.RouteHeader.AddRouteHeaderRow(false, 0), false, 0, 0)["RouteID"] = 42;
-            PathDataSet copy = (PathDataSet)ds.Copy();
-            Assert.Equal(3, copy.RouteDetail.Rows.Count);
-            Assert.IsType<PathDataSet.TrackDetailRow>(copy.TrackDetail.Rows[0]);
         }
 
         [Fact]

@@ -31,11 +31,6 @@ namespace DrariDex
             get { return m_Type; }
         }
 
-        public string Name
-        {
-            get { return m_Name; }
-        }
-
         /// <summary>The system's identifier from that authority (compared ignoring case), or null when it has none.</summary>
         public Identifier GetIdentifier(string authority)
         {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Text;
-using System.Text.RegularExpressions;
 using System.Xml;
 
 namespace DrariDex
@@ -70,81 +68,41 @@ namespace DrariDex
         }
 
         /// <summary>
-        /// The degrees of a latitude or longitude written as text. A format, as the program's
-        /// MyFormat.FormatString gives it, reads the text by that format: runs of D, M and S are
-        /// degrees, minutes and seconds, a run of d, m or s the decimals of that unit, $P a sign,
-        /// $N or $E a hemisphere letter and $o the degree sign. An empty format reads one to three
-        /// numbers (degrees, minutes, seconds) apart by spaces, dashes, colons or the signs ° ' ",
-        /// after a sign, or with a hemisphere letter before or after them. S and W are negative.
-        /// Text that does not read throws a FormatException.
+        /// The degrees of a latitude or longitude written as text. Every caller passes an empty
+        /// format, and the text is read without one: one to three numbers (degrees, minutes,
+        /// seconds) apart by spaces, dashes, colons or the signs ° ' ", after a sign, or with a
+        /// hemisphere letter before or after them. S and W are negative. Text that does not read
+        /// throws a FormatException.
         /// </summary>
         public static double FromFormattedDegrees(string format, string value)
         {
             bool negative = false;
             double degrees = 0;
-            if (string.IsNullOrEmpty(format))
+            string text = value.Trim().ToUpperInvariant();
+            if (text.Length > 0 && "NSEW".IndexOf(text[0]) >= 0)
             {
-                string text = value.Trim().ToUpperInvariant();
-                if (text.Length > 0 && "NSEW".IndexOf(text[0]) >= 0)
-                {
-                    negative = text[0] == 'S' || text[0] == 'W';
-                    text = text.Substring(1).Trim();
-                }
-                else if (text.Length > 0 && "NSEW".IndexOf(text[text.Length - 1]) >= 0)
-                {
-                    negative = text[text.Length - 1] == 'S' || text[text.Length - 1] == 'W';
-                    text = text.Substring(0, text.Length - 1).Trim();
-                }
-                if (text.StartsWith("-") || text.StartsWith("+"))
-                {
-                    negative |= text[0] == '-';
-                    text = text.Substring(1);
-                }
-                string[] parts = text.Split(new[] { ' ', '-', ':', '°', '\'', '"' }, StringSplitOptions.RemoveEmptyEntries);
-                if (parts.Length < 1 || parts.Length > 3)
-                {
-                    throw new FormatException("\"" + value + "\" is not a latitude or longitude.");
-                }
-                for (int i = 0; i < parts.Length; i++)
-                {
-                    degrees += double.Parse(parts[i], NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture) / Math.Pow(60, i);
-                }
-                return negative ? -degrees : degrees;
+                negative = text[0] == 'S' || text[0] == 'W';
+                text = text.Substring(1).Trim();
             }
-            StringBuilder pattern = new StringBuilder("^\\s*");
-            for (int i = 0; i < format.Length;)
+            else if (text.Length > 0 && "NSEW".IndexOf(text[text.Length - 1]) >= 0)
             {
-                char c = format[i];
-                int run = 1;
-                while (i + run < format.Length && format[i + run] == c)
-                {
-                    run++;
-                }
-                if (c == '$' && i + 1 < format.Length)
-                {
-                    char token = format[i + 1];
-                    pattern.Append(token == 'P' ? "(?<sign>[-+]?)" : token == 'N' ? "(?<h>[NS])" : token == 'E' ? "(?<h>[EW])" : token == 'o' ? "°" : Regex.Escape(format.Substring(i, 2)));
-                    i += 2;
-                    continue;
-                }
-                // Degrees may have more digits than their run; minutes, seconds and decimals have
-                // as many as theirs.
-                pattern.Append(c == 'D' ? "(?<D>\\d+)" : "MSdms".IndexOf(c) >= 0 ? "(?<" + c + ">\\d{" + run + "})" : char.IsWhiteSpace(c) ? "\\s*" : Regex.Escape(new string(c, run)));
-                i += run;
+                negative = text[text.Length - 1] == 'S' || text[text.Length - 1] == 'W';
+                text = text.Substring(0, text.Length - 1).Trim();
             }
-            Match match = Regex.Match(value, pattern.Append("\\s*$").ToString(), RegexOptions.IgnoreCase);
-            if (!match.Success)
+            if (text.StartsWith("-") || text.StartsWith("+"))
             {
-                throw new FormatException("\"" + value + "\" is not a latitude or longitude in the format " + format + ".");
+                negative |= text[0] == '-';
+                text = text.Substring(1);
             }
-            foreach (string unit in new[] { "D", "M", "S" })
+            string[] parts = text.Split(new[] { ' ', '-', ':', '°', '\'', '"' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length < 1 || parts.Length > 3)
             {
-                Group whole = match.Groups[unit];
-                Group decimals = match.Groups[unit.ToLowerInvariant()];
-                double amount = (whole.Success ? double.Parse(whole.Value, CultureInfo.InvariantCulture) : 0) + (decimals.Success ? double.Parse("0." + decimals.Value, CultureInfo.InvariantCulture) : 0);
-                degrees += amount / (unit == "D" ? 1 : unit == "M" ? 60 : 3600);
+                throw new FormatException("\"" + value + "\" is not a latitude or longitude.");
             }
-            negative = match.Groups["sign"].Value == "-" || "SsWw".IndexOf(match.Groups["h"].Value) >= 0 && match.Groups["h"].Value != "";
+            for (int i = 0; i < parts.Length; i++)
+            {
+                degrees += double.Parse(parts[i], NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture) / Math.Pow(60, i);
+            }
             return negative ? -degrees : degrees;
         }
     }

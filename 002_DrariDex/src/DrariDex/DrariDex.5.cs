@@ -91,13 +91,7 @@ namespace DrariDex
     {
     }
 
-    /// <summary>
-    /// The bits ImageParameters tests for each setting.
-    /// </summary>
     public enum ImageParameter : uint
     {
-        Azimuth = 2,
-        Altitude = 4,
-        DontShade = 8
     }
 }

@@ -53,17 +53,6 @@ namespace DrariDex
         public void Add(string key, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool value) { Add(key, new Variant(value)); }
         public void Add(string key, int value) { Add(key, new Variant(value)); }
 
-        public uint Count
-        {
-            get { return (uint)m_Keys.Count; }
-        }
-
-        /// <summary>The keys in order.</summary>
-        public string[] Keys
-        {
-            get { return m_Keys.ToArray(); }
-        }
-
         /// <summary>The value for the key, or null when the key is not present.</summary>
         public Variant ValueAt(string key)
         {

@@ -86,7 +86,7 @@ namespace DrariDex
 		}
 
 		/// <summary>
-		/// The coordinates, kept in managed state. Z counts only when ThreeDimensional is set.
+		/// The coordinates, kept in managed state. Z counts only for a point made with one.
 		/// </summary>
 		private double m_X;
 		private double m_Y;
@@ -116,13 +116,6 @@ namespace DrariDex
 		{
 			get { return m_Z; }
 			set { m_Z = value; }
-		}
-		public bool ThreeDimensional
-		{
-			[return: MarshalAs(UnmanagedType.U1)]
-			get { return m_ThreeDimensional; }
-			[param: MarshalAs(UnmanagedType.U1)]
-			set { m_ThreeDimensional = value; }
 		}
 		public void PlusEquals(Point other)
 		{

@@ -3,7 +3,7 @@ namespace DrariDex {
    /// <summary>
    /// A line through its points in order, kept in managed state.
    /// </summary>
-   public class Polyline : LinearGeometry, IResolvable, ITransformable {
+   public class Polyline : LinearGeometry {
       private readonly Points m_Points = new Points();
       
       public Polyline() {

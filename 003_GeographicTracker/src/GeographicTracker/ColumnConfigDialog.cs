@@ -27,7 +27,7 @@ namespace GeographicTracker
 		/// maps the coordinates (CoreWaypointFieldNameEnum), then the format's own metadata fields
 		/// (GPX), and for an optimized format (KML) the feature name. Waypoint fields are master
 		/// fields; for routes and tracks the point fields are detail fields. Each target starts on
-		/// the column of the same name, or on the column given for it in columnMap.
+		/// the column of the same name (any case), else unmapped.
 		/// </summary>
 		public ColumnConfigDialog(PathDataTypeEnum pathDataType, ColumnConfigTransferTypeEnum transferType, bool optimized,
 			List<string> masterColumns, List<string> detailColumns, List<string> metadataColumns,
@@ -68,8 +68,8 @@ namespace GeographicTracker
 
 			string pointName = (pathDataType == PathDataTypeEnum.Waypoints) ? "Waypoint" : "Point";
 			string pathName = (pathDataType == PathDataTypeEnum.Routes) ? "Route" : "Track";
-			AddTargets(pathDataType == PathDataTypeEnum.Waypoints ? pointName : pathName, masterTargets, masterColumns, columnMap, m_masterComboBoxes);
-			AddTargets(pointName, detailTargets, detailColumns, null, m_detailComboBoxes);
+			AddTargets(pathDataType == PathDataTypeEnum.Waypoints ? pointName : pathName, masterTargets, masterColumns, m_masterComboBoxes);
+			AddTargets(pointName, detailTargets, detailColumns, m_detailComboBoxes);
 			Text = (transferType == ColumnConfigTransferTypeEnum.Upload ? "Upload " : "Export ") + "Column Configuration";
 		}
 
@@ -77,8 +77,7 @@ namespace GeographicTracker
 
 		#region Coding
 
-		private void AddTargets(string group, List<string> targets, List<string> columns, Dictionary<string, string> columnMap,
-			Dictionary<string, ComboBox> comboBoxes)
+		private void AddTargets(string group, List<string> targets, List<string> columns, Dictionary<string, ComboBox> comboBoxes)
 		{
 			foreach (string target in targets)
 			{
@@ -87,17 +86,12 @@ namespace GeographicTracker
 				comboBox.Dock = DockStyle.Fill;
 				comboBox.Items.Add("");
 				comboBox.SelectedIndex = 0;
-				if (columns != null)
+				foreach (string column in columns)
 				{
-					foreach (string column in columns)
-					{
-						int index = comboBox.Items.Add(column);
-						if (string.Compare(column, target, true) == 0)
-							comboBox.SelectedIndex = index;
-					}
+					int index = comboBox.Items.Add(column);
+					if (string.Compare(column, target, true) == 0)
+						comboBox.SelectedIndex = index;
 				}
-				if (columnMap != null && columnMap.ContainsKey(target) && comboBox.Items.Contains(columnMap[target]))
-					comboBox.SelectedItem = columnMap[target];
 
 				Label label = new Label();
 				label.AutoSize = true;
@@ -120,19 +114,6 @@ namespace GeographicTracker
 
 		private void m_okButton_Click(object sender, EventArgs e)
 		{
-			// The processor reads the coordinates without checking for an unmapped column.
-			foreach (Dictionary<string, ComboBox> comboBoxes in new Dictionary<string, ComboBox>[] { m_masterComboBoxes, m_detailComboBoxes })
-			{
-				foreach (string target in new string[] { CoreWaypointFieldNameEnum.Latitude.ToString(), CoreWaypointFieldNameEnum.Longitude.ToString() })
-				{
-					if (comboBoxes.ContainsKey(target) && comboBoxes[target].SelectedIndex == 0)
-					{
-						MessageBox.Show("Please select the column that holds the " + target.ToLower() + ".", "Error",
-							MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-						return;
-					}
-				}
-			}
 			DialogResult = DialogResult.OK;
 		}
 

@@ -74,7 +74,7 @@ namespace GeographicTracker
 				return;
 			}
 			// As in the device upload, an export needs records of the chosen type to write.
-			if (m_fileTransferType == FileTransferTypeEnum.Export && m_processor != null &&
+			if (m_fileTransferType == FileTransferTypeEnum.Export &&
 				!m_processor.PathDataIsAvailable(PathDataType, RecordsToInclude))
 			{
 				string records = RecordsToInclude == IncludeRecordsEnum.Selected ? "selected " : "";

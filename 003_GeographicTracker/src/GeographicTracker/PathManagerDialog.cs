@@ -1436,7 +1436,7 @@ namespace GeographicTracker
 							// extension. For a chosen path ending in "trips.shp", the writer opens
 							// the containing folder and the layer is named "trips". A file-capable
 							// writer names the layer after the path type instead, for example
-							// "Route".
+							// "Routes".
 							if (writer.HasCapabilities(CAP_WRITE_TO_FILE))
 							{
 								exportLayer.Name = m_fileTransferDialog.PathDataType.ToString();

@@ -3,24 +3,14 @@ using GeoTrackNET;
 namespace GeographicTrackerControls
 {
     /// <summary>
-    /// Carries a device whose settings were changed, with the name it had before the change.
+    /// Carries a device whose settings were changed. Nothing reads the name it had before, so
+    /// oldName is not kept.
     /// </summary>
     public class DeviceSettingsChangedEventArgs : DeviceEventArgs
     {
-        private string m_oldName;
-
         public DeviceSettingsChangedEventArgs(string oldName, BMGGPSDevice device)
             : base(device)
         {
-            m_oldName = oldName;
-        }
-
-        public string OldName
-        {
-            get
-            {
-                return m_oldName;
-            }
         }
     }
 }

@@ -103,7 +103,8 @@ namespace GeographicTrackerControls
 
         private void m_deviceListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (m_refreshingList || m_device == m_deviceListBox.SelectedItem)
+            // Both null after the last device is removed: the form is still cleared and disabled.
+            if (m_refreshingList || (m_device != null && m_device == m_deviceListBox.SelectedItem))
                 return;
 
             StoreDevice();

@@ -9,14 +9,9 @@ namespace GeographicTrackerControls
     /// </summary>
     public class DoubleBufferedTableLayoutPanel : TableLayoutPanel
     {
-        public DoubleBufferedTableLayoutPanel()
+        public DoubleBufferedTableLayoutPanel(IContainer container)
         {
             this.DoubleBuffered = true;
-        }
-
-        public DoubleBufferedTableLayoutPanel(IContainer container)
-            : this()
-        {
             container.Add(this);
         }
     }

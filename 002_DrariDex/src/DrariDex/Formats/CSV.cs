@@ -24,7 +24,7 @@ namespace DrariDex
 
         protected override IEnumerable<VectorLayer> ReadLayers(string dataSourceName, ParameterList parameters)
         {
-            List<List<string>> rows = CSVFormat.ReadRows(File.ReadAllText(dataSourceName));
+            List<List<object>> rows = CSVFormat.ReadRows(File.ReadAllText(dataSourceName)).Select(r => r.Cast<object>().ToList()).ToList();
             return new[] { CSVFormat.MakeTable(Path.GetFileNameWithoutExtension(dataSourceName), rows, parameters.GetInteger("FLCN", 0) != 0, null) };
         }
     }
@@ -158,11 +158,6 @@ namespace DrariDex
                 features.Add(FormatUtil.MakeFeature(null, row.Select((value, i) => new KeyValuePair<string, Variant>(names[i], value == null ? null : FormatUtil.ToVariant(value)))));
             }
             return FormatUtil.MakeLayer(name, schema, features, null);
-        }
-
-        internal static VectorLayer MakeTable(string name, List<List<string>> rows, bool namesInFirstRow, List<VariantType> types)
-        {
-            return MakeTable(name, rows.Select(r => r.Cast<object>().ToList()).ToList(), namesInFirstRow, types);
         }
     }
 }
