@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using Color = System.Drawing.Color;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text;
@@ -157,6 +158,20 @@ namespace GeographicTracker.Tests
                 Field<Button>(dialog, "m_actionButton").PerformClick();
                 Assert.Equal(new[] { "Error: Please select one or more data types to download.", "Error: Please select a GPS device." }, modals.Seen);
                 Assert.Equal(DialogResult.None, dialog.DialogResult);
+            }
+        }
+
+        [Theory]
+        [InlineData(DataTransferTypeEnum.Download)]
+        [InlineData(DataTransferTypeEnum.Upload)]
+        public void DataTransferShowsEveryOptionInsideTheWindow(DataTransferTypeEnum type)
+        {
+            using (DataTransferDialog dialog = new DataTransferDialog(type, new BMGGPSDeviceList(), null))
+            {
+                dialog.Show();
+                foreach (ButtonBase option in Field<TableLayoutPanel>(dialog, "tableLayoutPanel1").Controls.Cast<Control>()
+                    .SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c })).OfType<ButtonBase>().Where(b => b.Visible))
+                    Assert.True(dialog.ClientRectangle.Contains(dialog.RectangleToClient(option.RectangleToScreen(option.ClientRectangle))), option.Name);
             }
         }
     }

@@ -262,26 +262,39 @@ namespace GeographicTracker.Tests
             Assert.Equal(0, DataSet.RouteHeader.Rows.Count + DataSet.RouteDetail.Rows.Count + header.Rows.Count + detail.Rows.Count);
         }
 
-        [Fact]
-        public void HostRequestsAreAnsweredFromThePathsHeld()
+        // the host's side of the pipe: each request goes through MainForm's handler and its reply comes back
+        private void AsHost(Action<Func<string, PathDataSet, string[], TrackerPipeMessage>> talk)
         {
-            Import(PathDataTypeEnum.Waypoints, m_seed);
-            Import(PathDataTypeEnum.Routes, m_seed);
-            DataSet.Waypoint.Rows[1]["Selected"] = true;
             MainForm form = MainFormBehindTheLicenceCheck(m_dialog);
             BlockingCollection<TrackerPipeMessage> replies = new BlockingCollection<TrackerPipeMessage>();
             IncomingMessageHandler handler = m => replies.Add(new TrackerPipeMessage(m));
             PipeManager.Instance.MessageReceived += handler;
             PipeManager.Instance.CreateConnection("MapInfoInterface", "GeographicTracker");
             PipeManager.Instance.CreateConnection("GeographicTracker", "MapInfoInterface");
-            Func<string, PathDataSet, string[], TrackerPipeMessage> ask = (type, data, args) =>
-            {
-                Call(form, "PipeManager_MessageReceived", new TrackerPipeMessage(type, args.ToList(), null, data).ToMessage());
-                TrackerPipeMessage reply;
-                Assert.True(replies.TryTake(out reply, 10000));
-                return reply;
-            };
             try
+            {
+                talk((type, data, args) =>
+                {
+                    Call(form, "PipeManager_MessageReceived", new TrackerPipeMessage(type, args.ToList(), null, data).ToMessage());
+                    TrackerPipeMessage reply;
+                    Assert.True(replies.TryTake(out reply, 10000));
+                    return reply;
+                });
+            }
+            finally
+            {
+                PipeManager.Instance.MessageReceived -= handler;
+                PipeManager.Instance.CloseConnections();
+            }
+        }
+
+        [Fact]
+        public void HostRequestsAreAnsweredFromThePathsHeld()
+        {
+            Import(PathDataTypeEnum.Waypoints, m_seed);
+            Import(PathDataTypeEnum.Routes, m_seed);
+            DataSet.Waypoint.Rows[1]["Selected"] = true;
+            AsHost(ask =>
             {
                 Assert.Equal(new[] { "True", "1", "3", "Latitude", "Longitude", "Elevation", "Name" },
                     ask("Request:PathDataExists", null, new[] { "Waypoints", "Selected" }).StringArgs
@@ -296,12 +309,36 @@ namespace GeographicTracker.Tests
                 sent.RouteDetail.AddRouteDetailRow(sent.RouteHeader.AddRouteHeaderRow(false, 1), false, 12.5, 99.0);
                 Assert.Equal(new[] { "1" }, ask("Notify:MapInfoData", sent, new[] { "Routes" }).StringArgs);
                 Assert.Equal(new[] { "12.5 99  " }, Points(DataSet.RouteDetail, true));
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void SelectedWaypointsWithTextCoordinatesReachTheHostAsNumbers()
+        {
+            string file = Path.Combine(m_dir, "points.csv");
+            System.IO.File.WriteAllText(file, "Name,Latitude,Longitude\nCamp,45.5,-122.25\nLake,45.75,-122.5\n");
+            Import(PathDataTypeEnum.Waypoints, file);
+            // all selected (which commits the rows), then the first unchecked
+            Call(m_dialog, "m_waypointDataControl_SelectAllClicked", null, EventArgs.Empty);
+            DataSet.Waypoint.Rows[0]["Selected"] = false;
+            AsHost(ask =>
             {
-                PipeManager.Instance.MessageReceived -= handler;
-                PipeManager.Instance.CloseConnections();
-            }
+                DataTable sent = ask("Request:PathData", null, new[] { "Waypoints", "Selected", "Latitude", "Longitude" }).DataSetArg.Tables["Waypoint"];
+                Assert.Equal(new object[] { typeof(double), "45.75 -122.5  Lake" }, new object[] { sent.Columns["Latitude"].DataType, Points(sent, false).Single() });
+            });
+        }
+
+        [Fact]
+        public void KmlPlacemarkNamesFillTheNameColumns()
+        {
+            string file = Path.Combine(m_dir, "names.kml");
+            System.IO.File.WriteAllText(file, @"<kml xmlns=""http://www.opengis.net/kml/2.2""><Document>
+<Folder><Placemark><name>Camp</name><Point><coordinates>-122.25,45.5</coordinates></Point></Placemark></Folder>
+<Folder><Placemark><name>Ridge</name><LineString><coordinates>-122.25,45.5 -122.5,45.75</coordinates></LineString></Placemark>
+<Placemark><name>Loop</name><MultiGeometry><LineString><coordinates>-122,45 -122.1,45.1</coordinates></LineString></MultiGeometry></Placemark></Folder></Document></kml>");
+            Import(PathDataTypeEnum.Waypoints, file);
+            Import(PathDataTypeEnum.Tracks, file);
+            Assert.Equal(new object[] { "Camp", "Ridge", "Loop" }, new[] { DataSet.Waypoint.Rows[0]["Name"], DataSet.TrackHeader.Rows[0]["Name"], DataSet.TrackHeader.Rows[1]["Name"] });
         }
 
         [Fact]

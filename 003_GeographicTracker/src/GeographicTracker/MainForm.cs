@@ -750,11 +750,12 @@ namespace GeographicTracker
                         // Remove any unselected waypoints
                         rows = ds.Tables[this.m_pathManagerDialog.DataSet.Waypoint.TableName].Select("Selected = false");
                         // Select returns current rows only. Delete marks them, and AcceptChanges
-                        // below removes them, so only selected rows are sent.
+                        // removes them before the coordinates are converted, so only selected rows are sent.
                         foreach (DataRow row in rows)
                         {
                             row.Delete();
                         }
+                        ds.AcceptChanges();
                     }
 
                     // Convert the formatted coordinates to double coordinates

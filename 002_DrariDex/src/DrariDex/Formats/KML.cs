@@ -10,7 +10,8 @@ namespace DrariDex
     /// Keyhole Markup Language 2.2, always WGS 84, and KMZ (a .kmz file), the same zipped. Each layer is a Folder
     /// of Placemarks (points, line strings, or multi-geometries of either) whose attributes are
     /// typed by the layer's Schema. On reading, every Document or Folder that holds Placemarks is a
-    /// layer; untyped Data values are read as text.
+    /// layer; untyped Data values are read as text, and a Placemark's name is its "Name" attribute
+    /// too unless its ExtendedData holds one.
     /// </summary>
     internal sealed class KMLReader : DataReader
     {
@@ -79,8 +80,13 @@ namespace DrariDex
                     attributes.Add(new KeyValuePair<string, Variant>((string)value.Attribute("name"), new Variant((string)value.Element(ns + "value") ?? "")));
                 }
             }
+            XElement placemarkName = placemark.Element(ns + "name");
+            if (placemarkName != null && !attributes.Any(a => a.Key == "Name"))
+            {
+                attributes.Insert(0, new KeyValuePair<string, Variant>("Name", new Variant(placemarkName.Value)));
+            }
             Feature feature = FormatUtil.MakeFeature(ReadGeometry(placemark.Elements().FirstOrDefault(e => e.Name == ns + "Point" || e.Name == ns + "LineString" || e.Name == ns + "MultiGeometry")), attributes);
-            feature.Name = (string)placemark.Element(ns + "name") ?? "";
+            feature.Name = (string)placemarkName ?? "";
             return feature;
         }
 
