@@ -93,7 +93,7 @@ namespace GeographicTracker.Tests
         {
             Utilities.Settings = new SystemSettings();
             Utilities.Settings.SpeedUnits = SpeedUnitsEnum.Knots;
-            Utilities.Settings.TimeSetting = TimeSettingEnum.UTC;
+            Utilities.Settings.TimeSetting = TimeSettingEnum.Local;
             Utilities.Settings.UTCOffset = -5;
             Utilities.Settings.LogType = LogTypeEnum.TIMESTAMP;
             foreach (string button in new[] { "m_okButton", "m_cancelButton" })
@@ -109,17 +109,38 @@ namespace GeographicTracker.Tests
                         Assert.True(control("m_offsetHoursComboBox").Enabled && ((RadioButton)control("m_timestampRadioButton")).Checked);
                     }
                     ((ComboBox)control("m_speedUnitsComboBox")).SelectedValue = (int)SpeedUnitsEnum.KilometersPerHour;
-                    ((ComboBox)control("m_timeComboBox")).SelectedValue = (int)TimeSettingEnum.Local;
-                    // the offset is for UTC only
+                    ((ComboBox)control("m_timeComboBox")).SelectedValue = (int)TimeSettingEnum.UTC;
+                    // the offset is for Local time only
                     Assert.False(control("m_offsetHoursComboBox").Enabled);
                     ((CheckBox)control("m_minimizeCheckBox")).Checked = button == "m_okButton";
                     ((RadioButton)control("m_overwriteRadioButton")).Checked = true;
                     ((Button)control(button)).PerformClick();
                 }
                 // OK saves what was edited; Cancel then saves nothing
-                Assert.Equal(new object[] { SpeedUnitsEnum.KilometersPerHour, TimeSettingEnum.Local, true, LogTypeEnum.OVERWRITE }, new object[] {
+                Assert.Equal(new object[] { SpeedUnitsEnum.KilometersPerHour, TimeSettingEnum.UTC, true, LogTypeEnum.OVERWRITE }, new object[] {
                     Utilities.Settings.SpeedUnits, Utilities.Settings.TimeSetting, Utilities.Settings.MinimizeAtStartup, Utilities.Settings.LogType });
             }
+        }
+
+        [Fact]
+        public void CtrlColorRevealsTheColourConfiguration()
+        {
+            MainForm form = MainFormBehindTheLicenceCheck(new PathManagerDialog());
+            ToolStripMenuItem item = new ToolStripMenuItem { Available = false };
+            typeof(MainForm).GetField("m_colorConfigMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, item);
+            Action<string, Keys> type = (letters, modifiers) =>
+            {
+                foreach (char letter in letters)
+                    Call(form, "MainForm_KeyDown", form, new KeyEventArgs(modifiers | (Keys)letter));
+            };
+            // a key without Ctrl empties the letters
+            type("COL", Keys.Control);
+            type("X", Keys.None);
+            type("OR", Keys.Control);
+            Assert.False(item.Available);
+            type("X", Keys.None);
+            type("COLOR", Keys.Control);
+            Assert.True(item.Available);
         }
 
         [Fact]

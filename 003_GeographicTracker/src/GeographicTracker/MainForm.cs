@@ -2000,9 +2000,9 @@ namespace GeographicTracker
                 // without Control empties the buffer, while the Control key itself is not a letter
                 // and leaves it alone. KeyPreview routes keys here before child controls see them,
                 // and 65 to 90 are the A to Z key codes.
-                if (e.KeyValue >= 65 && e.KeyValue <= 90 || e.KeyValue >= 97 && e.KeyValue <= 122)
+                if ((int)e.KeyCode >= 65 && (int)e.KeyCode <= 90 || (int)e.KeyCode >= 97 && (int)e.KeyCode <= 122)
                 {
-                    m_colorConfigKey += (char)e.KeyValue;
+                    m_colorConfigKey += (char)e.KeyCode;
                 }
 
                 if (m_colorConfigKey.ToLower() == "color")

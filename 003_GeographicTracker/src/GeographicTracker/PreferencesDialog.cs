@@ -52,8 +52,8 @@ namespace GeographicTracker
         private void m_timeComboBox_SelectedValueChanged(object sender, EventArgs e)
         {
             // The index check keeps the cast from running when nothing is selected. The offset
-            // only applies in UTC mode, where UTC time + offset = local time.
-            if ((m_timeComboBox.SelectedIndex != -1) && ((TimeSettingEnum)m_timeComboBox.SelectedValue == TimeSettingEnum.UTC))
+            // only applies in Local mode, where UTC time + offset = local time.
+            if ((m_timeComboBox.SelectedIndex != -1) && ((TimeSettingEnum)m_timeComboBox.SelectedValue == TimeSettingEnum.Local))
             {
                 m_offsetHoursLabel.Enabled = true;
                 m_offsetHoursComboBox.Enabled = true;

@@ -139,6 +139,7 @@ namespace GeographicTrackerControls
                     m_device.PVTInfoChanged -= m_device_PVTInfoChanged;
                     m_device.PollingStarted -= m_device_PollingStarted;
                     m_device.PollingStopped -= m_device_PollingStopped;
+                    m_device.PollingPaused -= m_device_PollingStopped;
                     m_device.PollingTimeout -= m_device_PollingTimeout;
                     m_device.ConnectionClosed -= m_device_ConnectionClosed;
                 }
@@ -153,6 +154,7 @@ namespace GeographicTrackerControls
                 m_device.PVTInfoChanged += m_device_PVTInfoChanged;
                 m_device.PollingStarted += m_device_PollingStarted;
                 m_device.PollingStopped += m_device_PollingStopped;
+                m_device.PollingPaused += m_device_PollingStopped;
                 m_device.PollingTimeout += m_device_PollingTimeout;
                 m_device.ConnectionClosed += m_device_ConnectionClosed;
 
@@ -266,8 +268,8 @@ namespace GeographicTrackerControls
 
         void m_device_PollingStopped(object sender, EventArgs e)
         {
-            // A stop with the connection still open counts as a pause; a closed connection resets
-            // the button bar to stopped.
+            // A stop with the connection still open counts as a pause, and a pause comes here too;
+            // a closed connection resets the button bar to stopped.
             if (m_device.IsConnectionOpen())
                 m_buttonBar.Pause();
             else
@@ -421,6 +423,7 @@ namespace GeographicTrackerControls
 
             DeviceSettingsDialog deviceSettings = new DeviceSettingsDialog(m_device);
             result = deviceSettings.ShowDialog();
+            deviceSettings.Dispose();
 
             // Update device name and notify listeners if user pressed OK from dialog
             if (result == DialogResult.OK)
