@@ -105,6 +105,9 @@ namespace TelviNia
                 return;
 
             ms_splashScrn.m_fadeOut = true;
+            // The splash thread creates the window handle; Invoke needs it to exist.
+            while (!ms_splashScrn.IsHandleCreated)
+                Thread.Sleep(0);
             // Invoke blocks until KillMe has run on the splash thread. Closing there ends
             // Application.Run, so the Dispose below follows the close.
             ms_splashScrn.Invoke(new EventHandler(ms_splashScrn.KillMe));
