@@ -231,9 +231,9 @@ namespace GeographicTracker
 
             Invalidate(m_items[index].BoundingRectangle);
             m_items.RemoveAt(index);
-            // Later items shift one slot left. Only the removed slot is invalidated, so the
-            // shifted bars repaint on the next full paint.
+            // Later items shift one slot left, so the whole control is repainted.
             UpdateBarGraphItemBounds(index);
+            Invalidate();
         }
 
         public void RemoveBarGraphItemByID(int id)
@@ -245,6 +245,7 @@ namespace GeographicTracker
                     Invalidate(m_items[i].BoundingRectangle);
                     m_items.RemoveAt(i);
                     UpdateBarGraphItemBounds(i);
+                    Invalidate();
                     break;
                 }
             }
@@ -295,9 +296,8 @@ namespace GeographicTracker
 
                 for (int i = 1; i < 3; i++)
                 {
-                    // Left and Right are the control's position in its parent, not its own client
-                    // coordinates, so the line span depends on where the control sits.
-                    e.Graphics.DrawLine(m_linePen, this.Left + 3, barStep, this.Right - 6, barStep);
+                    // The line span is in the control's own client coordinates.
+                    e.Graphics.DrawLine(m_linePen, 3, barStep, this.Width - 6, barStep);
                     barStep -= barHeight;
                 }
             }
@@ -308,7 +308,7 @@ namespace GeographicTracker
             }
 
             // Draw bottom line
-            e.Graphics.DrawLine(m_linePen, this.Left + 3, lineTop, this.Right - 6, lineTop);
+            e.Graphics.DrawLine(m_linePen, 3, lineTop, this.Width - 6, lineTop);
 
             this.ResumeLayout();
         }
