@@ -268,6 +268,12 @@ namespace GeographicTrackerControls
 
         void m_device_PollingStopped(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(m_device_PollingStopped), sender, e);
+                return;
+            }
+
             // A stop with the connection still open counts as a pause, and a pause comes here too;
             // a closed connection resets the button bar to stopped.
             if (m_device.IsConnectionOpen())
@@ -280,12 +286,24 @@ namespace GeographicTrackerControls
 
         void m_device_PollingTimeout(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(m_device_PollingTimeout), sender, e);
+                return;
+            }
+
             m_buttonBar.Stop();
             UpdateDeviceStatus();
         }
 
         void m_device_ConnectionClosed(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(m_device_ConnectionClosed), sender, e);
+                return;
+            }
+
             m_buttonBar.Stop();
             UpdateDeviceStatus();
         }
