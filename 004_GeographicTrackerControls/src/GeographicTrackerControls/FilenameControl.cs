@@ -261,6 +261,7 @@ namespace GeographicTrackerControls
             m_filenameTextBox.ReadOnly = true;
             m_filenameTextBox.Size = new System.Drawing.Size(224, 20);
             m_filenameTextBox.TabIndex = 1;
+            m_filenameTextBox.TextChanged += new System.EventHandler(this.m_filenameTextBox_TextChanged);
             // 
             // m_browseButton
             // 
@@ -294,9 +295,15 @@ namespace GeographicTrackerControls
         }
         #endregion
 
+        // A tooltip with no text is never shown, so the path is handed to it as it changes
+        private void m_filenameTextBox_TextChanged(object sender, EventArgs e)
+        {
+            m_toolTip.SetToolTip(this.m_filenameTextBox, m_filenameTextBox.Text);
+        }
+
         private void m_toolTip_Popup(object sender, PopupEventArgs e)
         {
-            if (sender == m_filenameTextBox)
+            if (e.AssociatedControl == m_filenameTextBox)
             {
                 m_toolTip.SetToolTip(this.m_filenameTextBox, m_filenameTextBox.Text);
             }
