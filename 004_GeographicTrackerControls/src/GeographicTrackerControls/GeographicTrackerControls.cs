@@ -352,10 +352,11 @@ namespace GeographicTrackerControls
         {
             foreach (TabPage page in TabPages)
             {
+                if (page.Width <= 0 || page.Height <= 0)
+                    continue;
+
                 Rectangle rect = new Rectangle(0, 0, page.Width, page.Height);
-                // Angle 0 runs the gradient left to right, with GradientColor1 at the left edge. A
-                // page with zero width or height makes this brush and the Bitmap constructor
-                // throw.
+                // Angle 0 runs the gradient left to right, with GradientColor1 at the left edge.
                 LinearGradientBrush brush = new LinearGradientBrush(rect, m_gradientColor1, m_gradientColor2, 0F);
                 Bitmap image = new Bitmap(page.Width, page.Height);
                 Graphics graphics = Graphics.FromImage(image);
@@ -365,7 +366,10 @@ namespace GeographicTrackerControls
                 // Disposed before the bitmap is assigned so all drawing is flushed into it.
                 graphics.Dispose();
 
+                Image oldImage = page.BackgroundImage;
                 page.BackgroundImage = image;
+                if (oldImage != null)
+                    oldImage.Dispose();
                 // Stretch keeps the image covering the page if the page grows before the next
                 // rebuild.
                 page.BackgroundImageLayout = ImageLayout.Stretch;
