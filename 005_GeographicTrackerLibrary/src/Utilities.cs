@@ -214,7 +214,7 @@ namespace GeographicTrackerLibrary
         /// <summary>
         /// Convert Standard (statute) Miles to Meters
         /// </summary>
-        public const double StandardMiles_To_Meters = 1603;
+        public const double StandardMiles_To_Meters = 1609.344;
 
         /// <summary>
         /// Convert Meters/Second to Miles/Hour (mph)
@@ -224,7 +224,7 @@ namespace GeographicTrackerLibrary
         /// <summary>
         /// Convert Miles/Hour (mph) to Meters/Second
         /// </summary>
-        public const double MilesPerHour_To_MetersPerSecond = 0.4452777777777778;
+        public const double MilesPerHour_To_MetersPerSecond = 0.44704;
 
         /// <summary>
         /// Convert Meters/Second to Kilometers/Hour (kph)
