@@ -205,8 +205,16 @@ namespace GeoTrackNET
             {
                 return;
             }
-            // The replaced device keeps its subscriptions to this list's handlers, so its later
-            // events are still forwarded.
+            // The replaced device is detached from this list's handlers, so its later events are
+            // no longer forwarded.
+            BMGGPSDevice oldItem = (BMGGPSDevice)(List[k]);
+            oldItem.PVTInfoChanged -= new PVTInfoChangedHandler(OnDevicePVTInfoChanged);
+            oldItem.PollingPaused -= new EventHandler(OnDevicePollingPaused);
+            oldItem.PollingStarted -= new EventHandler(OnDevicePollingStarted);
+            oldItem.PollingStopped -= new EventHandler(OnDevicePollingStopped);
+            oldItem.PollingTimeout -= new EventHandler(OnDevicePollingTimeout);
+            oldItem.ConnectionOpened -= new EventHandler(OnDeviceConnectionOpened);
+            oldItem.ConnectionClosed -= new EventHandler(OnDeviceConnectionClosed);
             List.RemoveAt(k);
             item.PVTInfoChanged += new PVTInfoChangedHandler(OnDevicePVTInfoChanged);
             item.PollingPaused += new EventHandler(OnDevicePollingPaused);
