@@ -537,8 +537,8 @@ namespace GeoTrackNET
 			// Update the satellites
 			if ( (source.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsSatellites) > 0 )
 			{
-				// These PRNs are collected before any removals below, so the list holds every
-				// satellite that was present when this update began.
+				// These PRNs are collected as the list is walked below, and an entry that ages out
+				// has its PRN taken back out, so the list holds every satellite that is kept.
 				List<int> satIDs = new List<int>();
 				
 				// This walks backwards so that RemoveAt does not shift entries that have not been
@@ -559,7 +559,10 @@ namespace GeoTrackNET
 					// pass and is removed. LifeCount is only reset when the entry is replaced
 					// below by a copy, which takes the incoming LifeCount.
 					if ( Satellites[i].LifeCount > 5 )
+					{
+						satIDs.RemoveAt( satIDs.Count-1 );
 						this.Satellites.RemoveAt(i);
+					}
 				}
 
 				foreach( SELVOVANSatelliteInfo satInfo in source.Satellites )
