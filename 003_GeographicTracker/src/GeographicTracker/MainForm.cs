@@ -1586,6 +1586,13 @@ namespace GeographicTracker
         /// <param name="e">Event arguments.</param>
         private void m_deviceListControl_DevicePollingStopped(object sender, BMGGPSListItemEventArgs e)
         {
+            // Check to see if this routine must be invoked
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new GPSListItemPollingChangedHandler(m_deviceListControl_DevicePollingStopped), new object[] { sender, e });
+                return;
+            }
+
             // Check the device to see if it is our currently selected device
             if (e.Device == m_selectedDevice)
             {
@@ -1632,6 +1639,13 @@ namespace GeographicTracker
         /// <param name="e">Event arguments.</param>
         private void m_deviceListControl_DeviceConnectionClosed(object sender, BMGGPSListItemEventArgs e)
         {
+            // Check to see if this routine must be invoked
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new GPSListItemConnectionChangedHandler(m_deviceListControl_DeviceConnectionClosed), new object[] { sender, e });
+                return;
+            }
+
             // Check the device to see if it is our currently selected device
             if (e.Device == m_selectedDevice)
             {
