@@ -82,7 +82,7 @@ using System.Runtime.CompilerServices;
 internal enum __scrt_native_startup_state { uninitialized }
 
 /// <summary>
-/// The C++ runtime's module support types that module1.4.cs names.
+/// The C++ runtime's module support types that Module1.ModuleStartup.cs names.
 /// </summary>
 namespace h
 {
