@@ -538,7 +538,7 @@ namespace GeographicTracker
                         this.m_satConfigTableLayoutPanel.SuspendLayout();
 
                         // Before updating the interface, check if valid data has been received (position)
-                        if ((device.CurrentInfo.ValidFlags & 16) > 0)
+                        if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsLatLong) > 0)
                         {
                             // Each block is gated by one ValidFlags bit, so a field the device did
                             // not report keeps its last shown value instead of being cleared. Bits
@@ -548,24 +548,24 @@ namespace GeographicTracker
                         }
 
                         // Ellipsoid height
-                        if ((device.CurrentInfo.ValidFlags & 64) > 0)
+                        if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsWGS84Ht) > 0)
                         {
                             DisplayElevation(device.CurrentInfo.EllipsoidHeight, true);
                         }
 
                         // Speed
-                        if ((device.CurrentInfo.ValidFlags & 128) > 0)
+                        if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsSpeed) > 0)
                         {
                             DisplaySpeed(device.CurrentInfo.Speed, true);
                         }
 
                         // Heading and magnetic variation
-                        if ((device.CurrentInfo.ValidFlags & 256) > 0)
+                        if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsHeading) > 0)
                         {
                             // With bit 512 clear the heading goes to the overload with
                             // magVarAdjusted false, so under the Magnetic setting the raw value is
                             // shown in red italics.
-                            if ((device.CurrentInfo.ValidFlags & 512) > 0)
+                            if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsMagVar) > 0)
                             {
                                 DisplayHeading(device.CurrentInfo.Heading, device.CurrentInfo.MagneticVariation, true);
                             }
@@ -576,13 +576,13 @@ namespace GeographicTracker
                         }
 
                         // Timestamp
-                        if ((device.CurrentInfo.ValidFlags & 4) > 0)
+                        if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsTime) > 0)
                         {
                             DisplayTime(device.CurrentInfo.Time, true);
                         }
 
                         // Mode
-                        if ((device.CurrentInfo.ValidFlags & 2) > 0)
+                        if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsMode) > 0)
                         {
                             // DisplayMode also decides whether elevation is marked invalid, so it
                             // can recolour the elevation label set a few lines above.
@@ -590,7 +590,7 @@ namespace GeographicTracker
                         }
 
                         // Dilution of precision
-                        if ((device.CurrentInfo.ValidFlags & 1024) > 0)
+                        if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsDOPs) > 0)
                         {
                             // The DOP bars are laid out with a 0 to 30 range.
                             this.m_hdopControl.Value = (double)device.CurrentInfo.HDOP;
@@ -600,7 +600,7 @@ namespace GeographicTracker
                         }
 
                         // Update the satellite list
-                        if ((device.CurrentInfo.ValidFlags & 4096) > 0)
+                        if ((device.CurrentInfo.ValidFlags & (int)BMGPVTInfoFlags.GPSPVTFlagsSatellites) > 0)
                         {
                             // barItemIDs starts as every bar currently drawn. Each reported PRN is
                             // struck off inside the loop, and whatever is left afterwards belongs
