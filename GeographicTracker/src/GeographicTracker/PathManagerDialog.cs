@@ -308,56 +308,56 @@ namespace GeographicTracker
 		{
 			// Saving and restoring the first visible row keeps the grid from jumping when every
 			// selection flag changes at once.
-			int i = m_waypointDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+			int firstRow = m_waypointDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 			m_processor.SelectAllWaypoints(false);
-			m_waypointDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+			m_waypointDataControl.DataGrid.FirstDisplayedScrollingRowIndex = firstRow;
 		}
 
 		private void m_waypointDataControl_SelectAllClicked(object sender, EventArgs e)
 		{
-			int i = m_waypointDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+			int firstRow = m_waypointDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 			m_processor.SelectAllWaypoints(true);
-			m_waypointDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+			m_waypointDataControl.DataGrid.FirstDisplayedScrollingRowIndex = firstRow;
 		}	
 
 		private void m_routeHeaderDataControl_DeselectAllClicked(object sender, EventArgs e)
 		{
-			int i = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+			int firstRow = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 			m_processor.SelectAllRoutes(false);
-			m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+			m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = firstRow;
 		}
 
 		private void m_routeHeaderDataControl_SelectAllClicked(object sender, EventArgs e)
 		{
-			int i = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+			int firstRow = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 			m_processor.SelectAllRoutes(true);
-			m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+			m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = firstRow;
 		}
 
 		private void m_routeHeaderDataControl_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			int i, j, k, l, m;
+			int selectedColumn, idColumn, routeId, headerFirstRow, detailFirstRow;
 
-			i = m_routeHeaderDataControl.DataGrid.Columns[m_processor.Dataset.RouteHeader.SelectedColumn.ColumnName].Index;
-			j = m_routeHeaderDataControl.DataGrid.Columns[m_processor.Dataset.RouteHeader.IDColumn.ColumnName].Index;
-			if (e.ColumnIndex == i && e.RowIndex != -1)
+			selectedColumn = m_routeHeaderDataControl.DataGrid.Columns[m_processor.Dataset.RouteHeader.SelectedColumn.ColumnName].Index;
+			idColumn = m_routeHeaderDataControl.DataGrid.Columns[m_processor.Dataset.RouteHeader.IDColumn.ColumnName].Index;
+			if (e.ColumnIndex == selectedColumn && e.RowIndex != -1)
 			{
 				// The route ID is read from the hidden ID column. The unboxing cast requires that
 				// column to hold Int32 values.
-				k = (int)m_routeHeaderDataControl.DataGrid[j, e.RowIndex].Value;
+				routeId = (int)m_routeHeaderDataControl.DataGrid[idColumn, e.RowIndex].Value;
 				// Both grids' first visible rows are saved before the selection flags change and
 				// restored afterwards, so neither grid jumps when the bound rows are rewritten.
-				l = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
-				m = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				headerFirstRow = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				detailFirstRow = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 				// Checking or unchecking a route sets every one of its points to the same value.
-				m_processor.SelectRouteDetails(k, (bool)m_routeHeaderDataControl.DataGrid[e.ColumnIndex, e.RowIndex].Value);
-				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = m;
-				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = l;
+				m_processor.SelectRouteDetails(routeId, (bool)m_routeHeaderDataControl.DataGrid[e.ColumnIndex, e.RowIndex].Value);
+				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
+				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
 		}
 
@@ -367,15 +367,15 @@ namespace GeographicTracker
 			// decides which points change. With no current row, nothing happens.
 			if (m_routeHeaderDataControl.DataGrid.CurrentRow != null)
 			{
-				int id, i, j;
+				int id, headerFirstRow, detailFirstRow;
 
 				id = (int)m_routeHeaderDataControl.DataGrid.CurrentRow.Cells[m_processor.Dataset.RouteHeader.IDColumn.ColumnName].Value;
-				i = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
-				j = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				headerFirstRow = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				detailFirstRow = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 				m_processor.SelectRouteDetails(id, false);
-				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = j;
-				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
+				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
 		}
 
@@ -383,55 +383,53 @@ namespace GeographicTracker
 		{
 			if (m_routeHeaderDataControl.DataGrid.CurrentRow != null)
 			{
-				int id, i, j;
+				int id, headerFirstRow, detailFirstRow;
 
 				id = (int)m_routeHeaderDataControl.DataGrid.CurrentRow.Cells[m_processor.Dataset.RouteHeader.IDColumn.ColumnName].Value;
-				i = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
-				j = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				headerFirstRow = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				detailFirstRow = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 				m_processor.SelectRouteDetails(id, true);
-				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = j;
-				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
+				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
 		}
 
 		private void m_routeDetailDataControl_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			int i, j, k, l;
+			int selectedColumn, routeIdColumn, routeId, headerFirstRow, detailFirstRow;
 
-			i = m_routeDetailDataControl.DataGrid.Columns[m_processor.Dataset.RouteDetail.SelectedColumn.ColumnName].Index;
-			j = m_routeDetailDataControl.DataGrid.Columns[m_processor.Dataset.RouteDetail.RouteIDColumn.ColumnName].Index;
+			selectedColumn = m_routeDetailDataControl.DataGrid.Columns[m_processor.Dataset.RouteDetail.SelectedColumn.ColumnName].Index;
+			routeIdColumn = m_routeDetailDataControl.DataGrid.Columns[m_processor.Dataset.RouteDetail.RouteIDColumn.ColumnName].Index;
 			// Only a point being checked acts here. Checking it also checks its parent route;
 			// unchecking a point leaves the route as it is.
-			if (e.ColumnIndex == i && e.RowIndex != -1 && 
+			if (e.ColumnIndex == selectedColumn && e.RowIndex != -1 && 
 				(bool)m_routeDetailDataControl.DataGrid[e.ColumnIndex, e.RowIndex].Value == true)
 			{
-				k = (int)m_routeDetailDataControl.DataGrid[j, e.RowIndex].Value;
-				l = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
-				// j held the route ID column index, which is no longer needed once k holds the ID.
-				// From here on it holds the detail grid's first visible row.
-				j = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				routeId = (int)m_routeDetailDataControl.DataGrid[routeIdColumn, e.RowIndex].Value;
+				headerFirstRow = m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				detailFirstRow = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
-				m_processor.SelectRoute(k);
-				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = j;
-				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = l;
+				m_processor.SelectRoute(routeId);
+				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
+				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
 		}
 
 		private void m_trackHeaderDataControl_DeselectAllClicked(object sender, EventArgs e)
 		{
-			int i = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+			int firstRow = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 			
 			m_processor.SelectAllTracks(false);
-			m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+			m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = firstRow;
 		}
 
 		private void m_trackHeaderDataControl_SelectAllClicked(object sender, EventArgs e)
 		{
-			int i = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+			int firstRow = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 			
 			m_processor.SelectAllTracks(true);
-			m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+			m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = firstRow;
 		}
 
 		/// <summary>
@@ -440,19 +438,19 @@ namespace GeographicTracker
 		/// </summary>
 		private void m_trackHeaderDataControl_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			int i, j, k, l, m;
+			int selectedColumn, idColumn, trackId, headerFirstRow, detailFirstRow;
 
-			i = m_trackHeaderDataControl.DataGrid.Columns[m_processor.Dataset.TrackHeader.SelectedColumn.ColumnName].Index;
-			j = m_trackHeaderDataControl.DataGrid.Columns[m_processor.Dataset.TrackHeader.IDColumn.ColumnName].Index;
-			if (e.ColumnIndex == i && e.RowIndex != -1)
+			selectedColumn = m_trackHeaderDataControl.DataGrid.Columns[m_processor.Dataset.TrackHeader.SelectedColumn.ColumnName].Index;
+			idColumn = m_trackHeaderDataControl.DataGrid.Columns[m_processor.Dataset.TrackHeader.IDColumn.ColumnName].Index;
+			if (e.ColumnIndex == selectedColumn && e.RowIndex != -1)
 			{
-				k = (int)m_trackHeaderDataControl.DataGrid[j, e.RowIndex].Value;
-				l = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
-				m = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				trackId = (int)m_trackHeaderDataControl.DataGrid[idColumn, e.RowIndex].Value;
+				headerFirstRow = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				detailFirstRow = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
-				m_processor.SelectTrackDetails(k, (bool)m_trackHeaderDataControl.DataGrid[e.ColumnIndex, e.RowIndex].Value);
-				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = m;
-				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = l;
+				m_processor.SelectTrackDetails(trackId, (bool)m_trackHeaderDataControl.DataGrid[e.ColumnIndex, e.RowIndex].Value);
+				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
+				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
 		}
 
@@ -462,15 +460,15 @@ namespace GeographicTracker
 			// decides which points change. With no current row, nothing happens.
 			if (m_trackHeaderDataControl.DataGrid.CurrentRow != null)
 			{
-				int id, i, j;
+				int id, headerFirstRow, detailFirstRow;
 
 				id = (int)m_trackHeaderDataControl.DataGrid.CurrentRow.Cells[m_processor.Dataset.TrackHeader.IDColumn.ColumnName].Value;
-				i = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
-				j = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				headerFirstRow = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				detailFirstRow = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 				m_processor.SelectTrackDetails(id, false);
-				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = j;
-				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
+				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
 		}
 
@@ -478,15 +476,15 @@ namespace GeographicTracker
 		{
 			if (m_trackHeaderDataControl.DataGrid.CurrentRow != null)
 			{
-				int id, i, j;
+				int id, headerFirstRow, detailFirstRow;
 
 				id = (int)m_trackHeaderDataControl.DataGrid.CurrentRow.Cells[m_processor.Dataset.TrackHeader.IDColumn.ColumnName].Value;
-				i = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
-				j = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				headerFirstRow = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				detailFirstRow = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 				m_processor.SelectTrackDetails(id, true);
-				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = j;
-				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = i;
+				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
+				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
 		}
 
@@ -495,22 +493,20 @@ namespace GeographicTracker
 		/// </summary>
 		private void m_trackDetailDataControl_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			int i, j, k, l;
+			int selectedColumn, trackIdColumn, trackId, headerFirstRow, detailFirstRow;
 
-			i = m_trackDetailDataControl.DataGrid.Columns[m_processor.Dataset.TrackDetail.SelectedColumn.ColumnName].Index;
-			j = m_trackDetailDataControl.DataGrid.Columns[m_processor.Dataset.TrackDetail.TrackIDColumn.ColumnName].Index;
-			if (e.ColumnIndex == i && e.RowIndex != -1 &&
+			selectedColumn = m_trackDetailDataControl.DataGrid.Columns[m_processor.Dataset.TrackDetail.SelectedColumn.ColumnName].Index;
+			trackIdColumn = m_trackDetailDataControl.DataGrid.Columns[m_processor.Dataset.TrackDetail.TrackIDColumn.ColumnName].Index;
+			if (e.ColumnIndex == selectedColumn && e.RowIndex != -1 &&
 				(bool)m_trackDetailDataControl.DataGrid[e.ColumnIndex, e.RowIndex].Value == true)
 			{
-				k = (int)m_trackDetailDataControl.DataGrid[j, e.RowIndex].Value;
-				l = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
-				// j is reused here to hold the detail grid's first visible row once k holds the
-				// track ID.
-				j = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				trackId = (int)m_trackDetailDataControl.DataGrid[trackIdColumn, e.RowIndex].Value;
+				headerFirstRow = m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
+				detailFirstRow = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
-				m_processor.SelectTrack(k);
-				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = j;
-				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = l;
+				m_processor.SelectTrack(trackId);
+				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
+				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
 		}
 		#endregion
