@@ -277,8 +277,7 @@ namespace GeographicTracker
 
 			if (waypoints == null)
 			{
-				string msg = "Waypoint list parameter is null";
-				throw new Exception(msg);
+				throw new Exception("Waypoint list parameter is null");
 			}
 
 			#endregion
@@ -341,13 +340,13 @@ namespace GeographicTracker
 
             GeoTrackNET.SELVOVANWaypoint waypoint = null;
             string idCol = columnMap[DeviceWaypointFieldNameEnum.Identifier.ToString()];
-            string descCol = columnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
+            string commentCol = columnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
             string latCol = columnMap[DeviceWaypointFieldNameEnum.Latitude.ToString()];
             string lonCol = columnMap[DeviceWaypointFieldNameEnum.Longitude.ToString()];
             // Identifier and comment are optional. Latitude and longitude are read without an
             // empty check, so they must name real columns.
             bool populateIdentifier = (idCol != "");
-            bool populateComment = (descCol != "");
+            bool populateComment = (commentCol != "");
 
             double lon = 0;
             double lat = 0;
@@ -365,7 +364,7 @@ namespace GeographicTracker
                     }
                     if (populateComment)
                     {
-                        waypoint.Comment = row[descCol].ToString();
+                        waypoint.Comment = row[commentCol].ToString();
                     }
                     // Coordinate cells can hold either a formatted degree string or a double. Any
                     // other type, such as DBNull, fails the cast.
@@ -586,8 +585,7 @@ namespace GeographicTracker
 
 			if (routes == null)
 			{
-				string msg = "Route list parameter is null";
-				throw new Exception(msg);
+				throw new Exception("Route list parameter is null");
 			}
 
 			#endregion
@@ -660,10 +658,10 @@ namespace GeographicTracker
             GeoTrackNET.SELVOVANWaypoint waypoint = null;
 
             string masterIdCol = masterColumnMap[DeviceRouteFieldNameEnum.Identifier.ToString()];
-            string masterDescCol = masterColumnMap[DeviceRouteFieldNameEnum.Comment.ToString()];
+            string masterCommentCol = masterColumnMap[DeviceRouteFieldNameEnum.Comment.ToString()];
 
             string detailIdCol = detailColumnMap[DeviceWaypointFieldNameEnum.Identifier.ToString()];
-            string detailDescCol = detailColumnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
+            string detailCommentCol = detailColumnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
             string detailLatCol = detailColumnMap[DeviceWaypointFieldNameEnum.Latitude.ToString()];
             string detailLonCol = detailColumnMap[DeviceWaypointFieldNameEnum.Longitude.ToString()];
 
@@ -671,10 +669,10 @@ namespace GeographicTracker
                 throw new Exception("The latitude and longitude fields must be mapped.");
             
             bool populateMasterIdentifier = (masterIdCol != "");
-            bool populateMasterComment = (masterDescCol != "");
+            bool populateMasterComment = (masterCommentCol != "");
 
             bool populateDetailIdentifier = (detailIdCol != "");
-            bool populateDetailComment = (detailDescCol != "");
+            bool populateDetailComment = (detailCommentCol != "");
 
             #region Build the List
 
@@ -691,7 +689,7 @@ namespace GeographicTracker
                     }
                     if (populateMasterComment)
                     {
-                        route.Comment = headerRow[masterDescCol].ToString();
+                        route.Comment = headerRow[masterCommentCol].ToString();
                     }
                     // Detail rows are fetched by RouteID with a filter expression. In SELECTED
                     // mode, only the selected points of selected routes are included, so a
@@ -708,7 +706,7 @@ namespace GeographicTracker
                             }
                             if (populateDetailComment)
                             {
-                                waypoint.Comment = detailRow[detailDescCol].ToString();
+                                waypoint.Comment = detailRow[detailCommentCol].ToString();
                             }
                             waypoint.Latitude = Convert.ToDouble(detailRow[detailLatCol]);
                             waypoint.Longitude = Convert.ToDouble(detailRow[detailLonCol]);
@@ -796,8 +794,8 @@ namespace GeographicTracker
             int autoNamedCnt = 1;
 
 			NamedAttribute attribute = null;
-			PathDataSet.TrackHeaderRow mHeaderRow = null;
-			PathDataSet.TrackDetailRow mDetailRow = null;
+			PathDataSet.TrackHeaderRow trackHeaderRow = null;
+			PathDataSet.TrackDetailRow trackDetailRow = null;
 
 			bool layerIsThreeDimensional = layer.ThreeDimensional;
 
@@ -838,16 +836,16 @@ namespace GeographicTracker
                         if (aggPoly != null)
                         {
                             // One header per aggregate feature, not one per part.
-                            mHeaderRow = m_pathDataSet.TrackHeader.AddTrackHeaderRow(false, 0);
+                            trackHeaderRow = m_pathDataSet.TrackHeader.AddTrackHeaderRow(false, 0);
 
                             for (uint attrIndex = 0; attrIndex < feature.Attributes.Count; attrIndex++)
                             {
                                 attribute = feature.Attributes[attrIndex];
-                                if (attribute.Value != null && !attribute.Value.IsNull && mHeaderRow.Table.Columns.Contains(attribute.Name))
-                                    mHeaderRow[attribute.Name] = GetAttributeValue(attribute.Value);
+                                if (attribute.Value != null && !attribute.Value.IsNull && trackHeaderRow.Table.Columns.Contains(attribute.Name))
+                                    trackHeaderRow[attribute.Name] = GetAttributeValue(attribute.Value);
                             }
-                            if (autoname && mHeaderRow["Name"].ToString() == "")
-                                mHeaderRow["Name"] = "Track " + autoNamedCnt.ToString();
+                            if (autoname && trackHeaderRow["Name"].ToString() == "")
+                                trackHeaderRow["Name"] = "Track " + autoNamedCnt.ToString();
                             autoNamedCnt++;
 
                             // ptCnt runs across all parts, so two parts of 3 and 4 points give
@@ -868,29 +866,29 @@ namespace GeographicTracker
                                     {
                                         point = points[ptIndex];
 
-                                        mDetailRow = m_pathDataSet.TrackDetail.AddTrackDetailRow(mHeaderRow, false, newSegment.ToString(), point.Y, point.X);
+                                        trackDetailRow = m_pathDataSet.TrackDetail.AddTrackDetailRow(trackHeaderRow, false, newSegment.ToString(), point.Y, point.X);
                                         if (feature.ThreeDimensional)
-                                            mDetailRow[CoreWaypointFieldNameEnum.Elevation.ToString()] = point.Z;							
+                                            trackDetailRow[CoreWaypointFieldNameEnum.Elevation.ToString()] = point.Z;							
                                         newSegment = false;
                                         ptCnt++;
                                     }
                                 }
                             }
-                            mHeaderRow.Points = ptCnt-1;
+                            trackHeaderRow.Points = ptCnt-1;
                         }
                     }
                     else if (feature.Geometry.Type == GeometryType.GeometryType_Polyline)
                     {
-                        mHeaderRow = m_pathDataSet.TrackHeader.AddTrackHeaderRow(false, 0);
+                        trackHeaderRow = m_pathDataSet.TrackHeader.AddTrackHeaderRow(false, 0);
 
                         for (uint attrIndex = 0; attrIndex < feature.Attributes.Count; attrIndex++)
                         {
                             attribute = feature.Attributes[attrIndex];
-                            if (attribute.Value != null && !attribute.Value.IsNull && mHeaderRow.Table.Columns.Contains(attribute.Name))
-                                mHeaderRow[attribute.Name] = GetAttributeValue(attribute.Value);
+                            if (attribute.Value != null && !attribute.Value.IsNull && trackHeaderRow.Table.Columns.Contains(attribute.Name))
+                                trackHeaderRow[attribute.Name] = GetAttributeValue(attribute.Value);
                         }
-                        if (autoname && mHeaderRow["Name"].ToString() == "")
-                            mHeaderRow["Name"] = "Track " + autoNamedCnt.ToString();
+                        if (autoname && trackHeaderRow["Name"].ToString() == "")
+                            trackHeaderRow["Name"] = "Track " + autoNamedCnt.ToString();
                         autoNamedCnt++;
 
                         int ptCnt = 1;
@@ -901,13 +899,13 @@ namespace GeographicTracker
                         {
                             point = points[ptIndex];
 
-                            mDetailRow = this.m_pathDataSet.TrackDetail.AddTrackDetailRow(mHeaderRow, false, newSegment.ToString(), point.Y, point.X);
+                            trackDetailRow = this.m_pathDataSet.TrackDetail.AddTrackDetailRow(trackHeaderRow, false, newSegment.ToString(), point.Y, point.X);
                             if (feature.ThreeDimensional)
-                                mDetailRow[CoreWaypointFieldNameEnum.Elevation.ToString()] = point.Z;
+                                trackDetailRow[CoreWaypointFieldNameEnum.Elevation.ToString()] = point.Z;
                             newSegment = false;
                             ptCnt++;
                         }
-                        mHeaderRow.Points = ptCnt-1;
+                        trackHeaderRow.Points = ptCnt-1;
                     }
                 }
             }
@@ -925,8 +923,7 @@ namespace GeographicTracker
 
 			if (tracks == null)
 			{
-				string msg = "Track list parameter is null";
-				throw new Exception(msg);
+				throw new Exception("Track list parameter is null");
 			}
 
 			#endregion
@@ -1004,10 +1001,10 @@ namespace GeographicTracker
             GeoTrackNET.SELVOVANWaypoint waypoint = null;
 
             string masterIdCol = masterColumnMap[DeviceRouteFieldNameEnum.Identifier.ToString()];
-            string masterDescCol = masterColumnMap[DeviceRouteFieldNameEnum.Comment.ToString()];
+            string masterCommentCol = masterColumnMap[DeviceRouteFieldNameEnum.Comment.ToString()];
 
             string detailIdCol = detailColumnMap[DeviceWaypointFieldNameEnum.Identifier.ToString()];
-            string detailDescCol = detailColumnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
+            string detailCommentCol = detailColumnMap[DeviceWaypointFieldNameEnum.Comment.ToString()];
             string detailLatCol = detailColumnMap[DeviceWaypointFieldNameEnum.Latitude.ToString()];
             string detailLonCol = detailColumnMap[DeviceWaypointFieldNameEnum.Longitude.ToString()];
 
@@ -1015,10 +1012,10 @@ namespace GeographicTracker
                 throw new Exception("The latitude and longitude fields must be mapped.");
             
             bool populateMasterIdentifier = (masterIdCol != "");
-            bool populateMasterComment = (masterDescCol != "");
+            bool populateMasterComment = (masterCommentCol != "");
 
             bool populateDetailIdentifier = (detailIdCol != "");
-            bool populateDetailComment = (detailDescCol != "");
+            bool populateDetailComment = (detailCommentCol != "");
 
             #region Build the List
 
@@ -1049,7 +1046,7 @@ namespace GeographicTracker
                     }
                     if (populateMasterComment)
                     {
-                        track.Comment = headerRow[masterDescCol].ToString();
+                        track.Comment = headerRow[masterCommentCol].ToString();
                     }
 					// Every track gets exactly one route, and Routes[0] below relies on that.
 					track.Routes.Add(new GeoTrackNET.SELVOVANRoute());
@@ -1065,7 +1062,7 @@ namespace GeographicTracker
 							}
 							if (populateDetailComment)
 							{
-								waypoint.Comment = detailRow[detailDescCol].ToString();
+								waypoint.Comment = detailRow[detailCommentCol].ToString();
 							}
 							waypoint.Latitude = Convert.ToDouble(detailRow[detailLatCol]);
 							waypoint.Longitude = Convert.ToDouble(detailRow[detailLonCol]);
@@ -1269,9 +1266,9 @@ namespace GeographicTracker
             // The feature name column is excluded from the attributes and written as the feature's name instead.
             string featureName = ""; 
             // The "<Feature Name>" key chooses a header column whose value becomes Feature.Name.
-            if (masterColumnMap.ContainsKey("<Feature Name>"))
+            if (masterColumnMap.ContainsKey(FeatureNameString))
             {
-                featureName = masterColumnMap["<Feature Name>"]; 
+                featureName = masterColumnMap[FeatureNameString]; 
             }
 
             switch(pathDataType)
@@ -1463,8 +1460,8 @@ namespace GeographicTracker
                     Polyline line = new Polyline();
                     useElevation = (detailColumnMap.ContainsKey(CoreWaypointFieldNameEnum.Elevation.ToString()) && detailColumnMap[CoreWaypointFieldNameEnum.Elevation.ToString()] != "");
 
-                    DataRow[] waypoints = ((PathDataSet.RouteHeaderRow)geoRow).GetRouteDetailRows();
-                    foreach (PathDataSet.RouteDetailRow row in waypoints)
+                    DataRow[] routePoints = ((PathDataSet.RouteHeaderRow)geoRow).GetRouteDetailRows();
+                    foreach (PathDataSet.RouteDetailRow row in routePoints)
                     {
                         if (recordsToInclude != IncludeRecordsEnum.Selected || (bool)row["Selected"])
                         {
@@ -1517,13 +1514,13 @@ namespace GeographicTracker
                 case PathDataTypeEnum.Tracks :
                     #region Populate Geometry information for Tracks
 
-                    AggregateLinear tempGeo = new AggregateLinear();
+                    AggregateLinear trackGeometry = new AggregateLinear();
                     useElevation = (detailColumnMap.ContainsKey(CoreWaypointFieldNameEnum.Elevation.ToString()) && detailColumnMap[CoreWaypointFieldNameEnum.Elevation.ToString()] != "");
 
                     PathDataSet.TrackDetailRow[] trackpoints = ((PathDataSet.TrackHeaderRow)geoRow).GetTrackDetailRows();
                     // All included points go into a single polyline, so stored segment boundaries
                     // are not reflected in the exported geometry.
-                    Polyline mLine = new Polyline();
+                    Polyline trackLine = new Polyline();
                     foreach (PathDataSet.TrackDetailRow row in trackpoints)
                     {
                         if (recordsToInclude != IncludeRecordsEnum.Selected || (bool)row["Selected"])
@@ -1554,18 +1551,18 @@ namespace GeographicTracker
                             if (useElevation && row[elevationCol] != null && row[elevationCol] != DBNull.Value)
                             {
                                 elevation = Convert.ToDouble(row[elevationCol]);
-								mLine.AddPoint(new Point(longitude, latitude, elevation));
-								mLine.ThreeDimensional = true;
+								trackLine.AddPoint(new Point(longitude, latitude, elevation));
+								trackLine.ThreeDimensional = true;
                             }
                             else
                             {
-								mLine.AddPoint(new Point(longitude, latitude));
+								trackLine.AddPoint(new Point(longitude, latitude));
                             }
                         }
                     }
 
-                    tempGeo.AddGeometry(mLine);
-                    geometry = tempGeo;
+                    trackGeometry.AddGeometry(trackLine);
+                    geometry = trackGeometry;
                     #endregion
                     break;
 
