@@ -1744,17 +1744,17 @@ namespace GeographicTracker
             }
 
             // Show the device settings dialog
-            DeviceSettingsDialog formDSD = new DeviceSettingsDialog();
+            DeviceSettingsDialog deviceSettingsDialog = new DeviceSettingsDialog();
             // The dialog edits a clone. The live list changes only on OK, when it is replaced by a
             // clone of the dialog's list.
-            formDSD.DeviceList = m_deviceListControl.DeviceList.Clone();
-            if (formDSD.ShowDialog() == DialogResult.OK)
+            deviceSettingsDialog.DeviceList = m_deviceListControl.DeviceList.Clone();
+            if (deviceSettingsDialog.ShowDialog() == DialogResult.OK)
             {
                 // Process the changes
-                m_deviceListControl.DeviceList = formDSD.DeviceList.Clone();
+                m_deviceListControl.DeviceList = deviceSettingsDialog.DeviceList.Clone();
             }
-            formDSD.Dispose();
-            formDSD = null;
+            deviceSettingsDialog.Dispose();
+            deviceSettingsDialog = null;
         }
 
         /// <summary>
@@ -2012,9 +2012,8 @@ namespace GeographicTracker
                 // This reveals the hidden colour menu item. With Control held, letter keys build
                 // up a buffer, and typing C-O-L-O-R in any case shows the item. A key pressed
                 // without Control empties the buffer, while the Control key itself is not a letter
-                // and leaves it alone. KeyPreview routes keys here before child controls see them,
-                // and 65 to 90 are the A to Z key codes.
-                if ((int)e.KeyCode >= 65 && (int)e.KeyCode <= 90 || (int)e.KeyCode >= 97 && (int)e.KeyCode <= 122)
+                // and leaves it alone. KeyPreview routes keys here before child controls see them.
+                if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z || (int)e.KeyCode >= 97 && (int)e.KeyCode <= 122)
                 {
                     m_colorConfigKey += (char)e.KeyCode;
                 }
