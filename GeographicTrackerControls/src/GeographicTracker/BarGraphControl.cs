@@ -291,14 +291,14 @@ namespace GeographicTracker
             {
                 // Two grid lines, at the half and full bar heights; for example lineTop 200 draws
                 // them at y = 100 and y = 0.
-                int barHeight = lineTop / 2;
-                int barStep = lineTop - barHeight;
+                int gridSpacing = lineTop / 2;
+                int gridLineY = lineTop - gridSpacing;
 
                 for (int i = 1; i < 3; i++)
                 {
                     // The line span is in the control's own client coordinates.
-                    e.Graphics.DrawLine(m_linePen, 3, barStep, this.Width - 6, barStep);
-                    barStep -= barHeight;
+                    e.Graphics.DrawLine(m_linePen, 3, gridLineY, this.Width - 6, gridLineY);
+                    gridLineY -= gridSpacing;
                 }
             }
 

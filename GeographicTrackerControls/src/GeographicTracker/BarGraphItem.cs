@@ -113,13 +113,9 @@ namespace GeographicTracker
 
         private int BarHeight()
         {
-            int result = 0;
-
             // Integer scaling. Value 50 of maximum 100 over a 220-pixel slot with a 20-pixel strip
             // gives 100 pixels. A maximum of 0 throws.
-            result = m_value * (m_boundingRect.Height - m_barGraph.BarItemBottomOffset) / m_maximumValue;
-
-            return result;
+            return m_value * (m_boundingRect.Height - m_barGraph.BarItemBottomOffset) / m_maximumValue;
         }
 
         public void Draw(Graphics g)

@@ -134,7 +134,7 @@ namespace GeographicTrackerControls
             set
             {
                 // Remove event handlers
-                if ((object)m_device != null)
+                if (m_device != null)
                 {
                     m_device.PVTInfoChanged -= m_device_PVTInfoChanged;
                     m_device.PollingStarted -= m_device_PollingStarted;
@@ -315,7 +315,7 @@ namespace GeographicTrackerControls
         private void m_buttonBar_PlayClicked(object sender, EventArgs e)
         {
             // Notify listeners and start polling
-            if ((object)m_playClicked != null)
+            if (m_playClicked != null)
                 m_playClicked(this, e);
 
             StartDevice(false);
@@ -447,7 +447,7 @@ namespace GeographicTrackerControls
             if (result == DialogResult.OK)
             {
                 m_nameLabel.Text = m_device.Name;
-                if ((object)m_deviceSettingsChanged != null)
+                if (m_deviceSettingsChanged != null)
                     m_deviceSettingsChanged(this, new DeviceSettingsChangedEventArgs(oldName, m_device));
             }
         }

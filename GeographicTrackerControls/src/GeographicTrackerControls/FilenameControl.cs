@@ -143,7 +143,7 @@ namespace GeographicTrackerControls
             // Any operation other than Open shows the save dialog.
             if (m_operation == FileOperation.Open)
             {
-                ShopOpenFileDialog();
+                ShowOpenFileDialog();
             }
             else
             {
@@ -155,7 +155,7 @@ namespace GeographicTrackerControls
 
         #region FilenameControl Methods
 
-        private void ShopOpenFileDialog()
+        private void ShowOpenFileDialog()
         { 
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = m_filter;

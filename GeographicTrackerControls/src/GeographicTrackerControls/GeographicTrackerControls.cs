@@ -31,10 +31,10 @@ namespace GeographicTrackerControls
         {
             InitializeComponent();
 
-            Dictionary<string, int> buildDictionary = new Dictionary<string, int>();
+            Dictionary<string, int> comPorts = new Dictionary<string, int>();
 
-            for (int x = 1; x <= 12; x++)
-                buildDictionary.Add("COM" + x.ToString(), x);
+            for (int port = 1; port <= 12; port++)
+                comPorts.Add("COM" + port.ToString(), port);
 
             // Display and value members are set before DataSource so the first binding already
             // uses them.
@@ -43,7 +43,7 @@ namespace GeographicTrackerControls
             // BindingSource exposes each dictionary entry as a KeyValuePair<string, int>, hence
             // the "Key" and "Value" members. SelectedValue is the boxed port number, e.g. 3 for
             // "COM3".
-            m_portComboBox.DataSource = new BindingSource(buildDictionary, null);
+            m_portComboBox.DataSource = new BindingSource(comPorts, null);
 
             Utilities.PopulateComboBox(m_stopBitsComboBox, typeof(GPSStopBits), GPSStopBits.GPSStopBitsOnePointFive);
             Utilities.PopulateComboBox(m_parityComboBox, typeof(GPSParity));
