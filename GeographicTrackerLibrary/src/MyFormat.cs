@@ -566,11 +566,11 @@ namespace GeographicTrackerLibrary
         double postD = subVal - preD;
 
         // Scale to the number of decimal points
-        long psec = (long)Math.Round(postD*Math.Pow(10, DecimalPrecision), 0);
+        long scaledFraction = (long)Math.Round(postD*Math.Pow(10, DecimalPrecision), 0);
 
         // The fraction is left-padded to the precision width. With precision 3 and fraction 0.05
         // this gives "050".
-        formattedString = formattedString.Replace(decs, psec.ToString().PadLeft(DecimalPrecision, '0'));
+        formattedString = formattedString.Replace(decs, scaledFraction.ToString().PadLeft(DecimalPrecision, '0'));
       }
 
       // Use this for the padding

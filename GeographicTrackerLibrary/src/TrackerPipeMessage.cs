@@ -180,7 +180,7 @@ namespace GeographicTrackerLibrary
 					m_dataSetArg.Tables.Clear();
 
 					// read the file into memory
-					string filename = ((XmlElement)dataArgNode).Attributes["Filename"].Value.ToString() ;
+					string filename = ((XmlElement)dataArgNode).Attributes["Filename"].Value ;
 					if( filename != "" && File.Exists(filename) == true )
 					{
 						FileStream source = new FileStream(filename , FileMode.Open) ;

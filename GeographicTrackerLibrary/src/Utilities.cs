@@ -291,7 +291,7 @@ namespace GeographicTrackerLibrary
         /// Per-machine data folder under the common application data location, built once when the
         /// class is first used.
         /// </summary>
-        static private string m_commonDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData).ToString()
+        static private string m_commonDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
                                                     + @"\BrivaNia\GeographicTracker";
         /// <summary>
         /// Both multipliers start at 1 (no scaling) until the caller sets them for the screen
@@ -582,9 +582,7 @@ namespace GeographicTrackerLibrary
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName(processName);
             if (processes != null && processes.Length > 0)
             {
-                IntPtr hWnd = processes[0].MainWindowHandle;
-
-                return hWnd;
+                return processes[0].MainWindowHandle;
             }
 
             return IntPtr.Zero;
@@ -645,7 +643,6 @@ namespace GeographicTrackerLibrary
         {
             // Check for the control key
             if (e.KeyChar > 31 && e.KeyChar != 45 && e.KeyChar != 46)
-            // !!! Need to allow MINUS and PERIOD!!!
             {
                 if (e.KeyChar < 48 || e.KeyChar > 57)
                 {
@@ -812,8 +809,8 @@ namespace GeographicTrackerLibrary
                 // The form is centered on the primary screen's bounds, which are relative to that
                 // screen's own origin. If the form is larger than the screen, x or y becomes
                 // negative.
-                int x = Convert.ToInt32((defaultScreenSpace.Width - form.Width) / 2);
-                int y = Convert.ToInt32((Screen.PrimaryScreen.Bounds.Height - form.Height) / 2);
+                int x = (defaultScreenSpace.Width - form.Width) / 2;
+                int y = (defaultScreenSpace.Height - form.Height) / 2;
 
                 form.Location = new System.Drawing.Point(x, y);
             }
