@@ -294,12 +294,12 @@ namespace GeoTrackNET
                     throw new Exception("No log file has been specified.");
 
                 //close any previously open log writers
-                XmlWriter test = m_logWriter;
+                XmlWriter writer = m_logWriter;
                 // A writer left open from an earlier StartLogging is flushed and closed first.
                 // Without this the old file handle stays open and its document is never finished.
                 // Its GPSLog element is not ended here, so the earlier file can be left without
                 // that closing tag.
-                if ((test != null) && (m_logWriter.WriteState != System.Xml.WriteState.Closed))
+                if ((writer != null) && (m_logWriter.WriteState != System.Xml.WriteState.Closed))
                 {
                     m_logWriter.Flush();
                     m_logWriter.Close();
@@ -308,15 +308,15 @@ namespace GeoTrackNET
                 Version currentVersion = Assembly.GetExecutingAssembly().GetName().Version;
                 string version = string.Format("{0}.{1}.{2}", Convert.ToString(currentVersion.Major),
                     Convert.ToString(currentVersion.Minor), Convert.ToString(currentVersion.Build));
-                XmlWriterSettings XMLWriterSettings = new XmlWriterSettings();
+                XmlWriterSettings writerSettings = new XmlWriterSettings();
                 // CloseOutput makes closing the writer also close the file stream that
                 // XmlWriter.Create opened for the filename.
-                XMLWriterSettings.CloseOutput = true;
-                XMLWriterSettings.Indent = true;
+                writerSettings.CloseOutput = true;
+                writerSettings.Indent = true;
                 // Entitize writes line breaks inside values as character references, so they
                 // survive a reload instead of being normalised by the XML parser.
-                XMLWriterSettings.NewLineHandling = NewLineHandling.Entitize;
-                XmlWriter tempWriter = XmlWriter.Create(logFilename, XMLWriterSettings);
+                writerSettings.NewLineHandling = NewLineHandling.Entitize;
+                XmlWriter tempWriter = XmlWriter.Create(logFilename, writerSettings);
                 m_logWriter = tempWriter;
                 tempWriter.WriteStartDocument();
                 m_logWriter.WriteStartElement("GPSLog");
@@ -354,13 +354,13 @@ namespace GeoTrackNET
                     // The flag is cleared before writing, so a failure while closing still leaves
                     // logging off and does not retry the close on the next call.
                     m_logging = false;
-                    XmlWriter test = m_logWriter;
-                    if (test != null)
+                    XmlWriter writer = m_logWriter;
+                    if (writer != null)
                     {
                         // This closes the GPSLog root opened in StartLogging. Any child element
                         // still open at this point would be closed instead, leaving the root
                         // unterminated.
-                        test.WriteEndElement();
+                        writer.WriteEndElement();
                         m_logWriter.Flush();
                         m_logWriter.Close();
                     }                    
@@ -398,11 +398,11 @@ namespace GeoTrackNET
         {
             // The field is copied to a local once, so the null check and the Enabled read use the
             // same timer even if the field is replaced in between.
-            System.Timers.Timer test = m_PollingTimer;
+            System.Timers.Timer timer = m_PollingTimer;
             bool isActive = false;
-            if (test != null)
+            if (timer != null)
             {
-                if (test.Enabled)
+                if (timer.Enabled)
                     isActive = true;
             }
             return isActive;

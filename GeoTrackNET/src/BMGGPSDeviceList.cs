@@ -247,27 +247,23 @@ namespace GeoTrackNET
         /// </summary>
         public void Copy(BMGGPSDeviceList source)
         {
-            BMGGPSDevice item1;
-
             //Remove all remaining items
             foreach (BMGGPSDevice item in List)
             {
-                item1 = (BMGGPSDevice)(item);
-                item1.PVTInfoChanged -= new PVTInfoChangedHandler(OnDevicePVTInfoChanged);
-                item1.PollingPaused -= new EventHandler(OnDevicePollingPaused);
-                item1.PollingStarted -= new EventHandler(OnDevicePollingStarted);
-                item1.PollingStopped -= new EventHandler(OnDevicePollingStopped);
-                item1.PollingTimeout -= new EventHandler(OnDevicePollingTimeout);
-                item1.ConnectionOpened -= new EventHandler(OnDeviceConnectionOpened);
-                item1.ConnectionClosed -= new EventHandler(OnDeviceConnectionClosed);
+                item.PVTInfoChanged -= new PVTInfoChangedHandler(OnDevicePVTInfoChanged);
+                item.PollingPaused -= new EventHandler(OnDevicePollingPaused);
+                item.PollingStarted -= new EventHandler(OnDevicePollingStarted);
+                item.PollingStopped -= new EventHandler(OnDevicePollingStopped);
+                item.PollingTimeout -= new EventHandler(OnDevicePollingTimeout);
+                item.ConnectionOpened -= new EventHandler(OnDeviceConnectionOpened);
+                item.ConnectionClosed -= new EventHandler(OnDeviceConnectionClosed);
             }
             List.Clear();
 
             //Add copies of items from source
-            foreach (BMGGPSDevice item2 in source)
+            foreach (BMGGPSDevice device in source)
             {
-                item1 = (BMGGPSDevice)(item2);
-                Add(item1.Clone());
+                Add(device.Clone());
             }
             return;
         }

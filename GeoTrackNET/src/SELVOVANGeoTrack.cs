@@ -660,8 +660,8 @@ namespace GeoTrackNET
 			nodeElement.SetAttribute("HDOP", m_HDOP.ToString());
 			nodeElement.SetAttribute("VDOP", m_VDOP.ToString());
 			nodeElement.SetAttribute("TDOP", m_TDOP.ToString());
-			nodeElement.SetAttribute("Status", ((GPSStatusType)m_status).ToString());
-			nodeElement.SetAttribute("Mode", ((GPSModeType)m_mode).ToString());
+			nodeElement.SetAttribute("Status", m_status.ToString());
+			nodeElement.SetAttribute("Mode", m_mode.ToString());
 
 			if ( m_satellites != null )
 			{
@@ -699,8 +699,8 @@ namespace GeoTrackNET
 			writer.WriteAttributeString("HDOP", m_HDOP.ToString());
 			writer.WriteAttributeString("VDOP", m_VDOP.ToString());
 			writer.WriteAttributeString("TDOP", m_TDOP.ToString());
-			writer.WriteAttributeString("Status", ((GPSStatusType)m_status).ToString());
-			writer.WriteAttributeString("Mode", ((GPSModeType)m_mode).ToString());
+			writer.WriteAttributeString("Status", m_status.ToString());
+			writer.WriteAttributeString("Mode", m_mode.ToString());
 
 			if ( m_satellites != null )
 			{
