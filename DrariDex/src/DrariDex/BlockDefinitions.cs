@@ -51,9 +51,9 @@ namespace DrariDex
         }
 
         /// <summary>Managed <see cref="BlockDefinitions"/> clean-up code.</summary>
-        /// <param name="A_0">Indicates if called explicitly.</param>
-        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-            if (A_0) {                
+        /// <param name="disposing">Indicates if called explicitly.</param>
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+            if (disposing) {                
                 // Both branches release identically, so the flag has no effect on what is freed.
                 Smite();
             } else {

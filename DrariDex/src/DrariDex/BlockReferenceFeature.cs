@@ -35,12 +35,12 @@ namespace DrariDex
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Smite is called directly here instead of through ReleaseManaged or ReleaseUnmanaged.
             // The finally block still ensures base disposal runs on both the explicit and
             // finalizer paths.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

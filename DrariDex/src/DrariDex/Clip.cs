@@ -52,9 +52,9 @@ namespace DrariDex
         }
 
         /// <summary>Managed <see cref="Clip"/> clean-up code.</summary>
-        /// <param name="A_0">Indicates if called explicitly.</param>
-        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-            if (A_0) {                
+        /// <param name="disposing">Indicates if called explicitly.</param>
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+            if (disposing) {                
                 // Both branches call Smite, so explicit and finalizer release behave the same.
                 Smite();
             } else {

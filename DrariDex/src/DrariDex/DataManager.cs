@@ -99,9 +99,9 @@ namespace DrariDex
 		internal unsafe BDataManager* InnerDataManager => m_Inner;
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				DisposeInner();
 			}

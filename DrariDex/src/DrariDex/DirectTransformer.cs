@@ -25,9 +25,9 @@ namespace DrariDex
 		/// Both paths call Smite, whose null check and reset make repeated disposal do nothing.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Smite();
 				return;

@@ -26,11 +26,11 @@ namespace DrariDex
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Native release happens before base disposal on both paths. The finally block still
             // reaches base.Dispose if Smite throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

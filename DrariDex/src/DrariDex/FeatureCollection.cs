@@ -81,9 +81,9 @@ namespace DrariDex
         }
 
         /// <summary>Managed <see cref="FeatureCollection"/> clean-up code.</summary>
-        /// <param name="A_0">Indicates if called explicitly.</param>
-        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-            if (A_0) {                
+        /// <param name="disposing">Indicates if called explicitly.</param>
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+            if (disposing) {                
                 DisposeCore();
             } else {
                 FinalizeCore();
@@ -202,7 +202,7 @@ namespace DrariDex
             }
             
             /// <summary>Releases resources associated with this <see cref="FeatureCollection.enumerator"/> instance.</summary>
-            protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+            protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
             }
             
             /// <summary>Releases resources associated with this <see cref="FeatureCollection.enumerator"/> instance.</summary>

@@ -34,11 +34,11 @@ namespace DrariDex
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Whether disposal is explicit or comes from the finalizer, Smite runs first and
             // base.Dispose always follows in the finally block.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

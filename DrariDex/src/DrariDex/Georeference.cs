@@ -28,9 +28,9 @@ namespace DrariDex {
 		private protected unsafe IxbeVo.GeoReferenceHolder* m_Inner = null;
 
 		[HandleProcessCorruptedStateExceptions()]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
 			// Both paths call Smite, and no managed resources are handled separately.
-			if (A_0) {
+			if (disposing) {
 				Smite();
 			}
 			else {

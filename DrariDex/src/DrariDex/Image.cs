@@ -26,8 +26,8 @@ namespace DrariDex {
 		private protected unsafe IxbeVo.ImageHolder* m_Inner = null;
 
 		[HandleProcessCorruptedStateExceptions()]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-			if (A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+			if (disposing) {
 				Smite();
 			}
 			else {

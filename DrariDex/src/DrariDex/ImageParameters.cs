@@ -25,8 +25,8 @@ namespace DrariDex {
 
 		#region destructor/finalizer
 		[HandleProcessCorruptedStateExceptions()]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-			if (A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+			if (disposing) {
 				DisposableCastHack();
 			}
 			else {

@@ -42,9 +42,9 @@ namespace DrariDex {
 		private protected unsafe IxbeVo.IntRectHolder* m_Inner = null;
 
 		[HandleProcessCorruptedStateExceptions()]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
 			// Disposing and finalizing take the same path, and both end in Smite.
-			if (A_0) {
+			if (disposing) {
 				DisposableCastHack();
 			}
 			else {

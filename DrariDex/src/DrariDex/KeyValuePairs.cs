@@ -202,11 +202,11 @@ namespace DrariDex
         }
 
         /// <summary>Managed <see cref="KeyValuePairs"/> clean-up code.</summary>
-        /// <param name="A_0">Indicates if called explicitly.</param>
-        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-            // A_0 is true when called from Dispose(). Both branches reach Smite, so the flag does
+        /// <param name="disposing">Indicates if called explicitly.</param>
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+            // disposing is true when called from Dispose(). Both branches reach Smite, so the flag does
             // not change what gets freed.
-            if (A_0) {                
+            if (disposing) {                
                 DisposeCore();
             } else {
                 FinalizeCore();

@@ -12,7 +12,7 @@ namespace DrariDex {
 		/// This method is empty, so disposing a base LayerFactory releases nothing and any cleanup
 		/// belongs in a derived override.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
 		}
 		// This code added to correctly implement the disposable pattern.
 		public void Dispose() {

@@ -35,11 +35,11 @@ namespace DrariDex
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Smite runs before base.Dispose on both paths. The finally block keeps base disposal
             // from being skipped if releasing the native unit throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

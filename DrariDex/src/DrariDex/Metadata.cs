@@ -55,11 +55,11 @@ namespace DrariDex
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // The true path is explicit disposal and the false path is the finalizer. Both release
             // the native object, and the finally block runs base disposal even if release throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

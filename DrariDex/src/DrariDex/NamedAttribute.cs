@@ -67,9 +67,9 @@ namespace DrariDex
         }
 
         /// <summary>Managed <see cref="NamedAttribute"/> clean-up code.</summary>
-        /// <param name="A_0">Indicates if called explicitly.</param>
-        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-            if (A_0) {                
+        /// <param name="disposing">Indicates if called explicitly.</param>
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+            if (disposing) {                
                 DisposeCore();
             } else {
                 FinalizeCore();

@@ -30,9 +30,9 @@ namespace DrariDex {
 		private protected unsafe IxbeVo.NativePixelDefinition* m_Inner = null;
 
 		[HandleProcessCorruptedStateExceptions()]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-			// Both branches reach Smite, so cleanup does not depend on A_0.
-			if (A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+			// Both branches reach Smite, so cleanup does not depend on disposing.
+			if (disposing) {
 				DisposableCastHack();
 			}
 			else {

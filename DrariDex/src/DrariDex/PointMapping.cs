@@ -42,10 +42,10 @@ namespace DrariDex {
 		private protected unsafe IxbeVo.NativePointMapping* m_Inner = null;
 
 		[HandleProcessCorruptedStateExceptions()]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
 			// Either branch ends in Smite, so the native mapping is freed whether or not managed
 			// cleanup is requested.
-			if (A_0) {
+			if (disposing) {
 				DisposableCastHack();
 			}
 			else {

@@ -42,10 +42,10 @@ namespace DrariDex {
 		private protected unsafe IxbeVo.PointPairHolder* m_Inner = null;
 
 		[HandleProcessCorruptedStateExceptions()]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
 			// Both branches release the native object, so disposing and finalizing clean up the
 			// same way.
-			if (A_0) {
+			if (disposing) {
 				DisposableCastHack();
 			}
 			else {

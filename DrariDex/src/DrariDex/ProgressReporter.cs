@@ -83,11 +83,11 @@ namespace DrariDex
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Both branches end in Smite, so explicit dispose and finalization release the same
 			// way.
-			if (A_0)
+			if (disposing)
 			{
 				DisposeInner();
 			}

@@ -62,8 +62,8 @@ namespace DrariDex {
 		private protected unsafe IxbeVo.RasterPointHolder* m_Inner = null;
 
 		[HandleProcessCorruptedStateExceptions()]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-			if (A_0) {
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+			if (disposing) {
 				DisposableCastHack();
 			}
 			else {

@@ -61,12 +61,12 @@ namespace DrariDex
         /// them to managed handlers.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // A true argument means an explicit Dispose call and false means the finalizer. Each
             // branch runs the local cleanup first, and the finally block hands on the same flag so
             // the base teardown runs even if the cleanup throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -111,13 +111,13 @@ namespace DrariDex
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // On each path Smite is called here directly and then again through
             // RasterTransformer.Dispose, which calls it once more by way of OnDispose or
             // OnFinalize. Both calls dispatch to the most derived override, so Smite has to
             // tolerate being run twice.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

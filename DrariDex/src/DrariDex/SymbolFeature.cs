@@ -33,9 +33,9 @@ namespace DrariDex
         /// Dispose runs in the finally block, even if the release throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

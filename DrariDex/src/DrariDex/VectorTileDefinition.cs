@@ -36,10 +36,10 @@ namespace DrariDex
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Either branch releases the native object, so the outcome doesn't depend on the flag.
-            if (A_0)
+            if (disposing)
             {
                 this.Smite();
             }
