@@ -151,11 +151,11 @@ namespace DrariDex
 				// Count is read on every call. For an empty list this is -1 and enumeration ends
 				// at once. With Count 2, indexes 0 and 1 are visited, and then MoveNext returns
 				// false.
-				int num = (int)colInst.Count - 1;
-				int num2 = currentIndex;
-				if (num2 < num)
+				int lastIndex = (int)colInst.Count - 1;
+				int index = currentIndex;
+				if (index < lastIndex)
 				{
-					currentIndex = num2 + 1;
+					currentIndex = index + 1;
 					return true;
 				}
 				return false;

@@ -23,15 +23,15 @@ namespace DrariDex
             [return: MarshalAs(UnmanagedType.U1)]
             public virtual Boolean MoveNext()
             {
-                int currInd = currentIndex;
+                int index = currentIndex;
                 // Count is read on every call, so layers added or removed during enumeration move
                 // the stop point. With Count 3 the indices visited are 0, 1, 2; with Count 0 the
                 // limit is -1 and false comes back at once.
-                int totalCount = (int)colInst.Count - 1;
+                int lastIndex = (int)colInst.Count - 1;
 
-                if (currInd < totalCount)
+                if (index < lastIndex)
                 {
-                    currentIndex = currInd + 1;
+                    currentIndex = index + 1;
                     return true;
                 }
 

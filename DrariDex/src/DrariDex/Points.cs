@@ -131,11 +131,11 @@ namespace DrariDex
 				// enumeration changes how far it runs. For an empty list this is -1, and MoveNext
 				// returns false at once. With Count 3, the enumerator visits indexes 0, 1 and 2,
 				// then stops.
-				int num = (int)colInst.Count - 1;
-				int num2 = currentIndex;
-				if (num2 < num)
+				int lastIndex = (int)colInst.Count - 1;
+				int index = currentIndex;
+				if (index < lastIndex)
 				{
-					currentIndex = num2 + 1;
+					currentIndex = index + 1;
 					return true;
 				}
 				return false;
