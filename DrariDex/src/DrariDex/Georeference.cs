@@ -20,7 +20,7 @@ namespace DrariDex {
 				IxbeVo.GeoReferenceHolder* target = __result__;
 				{
 					Module1.jot(target);
-					Module1.delete(target, ((ulong)(24UL)));
+					Module1.delete(target, 24);
 				}
 			}
 			GC.KeepAlive(this);

@@ -18,7 +18,7 @@ namespace DrariDex {
 				IxbeVo.ImageHolder* target = __result__;
 				{
 					Module1.jru(target);
-					Module1.delete(target, ((ulong)(24UL)));
+					Module1.delete(target, 24);
 				}
 			}
 			GC.KeepAlive(this);

@@ -49,7 +49,7 @@ namespace DrariDex {
 			// azimuth reads as zero.
 			if (__result__ != null && Module1.mnq(__result__, 2U))
 			{
-				__ret = (double)(Module1.mnj(m_inner)[0]);
+				__ret = Module1.mnj(m_inner)[0];
 			}
 			GC.KeepAlive(this); return __ret;
 		}
@@ -61,7 +61,7 @@ namespace DrariDex {
 			// As with Azimuth, 0.0 means either unset (flag 4) or released.
 			if (__result__ != null && Module1.mnq(__result__, 4U))
 			{
-				__ret = (double)(Module1.mnl(m_inner)[0]);
+				__ret = Module1.mnl(m_inner)[0];
 			}
 			GC.KeepAlive(this); return __ret;
 		}

@@ -33,7 +33,7 @@ namespace DrariDex {
 				IxbeVo.IntRectHolder* target = __result__;
 				{
 					Module1.jrw(target);
-					Module1.delete(target, ((ulong)(24UL)));
+					Module1.delete(target, 24);
 				}
 			}
 			// Stops the collector from reclaiming this object before the native release completes.

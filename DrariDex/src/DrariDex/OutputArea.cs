@@ -36,7 +36,7 @@ namespace DrariDex
                 Module1.kih(pointer);
                 // Memory is returned only after kih has run on the same pointer, so that call
                 // never sees freed memory.
-                Module1.delete((void*)pointer, 24UL);
+                Module1.delete(pointer, 24UL);
             }
             m_Inner = null;
             // Keeps this wrapper reachable until the native release has finished.

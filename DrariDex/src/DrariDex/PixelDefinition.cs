@@ -21,7 +21,7 @@ namespace DrariDex {
 				IxbeVo.NativePixelDefinition* target = __result__;
 				{
 					Module1.kvl(target);
-					Module1.delete(target, ((ulong)(24UL)));
+					Module1.delete(target, 24);
 				}
 			}
 			// Keeps this object reachable until kvl and delete have returned.

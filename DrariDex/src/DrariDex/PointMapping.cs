@@ -33,7 +33,7 @@ namespace DrariDex {
 				IxbeVo.NativePointMapping* target = __result__;
 				{
 					Module1.kcc(target);
-					Module1.delete(target, ((ulong)(24UL)));
+					Module1.delete(target, 24);
 				}
 			}
 			// Holds this object alive until the release has finished.

@@ -33,7 +33,7 @@ namespace DrariDex {
 				IxbeVo.PointPairHolder* target = __result__;
 				{
 					Module1.jpl(target);
-					Module1.delete(target, ((ulong)(24UL)));
+					Module1.delete(target, 24);
 				}
 			}
 			// Prevents collection of this object while the native release is still running.

@@ -32,7 +32,7 @@ namespace DrariDex
                 bbo* pointer = __inner;
                 Module1.kxe(pointer);
                 // kxe runs first, and the memory is freed only after it returns.
-                Module1.delete((void*)pointer, 24UL);
+                Module1.delete(pointer, 24UL);
             }
             // Cleared so repeated Dispose calls find null and free nothing twice.
             m_Inner = null;

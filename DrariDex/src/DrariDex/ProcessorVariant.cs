@@ -37,7 +37,7 @@ namespace DrariDex
                 bbn* pointer = __inner;
                 Module1.kxh(pointer);
                 // Freed only after kxh returns, so that call never works on released memory.
-                Module1.delete((void*)pointer, 24UL);
+                Module1.delete(pointer, 24UL);
             }
             m_Inner = null;
             System.GC.KeepAlive(this);

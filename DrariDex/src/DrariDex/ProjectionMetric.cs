@@ -36,7 +36,7 @@ namespace DrariDex
             {
                 bdv* pointer = __inner;
                 Module1.lfc(pointer);
-                Module1.delete((void*)pointer, 24UL);
+                Module1.delete(pointer, 24UL);
             }
             m_Inner = null;
             // Keeps this object reachable until the release finishes, so the collector cannot

@@ -30,7 +30,7 @@ namespace DrariDex
             {
                 IxbeVo.ProjectionRecoveryNative* toDelete = inner;
                 Module1.DestroyProjectionRecovery(toDelete);
-                Module1.delete((void*)toDelete, 24UL);
+                Module1.delete(toDelete, 24UL);
             }
             this.m_Inner = null;
             // Keeps this wrapper reachable until the native calls above have returned.

@@ -52,7 +52,7 @@ namespace DrariDex {
 				IxbeVo.RasterPointHolder* target = __result__;
 				{
 					Module1.jti(target);
-					Module1.delete(target, ((ulong)(24UL)));
+					Module1.delete(target, 24);
 				}
 			}
 			// Keeps this object reachable until the native calls finish, so it cannot be collected

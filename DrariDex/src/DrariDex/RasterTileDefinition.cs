@@ -30,7 +30,7 @@ namespace DrariDex
             {
                 IxbeVo.RasterTileDefinitionNative* toDelete = inner;
                 Module1.DestroyRasterTileDefinition(toDelete);
-                Module1.delete((void*)toDelete, 24UL);
+                Module1.delete(toDelete, 24UL);
             }
             this.m_Inner = null;
             GC.KeepAlive(this);

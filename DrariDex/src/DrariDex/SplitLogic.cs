@@ -42,7 +42,7 @@ namespace DrariDex
             {
                 bbm* pointer = __inner;
                 Module1.kyu(pointer);
-                Module1.delete((void*)pointer, 24UL);
+                Module1.delete(pointer, 24UL);
             }
             // Clearing the pointer turns a second Dispose call into a no-op instead of a double
             // free.

@@ -28,7 +28,7 @@ namespace DrariDex
                 // Destroy before Delete, because the destroy call needs the memory still
                 // allocated.
                 Module1.DestroyVectorTileDefinition(toDelete);
-                Module1.delete((void*)toDelete, 24UL);
+                Module1.delete(toDelete, 24UL);
             }
             // A second Dispose, or a later OnFinalize, finds null here and frees nothing twice.
             this.m_Inner = null;

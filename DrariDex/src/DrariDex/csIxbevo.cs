@@ -86,7 +86,7 @@ namespace DrariDex
 				{
 					IxbeVo.NativeBlock2* local2 = local1;
 					Module1.sw_besquare(local2);
-					Module1.delete(local2, (ulong)24);
+					Module1.delete(local2, 24);
 				}
 			}
 			// Clearing the pointer makes later calls skip the release, so disposing twice frees
