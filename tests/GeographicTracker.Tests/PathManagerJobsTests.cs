@@ -119,7 +119,7 @@ namespace GeographicTracker.Tests
                 processor.ResetExportExclusionFlags();
             }
             DataWriter writer = Behind<DataWriter>(format);
-            bool toFile = writer.HasCapabilities(8);
+            bool toFile = writer.HasCapabilities(DataManager.CAP_WRITE_TO_FILE);
             layer.Name = toFile ? type.ToString() : Path.GetFileNameWithoutExtension(file);
             writer.Open(toFile ? file : Path.GetDirectoryName(file), parameters);
             writer.Layers.Add(layer);
