@@ -262,6 +262,19 @@ namespace GeographicTracker.Tests
             Assert.Equal(0, DataSet.RouteHeader.Rows.Count + DataSet.RouteDetail.Rows.Count + header.Rows.Count + detail.Rows.Count);
         }
 
+        [Fact]
+        public void EmptyRouteAndTrackTablesFromTheHostShowEmptyGrids()
+        {
+            using (Modals modals = new Modals(f => DialogResult.OK))
+            {
+                m_dialog.UpdatePathData(PathDataTypeEnum.Routes, new PathDataSet());
+                m_dialog.UpdatePathData(PathDataTypeEnum.Tracks, new PathDataSet());
+                Assert.Empty(modals.Seen);
+            }
+            Assert.Equal(0, Field<PathDataGridControl>(m_dialog, "m_trackDetailDataControl").DataGrid.Rows.Count);
+            Assert.False(Field<PathDataGridControl>(m_dialog, "m_routeDetailDataControl").DataGrid.Columns["ID"].Visible);
+        }
+
         // the host's side of the pipe: each request goes through MainForm's handler and its reply comes back
         private void AsHost(Action<Func<string, PathDataSet, string[], TrackerPipeMessage>> talk)
         {

@@ -808,8 +808,10 @@ namespace GeographicTracker
 			// Initializes the binding sources with the route datatables
 			rhBinder.DataSource = m_processor.Dataset;
 			rhBinder.DataMember = m_processor.Dataset.RouteHeader.TableName;
-			rdBinder.DataSource = rhBinder;
-			rdBinder.DataMember = "RouteHeader_RouteDetail";
+			// Under Mono a list chained to a header list with no row gives IBindingList's properties
+			// rather than the detail columns, so with no route the detail grid is bound to its own, empty, table.
+			rdBinder.DataSource = m_processor.Dataset.RouteHeader.Rows.Count > 0 ? (object)rhBinder : m_processor.Dataset.RouteDetail;
+			rdBinder.DataMember = m_processor.Dataset.RouteHeader.Rows.Count > 0 ? "RouteHeader_RouteDetail" : "";
 			m_routeHeaderDataControl.DataGrid.AutoGenerateColumns = true;
 			m_routeHeaderDataControl.DataGrid.DataSource = rhBinder;
 			m_routeDetailDataControl.DataGrid.AutoGenerateColumns = true;
@@ -861,8 +863,10 @@ namespace GeographicTracker
 			// Initializes the binding sources with the route datatables
 			rhBinder.DataSource = m_processor.Dataset;
 			rhBinder.DataMember = m_processor.Dataset.RouteHeader.TableName;
-			rdBinder.DataSource = rhBinder;
-			rdBinder.DataMember = "RouteHeader_RouteDetail";
+			// Under Mono a list chained to a header list with no row gives IBindingList's properties
+			// rather than the detail columns, so with no route the detail grid is bound to its own, empty, table.
+			rdBinder.DataSource = m_processor.Dataset.RouteHeader.Rows.Count > 0 ? (object)rhBinder : m_processor.Dataset.RouteDetail;
+			rdBinder.DataMember = m_processor.Dataset.RouteHeader.Rows.Count > 0 ? "RouteHeader_RouteDetail" : "";
 			m_routeHeaderDataControl.DataGrid.AutoGenerateColumns = true;
 			m_routeHeaderDataControl.DataGrid.DataSource = rhBinder;
 			m_routeDetailDataControl.DataGrid.AutoGenerateColumns = true;
@@ -1040,8 +1044,10 @@ namespace GeographicTracker
 			// Initializes the binding sources with the track datatables
 			thBinder.DataSource = m_processor.Dataset;
 			thBinder.DataMember = m_processor.Dataset.TrackHeader.TableName;
-			tdBinder.DataSource = thBinder;
-			tdBinder.DataMember = "TrackHeader_TrackDetail";
+			// Under Mono a list chained to a header list with no row gives IBindingList's properties
+			// rather than the detail columns, so with no track the detail grid is bound to its own, empty, table.
+			tdBinder.DataSource = m_processor.Dataset.TrackHeader.Rows.Count > 0 ? (object)thBinder : m_processor.Dataset.TrackDetail;
+			tdBinder.DataMember = m_processor.Dataset.TrackHeader.Rows.Count > 0 ? "TrackHeader_TrackDetail" : "";
 			m_trackHeaderDataControl.DataGrid.AutoGenerateColumns = true;
 			m_trackHeaderDataControl.DataGrid.DataSource = thBinder;
 			m_trackDetailDataControl.DataGrid.AutoGenerateColumns = true;
@@ -1091,8 +1097,10 @@ namespace GeographicTracker
 			// Initializes the binding sources with the track datatables
 			thBinder.DataSource = m_processor.Dataset;
 			thBinder.DataMember = m_processor.Dataset.TrackHeader.TableName;
-			tdBinder.DataSource = thBinder;
-			tdBinder.DataMember = "TrackHeader_TrackDetail";
+			// Under Mono a list chained to a header list with no row gives IBindingList's properties
+			// rather than the detail columns, so with no track the detail grid is bound to its own, empty, table.
+			tdBinder.DataSource = m_processor.Dataset.TrackHeader.Rows.Count > 0 ? (object)thBinder : m_processor.Dataset.TrackDetail;
+			tdBinder.DataMember = m_processor.Dataset.TrackHeader.Rows.Count > 0 ? "TrackHeader_TrackDetail" : "";
 			m_trackHeaderDataControl.DataGrid.AutoGenerateColumns = true;
 			m_trackHeaderDataControl.DataGrid.DataSource = thBinder;
 			m_trackDetailDataControl.DataGrid.AutoGenerateColumns = true;
