@@ -184,6 +184,19 @@ namespace GeographicTracker.Tests
         }
 
         [Fact]
+        public void WaypointsWithoutAnElevationExportIn2D()
+        {
+            string file = Path.Combine(m_dir, "camp.gpx");
+            System.IO.File.WriteAllText(file, @"<gpx version=""1.1"" xmlns=""http://www.topografix.com/GPX/1/1"">
+<wpt lat=""45.5"" lon=""-122.25""><ele>12.5</ele><name>Camp</name></wpt><wpt lat=""45.75"" lon=""-122.5""><name>Lake</name></wpt></gpx>");
+            Import(PathDataTypeEnum.Waypoints, file);
+            Export(PathDataTypeEnum.Waypoints, file = Path.Combine(m_dir, "out.gpx"));
+            DataSet.Clear();
+            Import(PathDataTypeEnum.Waypoints, file);
+            Assert.Equal(new[] { "45.5 -122.25 12.5 Camp", "45.75 -122.5  Lake" }, Held(PathDataTypeEnum.Waypoints, true));
+        }
+
+        [Fact]
         public void FileJobsEndAtDrariDexLicenceCheck()
         {
             string output = Path.Combine(m_dir, "out.gpx");
@@ -200,10 +213,9 @@ namespace GeographicTracker.Tests
             Assert.False(System.IO.File.Exists(output));
         }
 
-        [Fact]
-        public void UploadedPathsComeBackFromTheReceiver()
+        // the stand-in receiver, made past its licence check, as the Path Manager's one device
+        private BMGGPSDevice Receiver()
         {
-            // the stand-in receiver, made past its licence check
             BMGGPSDevice device = (BMGGPSDevice)FormatterServices.GetUninitializedObject(typeof(BMGGPSDevice));
             Call(device, "InitializeComponent");
             device.Name = "rx";
@@ -211,32 +223,61 @@ namespace GeographicTracker.Tests
             device.Settings.ConnectionType = GPSConnectionType.LogFile;
             System.IO.File.WriteAllText(device.Settings.FileName = Path.Combine(m_dir, "rx.nmea"), "");
             m_dialog.DeviceList = new BMGGPSDeviceList { device };
-            Action<Form> answer = f =>
+            return device;
+        }
+
+        // the transfer dialogs' answers: the receiver, selected records only, and names as identifiers
+        private static readonly Action<Form> ToReceiver = f =>
+        {
+            if (f is ColumnConfigDialog)
+                Field<Dictionary<string, ComboBox>>(f, "m_masterComboBoxes")["Identifier"].SelectedItem = "Name";
+            else
             {
-                if (f is ColumnConfigDialog)
-                    Field<Dictionary<string, ComboBox>>(f, "m_masterComboBoxes")["Identifier"].SelectedItem = "Name";
-                else
-                {
-                    Field<ComboBox>(f, "m_deviceComboBox").SelectedIndex = 0;
-                    Field<RadioButton>(f, "m_selectedRadioButton").Checked = true;
-                }
-            };
+                Field<ComboBox>(f, "m_deviceComboBox").SelectedIndex = 0;
+                Field<RadioButton>(f, "m_selectedRadioButton").Checked = true;
+            }
+        };
+
+        [Fact]
+        public void UploadedPathsComeBackFromTheReceiver()
+        {
+            BMGGPSDevice device = Receiver();
             foreach (string type in new[] { "Waypoint", "Route", "Track" })
             {
                 Import((PathDataTypeEnum)Enum.Parse(typeof(PathDataTypeEnum), type + "s"), m_seed);
                 Call(m_dialog, "m_" + type.ToLower() + (type == "Waypoint" ? "" : "Header") + "DataControl_SelectAllClicked", null, EventArgs.Empty);
                 // only the selected records go: one waypoint of two
                 DataSet.Waypoint.Rows[0]["Selected"] = false;
-                Assert.Equal("Upload Results: 1 " + type.ToLower() + "(s) uploaded.\n", Run("UploadToDevice", answer, Enum.Parse(typeof(PathDataTypeEnum), type + "s")).Last());
+                Assert.Equal("Upload Results: 1 " + type.ToLower() + "(s) uploaded.\n", Run("UploadToDevice", ToReceiver, Enum.Parse(typeof(PathDataTypeEnum), type + "s")).Last());
             }
             DataSet.Clear();
 
-            Assert.Equal("Download Results: 1 waypoint(s) downloaded.\n1 route(s) downloaded.\n1 track(s) downloaded.\n", Run("DownloadFromDevice", answer).Last());
+            Assert.Equal("Download Results: 1 waypoint(s) downloaded.\n1 route(s) downloaded.\n1 track(s) downloaded.\n", Run("DownloadFromDevice", ToReceiver).Last());
             Assert.Equal(new object[] { "Lake", "45.75 -122.5  ", "Ridge", "Ridge", "45.625 -122.375  ", 3 }, new object[] { DataSet.Waypoint.Rows[0]["Identifier"],
                 Points(DataSet.Waypoint, true).Single(), DataSet.RouteHeader.Rows[0]["Identifier"], DataSet.TrackHeader.Rows[0]["Identifier"],
                 Points(DataSet.TrackDetail, true).ElementAt(1), DataSet.RouteDetail.Rows.Count });
             // the jobs close the connection they opened
             Assert.False(device.IsConnectionOpen());
+        }
+
+        [Fact]
+        public void TrackSegmentsSurviveExportUploadAndDownload()
+        {
+            string file = Path.Combine(m_dir, "walk.gpx");
+            System.IO.File.WriteAllText(file, @"<gpx version=""1.1"" xmlns=""http://www.topografix.com/GPX/1/1""><trk><name>Walk</name>
+<trkseg><trkpt lat=""45.5"" lon=""-122.25""/><trkpt lat=""45.6"" lon=""-122.3""/></trkseg><trkseg><trkpt lat=""46.5"" lon=""-123.25""/><trkpt lat=""46.6"" lon=""-123.3""/></trkseg></trk></gpx>");
+            Import(PathDataTypeEnum.Tracks, file);
+            string output = Path.Combine(m_dir, "out.gpx");
+            Export(PathDataTypeEnum.Tracks, output);
+            Assert.Equal(2, System.IO.File.ReadAllText(output).Split(new[] { "<trkseg" }, StringSplitOptions.None).Length - 1);
+
+            // a receiver that holds the track alone: no waypoint or route to download, and no error for them
+            Receiver();
+            Call(m_dialog, "m_trackHeaderDataControl_SelectAllClicked", null, EventArgs.Empty);
+            Run("UploadToDevice", ToReceiver, PathDataTypeEnum.Tracks);
+            DataSet.Clear();
+            Assert.Equal("Download Results: 0 waypoint(s) downloaded.\n0 route(s) downloaded.\n1 track(s) downloaded.\n", Run("DownloadFromDevice", ToReceiver).Last());
+            Assert.Equal(new[] { "True", "False", "True", "False" }, DataSet.TrackDetail.Rows.Cast<DataRow>().Select(r => r["NewSegment"]));
         }
 
         [Fact]
@@ -257,6 +298,10 @@ namespace GeographicTracker.Tests
             // unchecking a point leaves its route checked
             detail["Selected", 1].Value = false;
             Assert.True((bool)DataSet.RouteHeader.Rows[0]["Selected"]);
+            // the points grid's Select All selects the route too, as a single tick does
+            header["Selected", 0].Value = false;
+            Call(m_dialog, "m_routeDetailDataControl_SelectAllClicked", null, EventArgs.Empty);
+            Assert.Equal(new object[] { true, 3 }, new object[] { DataSet.RouteHeader.Rows[0]["Selected"], selectedPoints() });
 
             Assert.Equal(new[] { "Confirm: Are you sure you want to clear all Route information?" }, Run("m_routeHeaderDataControl_ClearClicked", null, null, EventArgs.Empty));
             Assert.Equal(0, DataSet.RouteHeader.Rows.Count + DataSet.RouteDetail.Rows.Count + header.Rows.Count + detail.Rows.Count);

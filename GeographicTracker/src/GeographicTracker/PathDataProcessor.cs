@@ -970,8 +970,8 @@ namespace GeographicTracker
 		}
 
 		/// <summary>
-		/// Converts tracks to device tracks. Every selected point goes into one route in track
-		/// order, so segment boundaries are not carried over. Latitude and longitude must be
+		/// Converts tracks to device tracks. The selected points go into routes in track order,
+		/// a new route at each point marked as a new segment. Latitude and longitude must be
 		/// mapped.
 		/// </summary>
 		public List<GeoTrackNET.SELVOVANTrack> BuildTrackList(IncludeRecordsEnum recordsToInclude, Dictionary<string, string> masterColumnMap, Dictionary<string, string> detailColumnMap, bool includeActiveLog)
@@ -1048,13 +1048,17 @@ namespace GeographicTracker
                     {
                         track.Comment = headerRow[masterCommentCol].ToString();
                     }
-					// Every track gets exactly one route, and Routes[0] below relies on that.
+					// Every track starts with one route; each point that begins a segment starts another.
 					track.Routes.Add(new GeoTrackNET.SELVOVANRoute());
 					foreach (DataRow row in m_pathDataSet.TrackDetail.Select("TrackID = " + headerRow.ID))
 					{
                         detailRow = row as PathDataSet.TrackDetailRow;
                         if (recordsToInclude != IncludeRecordsEnum.Selected || detailRow.Selected)
                         {
+							if (detailRow[m_pathDataSet.TrackDetail.NewSegmentColumn].ToString() == bool.TrueString && track.Routes[track.Routes.Count - 1].Waypoints.Count > 0)
+							{
+								track.Routes.Add(new GeoTrackNET.SELVOVANRoute());
+							}
 							waypoint = new GeoTrackNET.SELVOVANWaypoint();
 							if (populateDetailIdentifier)
 							{
@@ -1067,7 +1071,7 @@ namespace GeographicTracker
 							waypoint.Latitude = Convert.ToDouble(detailRow[detailLatCol]);
 							waypoint.Longitude = Convert.ToDouble(detailRow[detailLonCol]);
 							        
-							track.Routes[0].Waypoints.Add(waypoint);
+							track.Routes[track.Routes.Count - 1].Waypoints.Add(waypoint);
                         }
 					}
 
@@ -1398,7 +1402,7 @@ namespace GeographicTracker
 
         /// <summary>
         /// Creates a point for a waypoint, a polyline of the included detail rows for a route, or
-        /// an aggregate holding one polyline for a track. Returns null for any other type.
+        /// an aggregate holding a polyline for each segment of a track. Returns null for any other type.
         /// </summary>
         private Geometry BuildGeometry(PathDataTypeEnum pathDataType, DataRow geoRow, IncludeRecordsEnum recordsToInclude, Dictionary<string, string> masterColumnMap, Dictionary<string, string> detailColumnMap)
         {
@@ -1440,7 +1444,7 @@ namespace GeographicTracker
                         latitude = (double)geoRow[latitudeCol];
                     }
 
-                    if (masterColumnMap.ContainsKey(CoreWaypointFieldNameEnum.Elevation.ToString()) && masterColumnMap[CoreWaypointFieldNameEnum.Elevation.ToString()] != "")
+                    if (masterColumnMap.ContainsKey(CoreWaypointFieldNameEnum.Elevation.ToString()) && masterColumnMap[CoreWaypointFieldNameEnum.Elevation.ToString()] != "" && geoRow[elevationCol] != DBNull.Value)
                     {
                         elevation = Convert.ToDouble(geoRow[elevationCol]);
 						geometry = new PointGeometry(longitude, latitude, elevation);
@@ -1518,13 +1522,17 @@ namespace GeographicTracker
                     useElevation = (detailColumnMap.ContainsKey(CoreWaypointFieldNameEnum.Elevation.ToString()) && detailColumnMap[CoreWaypointFieldNameEnum.Elevation.ToString()] != "");
 
                     PathDataSet.TrackDetailRow[] trackpoints = ((PathDataSet.TrackHeaderRow)geoRow).GetTrackDetailRows();
-                    // All included points go into a single polyline, so stored segment boundaries
-                    // are not reflected in the exported geometry.
+                    // Each included point marked as a new segment begins a new polyline.
                     Polyline trackLine = new Polyline();
                     foreach (PathDataSet.TrackDetailRow row in trackpoints)
                     {
                         if (recordsToInclude != IncludeRecordsEnum.Selected || (bool)row["Selected"])
                         {
+                            if (row[m_pathDataSet.TrackDetail.NewSegmentColumn].ToString() == bool.TrueString && trackLine.GetPoints().Count > 0)
+                            {
+                                trackGeometry.AddGeometry(trackLine);
+                                trackLine = new Polyline();
+                            }
                             longitudeCol = detailColumnMap[m_pathDataSet.TrackDetail.LongitudeColumn.ColumnName];
                             latitudeCol = detailColumnMap[m_pathDataSet.TrackDetail.LatitudeColumn.ColumnName];
                             elevationCol = detailColumnMap[CoreWaypointFieldNameEnum.Elevation.ToString()];

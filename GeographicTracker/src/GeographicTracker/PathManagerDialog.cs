@@ -390,6 +390,7 @@ namespace GeographicTracker
 				detailFirstRow = m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 				m_processor.SelectRouteDetails(id, true);
+				m_processor.SelectRoute(id);
 				m_routeDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
 				m_routeHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
@@ -483,6 +484,7 @@ namespace GeographicTracker
 				detailFirstRow = m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex;
 
 				m_processor.SelectTrackDetails(id, true);
+				m_processor.SelectTrack(id);
 				m_trackDetailDataControl.DataGrid.FirstDisplayedScrollingRowIndex = detailFirstRow;
 				m_trackHeaderDataControl.DataGrid.FirstDisplayedScrollingRowIndex = headerFirstRow;
 			}
@@ -1227,8 +1229,8 @@ namespace GeographicTracker
 								foreach (VectorLayer rtLayer in layers)
 								{
 									// Routes and tracks accept the same geometry types, so the
-									// type chosen in the transfer dialog alone decides which
-									// tables receive a polyline layer.
+									// type chosen in the transfer dialog decides which tables
+									// receive a polyline layer. Routes take the first one.
 									if (rtLayer.HasGeometryType(GeometryType.GeometryType_Polyline) ||
 										rtLayer.HasGeometryType(GeometryType.GeometryType_LinearText))
 									{
@@ -1241,7 +1243,11 @@ namespace GeographicTracker
 							}
 							case PathDataTypeEnum.Tracks:
 							{
-								foreach (VectorLayer trkLayer in layers)
+								// Layers of aggregate lines (tracks with segments) are tried first, so a GPX's
+								// tracks are taken rather than its routes; else the first polyline layer is.
+								List<VectorLayer> trackLayers = layers.FindAll(l => l.HasGeometryType(GeometryType.GeometryType_AggregateLinear));
+								trackLayers.AddRange(layers);
+								foreach (VectorLayer trkLayer in trackLayers)
 								{
 									if (trkLayer.HasGeometryType(GeometryType.GeometryType_Polyline) ||
 										trkLayer.HasGeometryType(GeometryType.GeometryType_LinearText))
