@@ -139,7 +139,7 @@ namespace DrariDex
         }
 
         /// <summary>
-        /// A value in a .mid row: text quoted, logicals as T or F, nothing for null.
+        /// A value in a .mid row: text quoted, logicals as T or F, nothing for null, or for empty text in a column not of text.
         /// </summary>
         private static string Value(object value, VariantType type)
         {
@@ -151,7 +151,7 @@ namespace DrariDex
             {
                 return "\"" + FormatUtil.Text(value).Replace("\"", "\"\"") + "\"";
             }
-            return type == VariantType.VariantType_Boolean ? (System.Convert.ToBoolean(value) ? "T" : "F") : FormatUtil.Text(value);
+            return type == VariantType.VariantType_Boolean && !"".Equals(value) ? (System.Convert.ToBoolean(value) ? "T" : "F") : FormatUtil.Text(value);
         }
     }
 
