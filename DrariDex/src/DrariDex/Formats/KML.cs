@@ -71,8 +71,9 @@ namespace DrariDex
                     foreach (XElement simple in schemaData.Elements(ns + "SimpleData"))
                     {
                         string name = (string)simple.Attribute("name");
-                        VariantType type;
-                        attributes.Add(new KeyValuePair<string, Variant>(name, FormatUtil.Parse(simple.Value, types != null && types.TryGetValue(name, out type) ? type : VariantType.VariantType_CharArray)));
+                        VariantType type = types != null && types.TryGetValue(name, out type) ? type : VariantType.VariantType_CharArray;
+                        // An empty value of a typed field is no value.
+                        attributes.Add(new KeyValuePair<string, Variant>(name, simple.Value == "" && type != VariantType.VariantType_CharArray ? null : FormatUtil.Parse(simple.Value, type)));
                     }
                 }
                 foreach (XElement value in data.Elements(ns + "Data"))
