@@ -108,7 +108,7 @@ namespace DrariDex
                     NamedAttributes attributes = layer.Features[i].Attributes;
                     for (uint j = 0; j < attributes.Count; j++)
                     {
-                        // A null value leaves its cell blank.
+                        // A null value, or empty text, leaves its cell blank.
                         object value = FormatUtil.ToObject(attributes[j].Value);
                         ICell cell = value == null ? null : row.CreateCell((int)j);
                         if (value is bool)
@@ -117,7 +117,7 @@ namespace DrariDex
                         }
                         else if (value is string)
                         {
-                            cell.SetCellValue((string)value);
+                            cell.SetCellValue((string)value == "" ? null : (string)value);
                         }
                         else if (value != null)
                         {
