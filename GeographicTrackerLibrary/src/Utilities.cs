@@ -558,11 +558,10 @@ namespace GeographicTrackerLibrary
                     // 86400 gives 72000 (20:00).
                     finalTime = finalTime + 86400;
                 }
-                else if (finalTime > 86400)
+                else if (finalTime >= 86400)
                 {
-                    // The strict comparison leaves exactly 86400 unchanged rather than wrapping it
-                    // to 0. For example, 82800 (23:00 UTC) with +2 gives 90000, and subtracting
-                    // 86400 gives 3600 (01:00).
+                    // Midnight itself wraps to 0. For example, 82800 (23:00 UTC) with +2 gives
+                    // 90000, and subtracting 86400 gives 3600 (01:00).
                     finalTime = finalTime - 86400;
                 }
             }

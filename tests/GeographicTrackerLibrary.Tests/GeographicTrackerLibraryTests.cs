@@ -193,7 +193,7 @@ namespace GeographicTrackerLibrary.Tests
                 Assert.Equal(0.0, Utilities.CalculateTimeConversion(0));
                 Utilities.Settings.UTCOffset = 2;
                 Assert.Equal(3600.0, Utilities.CalculateTimeConversion(82800));
-                Assert.Equal(86400.0, Utilities.CalculateTimeConversion(79200));
+                Assert.Equal(0.0, Utilities.CalculateTimeConversion(79200));
                 Utilities.Settings.TimeSetting = TimeSettingEnum.UTC;
                 Assert.Equal(82800.0, Utilities.CalculateTimeConversion(82800));
             }
