@@ -144,6 +144,19 @@ namespace GeographicTracker.Tests
         }
 
         [Fact]
+        public void AMagneticHeadingOfAFullTurnShowsAsZero()
+        {
+            Utilities.Settings = new SystemSettings();
+            Utilities.Settings.HeadingSetting = HeadingSettingEnum.Magnetic;
+            MainForm form = MainFormBehindTheLicenceCheck(new PathManagerDialog());
+            Label label = new Label();
+            typeof(MainForm).GetField("m_headingLabel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, label);
+            typeof(MainForm).GetMethod("DisplayHeading", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(double), typeof(double), typeof(bool) }, null)
+                .Invoke(form, new object[] { 345.0, 15.0, true });
+            Assert.StartsWith("0.0", label.Text);
+        }
+
+        [Fact]
         public void ColorConfigChangesAColourAndTellsWhichOne()
         {
             using (SatelliteConfigurationControl satellites = new SatelliteConfigurationControl())

@@ -286,7 +286,7 @@ namespace GeographicTracker
             }
 
             // Now make sure the heading is between 0 and 360
-            while (heading > 360)
+            while (heading >= 360)
             {
                 heading -= 360;
             }
