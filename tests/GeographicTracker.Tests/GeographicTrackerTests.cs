@@ -144,6 +144,35 @@ namespace GeographicTracker.Tests
         }
 
         [Fact]
+        public void AnOpenDeviceIsClosedBeforeTheDeviceListIsReplaced()
+        {
+            MainForm form = MainFormBehindTheLicenceCheck(new PathManagerDialog());
+            BMGGPSDevice device = (BMGGPSDevice)FormatterServices.GetUninitializedObject(typeof(BMGGPSDevice));
+            Call(device, "InitializeComponent");
+            device.Settings.DeviceProtocol = GPSDeviceProtocol.GPSDeviceProtocolNMEA;
+            device.Settings.ConnectionType = GPSConnectionType.LogFile;
+            device.Settings.FileName = Path.GetTempFileName();
+            Field<DeviceListControl>(form, "m_deviceListControl").DeviceList.Add(device);
+            // open and not polling, as a paused device is
+            device.Open();
+            using (Modals modals = new Modals(f => DialogResult.Yes))
+            {
+                // the settings dialog then edits clones of the devices, which stop at the licence check
+                Assert.Throws<TargetInvocationException>(() => Call(form, "m_optionsDeviceSettingsMenuItem_Click", null, EventArgs.Empty));
+                Assert.StartsWith("Confirm: All devices will be deactivated", modals.Seen.Single());
+            }
+            Assert.False(device.IsConnectionOpen());
+
+            device.Open();
+            string session = Path.GetTempFileName();
+            File.WriteAllText(session, "<GeographicTrackerSession><Devices /></GeographicTrackerSession>");
+            form.LoadSession(session);
+            Assert.False(device.IsConnectionOpen());
+            File.Delete(session);
+            File.Delete(device.Settings.FileName);
+        }
+
+        [Fact]
         public void AMagneticHeadingOfAFullTurnShowsAsZero()
         {
             Utilities.Settings = new SystemSettings();

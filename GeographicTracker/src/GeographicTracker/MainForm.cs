@@ -1217,6 +1217,7 @@ namespace GeographicTracker
                     }
 
                     // Update the devices
+                    m_deviceListControl.CloseDevices();
                     m_deviceListControl.DeviceList = devices.Clone();
                 }
                 else
@@ -1709,11 +1710,10 @@ namespace GeographicTracker
         {
             // Check for active GPS devices
             bool activeDevices = false;
-            // Only polling devices trigger the prompt. When none is polling, open devices are not
-            // closed.
+            // An open device (a paused one, say) counts like a polling one: it is closed too.
             foreach (BMGGPSDevice device in m_deviceListControl.DeviceList)
             {
-                if (device.IsPVTPollActive())
+                if (device.IsPVTPollActive() || device.IsConnectionOpen())
                 {
                     activeDevices = true;
 
