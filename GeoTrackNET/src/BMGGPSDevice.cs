@@ -288,8 +288,8 @@ namespace GeoTrackNET
             {
                 
                 // Only the empty string is rejected here; a null name fails inside
-                // XmlWriter.Create instead. Either way the catch below turns the failure into
-                // logging being disabled rather than an exception to the caller.
+                // XmlWriter.Create instead. Either way the catch below disables logging and
+                // passes the failure on to the caller.
                 if (logFilename == "")
                     throw new Exception("No log file has been specified.");
 
@@ -337,6 +337,7 @@ namespace GeoTrackNET
             {
                 //disable logging
                 m_logging = false;
+                throw;
             }
 
         }
