@@ -284,6 +284,8 @@ namespace GeoTrackNET
         /// <param name="logFilename">A valid log filename. Logging stays disabled if no filename is specified</param>
         public void StartLogging(string logFilename)
         {
+            // Serialised with the polling tick, which writes each record under this lock.
+            lock (this)
             try
             {
                 
@@ -348,6 +350,8 @@ namespace GeoTrackNET
         /// </summary>
         public void StopLogging()
         {
+            // Serialised with the polling tick, which writes each record under this lock.
+            lock (this)
             try
             {
                 if (m_logging)
@@ -358,9 +362,8 @@ namespace GeoTrackNET
                     XmlWriter writer = m_logWriter;
                     if (writer != null)
                     {
-                        // This closes the GPSLog root opened in StartLogging. Any child element
-                        // still open at this point would be closed instead, leaving the root
-                        // unterminated.
+                        // This closes the GPSLog root opened in StartLogging; under the lock no
+                        // record of the tick is still open.
                         writer.WriteEndElement();
                         m_logWriter.Flush();
                         m_logWriter.Close();

@@ -255,7 +255,7 @@ namespace GeoTrackNET
                 }
                 catch (Exception)
                 {
-                    // StopLogging closed the writer during this tick.
+                    // A record that fails to write is skipped; polling goes on.
                 }
             }
             return 1;
