@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -271,7 +272,17 @@ namespace GeoTrackNET
                 if (node == null)
                     return -1;
                 m_currentLogNode = node;
-                info.ImportFromXml((XmlElement)node);
+                // Read under the culture the log names, whose decimal separator its numbers use.
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo(m_logFile.DocumentElement.GetAttribute("cultureInfo"));
+                try
+                {
+                    info.ImportFromXml((XmlElement)node);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
                 return 1;
             }
             if (m_InnerGPSDevice == null)
