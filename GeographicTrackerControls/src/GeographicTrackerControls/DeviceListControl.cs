@@ -163,7 +163,11 @@ namespace GeographicTrackerControls
         public void CloseDevices()
         {
             foreach (Control control in this.Controls)
+            {
                 ((DeviceControl)control).StopDevice();
+                // A recording still running is ended, so that its log is complete
+                ((DeviceControl)control).Device.StopLogging();
+            }
         }
 
         public void UpdateDeviceStatus()
