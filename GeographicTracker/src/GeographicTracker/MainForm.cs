@@ -1750,7 +1750,8 @@ namespace GeographicTracker
             deviceSettingsDialog.DeviceList = m_deviceListControl.DeviceList.Clone();
             if (deviceSettingsDialog.ShowDialog() == DialogResult.OK)
             {
-                // Process the changes
+                // Process the changes; a recording of a replaced device ends with it
+                m_deviceListControl.CloseDevices();
                 m_deviceListControl.DeviceList = deviceSettingsDialog.DeviceList.Clone();
             }
             deviceSettingsDialog.Dispose();
