@@ -39,6 +39,17 @@ namespace GeographicTracker.Tests
             return form;
         }
 
+        // the stand-in receiver made without its constructor (which stops at the licence check), reading an empty NMEA file
+        internal static BMGGPSDevice DeviceBehindTheLicenceCheck(string file)
+        {
+            BMGGPSDevice device = (BMGGPSDevice)FormatterServices.GetUninitializedObject(typeof(BMGGPSDevice));
+            Call(device, "InitializeComponent");
+            device.Settings.DeviceProtocol = GPSDeviceProtocol.GPSDeviceProtocolNMEA;
+            device.Settings.ConnectionType = GPSConnectionType.LogFile;
+            File.WriteAllText(device.Settings.FileName = file, "");
+            return device;
+        }
+
         [Fact]
         public void StartFromTheHostEndsAtTheLicenceCheck()
         {
@@ -147,11 +158,7 @@ namespace GeographicTracker.Tests
         public void AnOpenDeviceIsClosedBeforeTheDeviceListIsReplaced()
         {
             MainForm form = MainFormBehindTheLicenceCheck(new PathManagerDialog());
-            BMGGPSDevice device = (BMGGPSDevice)FormatterServices.GetUninitializedObject(typeof(BMGGPSDevice));
-            Call(device, "InitializeComponent");
-            device.Settings.DeviceProtocol = GPSDeviceProtocol.GPSDeviceProtocolNMEA;
-            device.Settings.ConnectionType = GPSConnectionType.LogFile;
-            device.Settings.FileName = Path.GetTempFileName();
+            BMGGPSDevice device = DeviceBehindTheLicenceCheck(Path.GetTempFileName());
             Field<DeviceListControl>(form, "m_deviceListControl").DeviceList.Add(device);
             // open and not polling, as a paused device is
             device.Open();

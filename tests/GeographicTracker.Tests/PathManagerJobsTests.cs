@@ -216,12 +216,8 @@ namespace GeographicTracker.Tests
         // the stand-in receiver, made past its licence check, as the Path Manager's one device
         private BMGGPSDevice Receiver()
         {
-            BMGGPSDevice device = (BMGGPSDevice)FormatterServices.GetUninitializedObject(typeof(BMGGPSDevice));
-            Call(device, "InitializeComponent");
+            BMGGPSDevice device = DeviceBehindTheLicenceCheck(Path.Combine(m_dir, "rx.nmea"));
             device.Name = "rx";
-            device.Settings.DeviceProtocol = GPSDeviceProtocol.GPSDeviceProtocolNMEA;
-            device.Settings.ConnectionType = GPSConnectionType.LogFile;
-            System.IO.File.WriteAllText(device.Settings.FileName = Path.Combine(m_dir, "rx.nmea"), "");
             m_dialog.DeviceList = new BMGGPSDeviceList { device };
             return device;
         }
