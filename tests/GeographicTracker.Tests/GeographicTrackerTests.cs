@@ -50,6 +50,18 @@ namespace GeographicTracker.Tests
             return device;
         }
 
+        // answers Mono's file dialog (a form of its own) by typing the file's full path and pressing Open; other forms are answered OK
+        internal static DialogResult OpenFile(Form dialog, string file)
+        {
+            Control[] controls = dialog.Controls.Cast<Control>().ToArray();
+            ComboBox name = controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "");
+            if (name == null)
+                return DialogResult.OK;
+            name.Text = file;
+            controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            return DialogResult.None;
+        }
+
         [Fact]
         public void StartFromTheHostEndsAtTheLicenceCheck()
         {
@@ -175,6 +187,14 @@ namespace GeographicTracker.Tests
             File.WriteAllText(session, "<GeographicTrackerSession><Devices /></GeographicTrackerSession>");
             form.LoadSession(session);
             Assert.False(device.IsConnectionOpen());
+
+            // through the menu, a file that is not a session is reported
+            File.WriteAllText(session, "not xml");
+            using (Modals modals = new Modals(f => OpenFile(f, session)))
+            {
+                Call(form, "m_loadSessionMenuItem_Click", null, EventArgs.Empty);
+                Assert.StartsWith("Error: ", modals.Seen.Last());
+            }
             File.Delete(session);
             File.Delete(device.Settings.FileName);
         }

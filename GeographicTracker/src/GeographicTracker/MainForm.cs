@@ -1880,8 +1880,15 @@ namespace GeographicTracker
             dlg.Filter = "Xml Files|*.xml";
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                // Load the session
-                LoadSession(dlg.FileName);
+                // Load the session. A file that is not a session is reported, as at startup.
+                try
+                {
+                    LoadSession(dlg.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
             }
         }
 
