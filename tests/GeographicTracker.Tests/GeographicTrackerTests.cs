@@ -50,15 +50,15 @@ namespace GeographicTracker.Tests
             return device;
         }
 
-        // answers Mono's file dialog (a form of its own) by typing the file's full path and pressing Open; other forms are answered OK
-        internal static DialogResult OpenFile(Form dialog, string file)
+        // answers Mono's file dialog (a form of its own) by typing the file's full path and pressing Open or Save; other forms are answered OK
+        internal static DialogResult ChooseFile(Form dialog, string file)
         {
             Control[] controls = dialog.Controls.Cast<Control>().ToArray();
             ComboBox name = controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "");
             if (name == null)
                 return DialogResult.OK;
             name.Text = file;
-            controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             return DialogResult.None;
         }
 
@@ -190,9 +190,15 @@ namespace GeographicTracker.Tests
 
             // through the menu, a file that is not a session is reported
             File.WriteAllText(session, "not xml");
-            using (Modals modals = new Modals(f => OpenFile(f, session)))
+            using (Modals modals = new Modals(f => ChooseFile(f, session)))
             {
                 Call(form, "m_loadSessionMenuItem_Click", null, EventArgs.Empty);
+                Assert.StartsWith("Error: ", modals.Seen.Last());
+            }
+            // and a session that cannot be written is not said to be saved
+            using (Modals modals = new Modals(f => ChooseFile(f, Path.Combine(session, "session.xml"))))
+            {
+                Call(form, "m_saveSessionMenuItem_Click", null, EventArgs.Empty);
                 Assert.StartsWith("Error: ", modals.Seen.Last());
             }
             File.Delete(session);

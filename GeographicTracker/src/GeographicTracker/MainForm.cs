@@ -1233,9 +1233,10 @@ namespace GeographicTracker
         }
 
         /// <summary>
-        /// Errors are reported here in a message box and never reach the caller.
+        /// Errors are reported here in a message box and never reach the caller, which is told
+        /// by the result whether the file was saved.
         /// </summary>
-        public void SaveSession(string filename, BMGGPSDeviceList devices)
+        public bool SaveSession(string filename, BMGGPSDeviceList devices)
         {
             // Save the current settings
             try
@@ -1273,10 +1274,12 @@ namespace GeographicTracker
 
                 // Save the xml doc
                 m_xmlDoc.Save(filename);
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
         }
 
@@ -1863,10 +1866,11 @@ namespace GeographicTracker
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // Save the session
-                SaveSession(dlg.FileName, m_deviceListControl.DeviceList);
-
-                // Display a message
-                MessageBox.Show("The current session information has been saved.", "Session Saved", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (SaveSession(dlg.FileName, m_deviceListControl.DeviceList))
+                {
+                    // Display a message once it is saved
+                    MessageBox.Show("The current session information has been saved.", "Session Saved", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
             }
         }
 
